@@ -140,7 +140,25 @@ namespace CymeTec.GPO.Policy
 
             // INVALID_HANDLE_VALUE (-1) is passed as the window handle, which tells WinTrust to
             // show no interactive UI and verify silently.
-            WinVerifyTrustResult result = WinVerifyTrustEx(INVALID_HANDLE_VALUE, wintrust_action_generic_verify_v2, wtd);
+            WinVerifyTrustResult result;
+            try
+            {
+                result = WinVerifyTrustEx(INVALID_HANDLE_VALUE, wintrust_action_generic_verify_v2, wtd);
+            }
+            catch (DllNotFoundException)
+            {
+                // No wintrust.dll (Mono on Linux): the file counts as signed when its signer
+                // certificate can be read from it.
+                try
+                {
+                    X509Certificate.CreateFromSignedFile(fileName);
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
 
             // Only a zero result counts as valid. Every failure code maps to false, including an
             // unsigned file, an untrusted chain, or an unknown provider or subject form, so
@@ -164,8 +182,16 @@ namespace CymeTec.GPO.Policy
             // Every later exit must release this context. Each return path below calls
             // CryptCATAdminReleaseContext, and a new early return has to do the same or the
             // context leaks.
-            if (!CryptCATAdminAcquireContext(out pCatAdmin, driverActionVerify, 0))
+            try
             {
+                if (!CryptCATAdminAcquireContext(out pCatAdmin, driverActionVerify, 0))
+                {
+                    return null;
+                }
+            }
+            catch (DllNotFoundException)
+            {
+                // No wintrust.dll (Mono on Linux): there are no system catalogs to search.
                 return null;
             }
 

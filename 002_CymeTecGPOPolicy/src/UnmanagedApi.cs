@@ -124,6 +124,7 @@ namespace CymeTec.GPO.Policy
         ODElevation = 6,
         UACApplicationLaunch = 7,
         UACPromptDetected = 8,
+        BlockedActiveX = 9,
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 
-namespace CymeTec.MessageBoxes.Data
+namespace CymeTec.GPO.Policy
 {
     public class Utilities
     {
