@@ -15,6 +15,11 @@ namespace CymeTec.Common {
 		fResolve_Groups_To_Users = 2,
 		fActive_Directory_Based = 4,
 		fNT_Based = 8,
+		/// <summary>
+		/// The names ObjectPicker uses; each is a bit of its own so they can be combined.
+		/// </summary>
+		DontWalkOUs = 16,
+		OneLevelOnly = 32,
 	}
 
 	[Guid("A75B30C3-4876-446E-986F-1EBF2ABD8B26")]
@@ -59,6 +64,20 @@ namespace CymeTec.Common {
 		fMsiProduct = -2147483647,
 		fMsiPatch = -2147483646,
 		fMsiComponent = -2147483644,
+		/// <summary>
+		/// The names ObjectPicker uses, on the bits of the sources they name.
+		/// </summary>
+		BROWSE_DOMAIN = fDomains,
+		BROWSE_LOCAL_USERS = fMachine_Local_Users,
+		BROWSE_AZMAN_USERS = fDomain_Local_Users,
+		BROWSE_AZMAN = fDomain_Local_Groups,
+		BROWSE_DOMAIN_USERS = fGlobal_Users,
+		BROWSE_DOMAIN_GROUPS = fGlobal_Groups,
+		BROWSE_OU = fOrgUnits,
+		BROWSE_SITE = fSites,
+		BROWSE_ALL_FILE_SYSTEM = fFiles,
+		BROWSE_FILE_SYSTEM = fFolders,
+		BROWSE_COMPUTER = fComputers,
 	}
 
 	[Guid("00000545-0000-0010-8000-00AA006D2EA4")]

@@ -53,7 +53,7 @@ namespace CymeTec.Common {
 			[In, ComAliasName("CymeTec.Common.DataTypeEnum")] DataTypeEnum type,
 			[In, ComAliasName("CymeTec.Common.ADO_LONGPTR")] long DefinedSize = 0L,
 			[In, ComAliasName("CymeTec.Common.FieldAttributeEnum")] FieldAttributeEnum Attrib = FieldAttributeEnum.adFldUnspecified,
-			[In, Optional, MarshalAs(UnmanagedType.Struct)] object FieldValue);
+			[In, MarshalAs(UnmanagedType.Struct)] object FieldValue = null);
 
 		[DispId(1610874882)]
 		void Update();

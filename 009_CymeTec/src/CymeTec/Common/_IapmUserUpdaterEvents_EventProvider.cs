@@ -67,7 +67,6 @@ namespace CymeTec.Common {
 		}
 
 		public void Dispose() {
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}

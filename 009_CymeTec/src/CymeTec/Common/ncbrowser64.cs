@@ -88,12 +88,10 @@ namespace CymeTec.Common
         }
 
         /// <summary>
-        /// Calls Finalize directly so disposal and finalization share one teardown.
-        /// SuppressFinalize then keeps the GC from running it a second time.
+        /// Only suppresses finalization: the provider declares no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -170,11 +168,10 @@ namespace CymeTec.Common
         }
 
         /// <summary>
-        /// Shares one teardown with finalization, then suppresses the finalizer.
+        /// Only suppresses finalization: the provider declares no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -250,11 +247,10 @@ namespace CymeTec.Common
         }
 
         /// <summary>
-        /// Shares one teardown with finalization, then suppresses the finalizer.
+        /// Only suppresses finalization: the provider declares no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -330,11 +326,10 @@ namespace CymeTec.Common
         }
 
         /// <summary>
-        /// Shares one teardown with finalization, then suppresses the finalizer.
+        /// Only suppresses finalization: the provider declares no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -410,11 +405,10 @@ namespace CymeTec.Common
         }
 
         /// <summary>
-        /// Shares one teardown with finalization, then suppresses the finalizer.
+        /// Only suppresses finalization: the provider declares no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -596,11 +590,10 @@ namespace CymeTec.Common
         }
 
         /// <summary>
-        /// Shares one teardown with finalization, then suppresses the finalizer.
+        /// Only suppresses finalization: the provider declares no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -674,7 +667,6 @@ namespace CymeTec.Common
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -745,7 +737,6 @@ namespace CymeTec.Common
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -816,7 +807,6 @@ namespace CymeTec.Common
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -887,7 +877,6 @@ namespace CymeTec.Common
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -958,7 +947,6 @@ namespace CymeTec.Common
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -1029,7 +1017,6 @@ namespace CymeTec.Common
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -1100,7 +1087,6 @@ namespace CymeTec.Common
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
