@@ -511,12 +511,12 @@ namespace PBDAutoRules
                                                 writer.WriteFullEndElement();
                                         }
                                     }
-                                }
                                 // These two calls close Properties and ApplicationSecurity, in
-                                // that order.
+                                // that order, inside the UserName check that opened them.
                                 writer.WriteFullEndElement();
 
                                 writer.WriteFullEndElement();
+                                }
                             }
                             catch (Exception ex)
                             {
@@ -864,10 +864,10 @@ namespace PBDAutoRules
                                                 writer.WriteFullEndElement();
                                         }
                                     }
-                                }
                                 writer.WriteFullEndElement();
 
                                 writer.WriteFullEndElement();
+                                }
                             }
                             catch (Exception ex)
                             {
@@ -1017,9 +1017,9 @@ namespace PBDAutoRules
         {
             int Result = 0;
             SQLiteConnection oSQLConnSQLite;
-            // The path is built by plain concatenation, so autoGenDir should not end with a
-            // backslash. Example: "C:\out" gives "C:\out\PBDAutoRules.db".
-            using (oSQLConnSQLite = new SQLiteConnection("Data Source=" + autoGenDir + "\\PBDAutoRules.db;FailIfMissing=False"))
+            // The path is joined with the platform's separator. Example: "C:\out" gives
+            // "C:\out\PBDAutoRules.db", and "/tmp/out" gives "/tmp/out/PBDAutoRules.db".
+            using (oSQLConnSQLite = new SQLiteConnection("Data Source=" + System.IO.Path.Combine(autoGenDir, "PBDAutoRules.db") + ";FailIfMissing=False"))
             {
                 Result++;
             }
