@@ -2220,7 +2220,7 @@ namespace CymeTec.Wizard.Framework
 			// Cultures whose name starts with "en" keep the base size, and every other culture is
 			// made 30% larger. This reads CurrentCulture, while the constructor checks
 			// CurrentUICulture for right-to-left.
-			return System.Globalization.CultureInfo.CurrentCulture.Name.Substring(0, 2).Equals("en") ? 1.0 : 1.3;
+			return System.Globalization.CultureInfo.CurrentCulture.Name.StartsWith("en", StringComparison.Ordinal) ? 1.0 : 1.3;
 		}
 
 		#endregion ScaleForLanguage

@@ -30,7 +30,9 @@ namespace CymeTec.Wizard.Framework
     {
         Automatic,
         AllEnabled,
-        AllDisabled
+        AllDisabled,
+        SelectedEnabled,
+        WebBrowser
     }
 
     /// <summary>
