@@ -173,8 +173,8 @@ namespace CymeTec.Common
     {
         public readonly TreeView Tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
         public readonly CheckBox Resolve = new CheckBox { Text = "Resolve", Visible = false, Location = new System.Drawing.Point(8, 8), AutoSize = true };
-        private readonly Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Enabled = false, Anchor = AnchorStyles.Right | AnchorStyles.Top };
-        private readonly Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Top };
+        private readonly Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Enabled = false };
+        private readonly Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 
         public PickForm(string caption)
         {
@@ -194,12 +194,16 @@ namespace CymeTec.Common
         /// <summary>Shows the list; returns the chosen node, whose Tag is an element named pick, or null.</summary>
         public TreeNode Pick(long hWnd, string pick)
         {
-            Tree.AfterSelect += (s, e) => ok.Enabled = e.Node.Tag is XElement && ((XElement)e.Node.Tag).Name == pick;
+            TreeNode chosen = null;
+            Tree.AfterSelect += (s, e) =>
+            {
+                ok.Enabled = e.Node.Tag is XElement && ((XElement)e.Node.Tag).Name == pick;
+                chosen = ok.Enabled ? e.Node : null;
+            };
             Control owner = Control.FromHandle(new IntPtr(hWnd));
             DialogResult result = owner != null ? ShowDialog(owner) : ShowDialog();
-            TreeNode node = Tree.SelectedNode;
             Dispose();
-            return result == DialogResult.OK && node != null && ok.Enabled ? node : null;
+            return result == DialogResult.OK ? chosen : null;
         }
     }
 }

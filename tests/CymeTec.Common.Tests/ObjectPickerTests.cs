@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using CymeTec.Common;
+using Xunit;
+
+namespace CymeTec.Common.Tests
+{
+    /// <summary>
+    /// The picks 005's browse buttons and F3 key make, through ObjectPicker, with the pick list
+    /// driven as a user would: a timer finds the open dialog, chooses an item and presses a button.
+    /// </summary>
+    public class ObjectPickerTests
+    {
+        // A directory as exported to LDIF: a domain, two nested OUs and a group with its SID.
+        const string Ldif =
+            "dn: DC=example,DC=org\nobjectClass: domain\ndc: example\n\n" +
+            "dn: OU=Sales,DC=example,DC=org\nobjectClass: organizationalUnit\nou: Sales\n\n" +
+            "dn: OU=East,OU=Sales,DC=example,DC=org\nobjectClass: organizationalUnit\nou: East\n\n" +
+            "dn: CN=Auditors,OU=Sales,DC=example,DC=org\nobjectClass: group\ncn: Auditors\n" +
+            "objectSid:: AQUAAAAAAAUVAAAA3PTcO4M9K0aCi6YoUQQAAA==\n";
+
+        public ObjectPickerTests()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "picker-directory.ldif");
+            File.WriteAllText(file, Ldif);
+            Environment.SetEnvironmentVariable("CYMETEC_DIRECTORY_LDIF", file);
+        }
+
+        /// <summary>Runs pick on the dialog once it is open, then presses the button named press.</summary>
+        static T Drive<T>(Func<T> show, Action<TreeView> pick, string press = "OK")
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (form == null || !form.Visible)
+                    return;
+                timer.Stop();
+                pick(form.Controls.OfType<TreeView>().Single());
+                form.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Single(b => b.Text == press).PerformClick();
+            };
+            timer.Start();
+            try { return show(); }
+            finally { timer.Dispose(); }
+        }
+
+        static TreeNode Find(TreeNodeCollection nodes, params string[] path)
+        {
+            TreeNode node = null;
+            foreach (string text in path)
+            {
+                node = nodes.Cast<TreeNode>().Single(n => n.Text == text);
+                node.Expand();
+                nodes = node.Nodes;
+            }
+            return node;
+        }
+
+        [Fact]
+        public void FolderPickReturnsThePath()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "picker-root", "Inner");
+            Directory.CreateDirectory(folder);
+
+            XmlDocument result = Drive(() => new ObjectPicker().ShowDialogEx(0, "folders", "Select a folder to be matched"),
+                tree => tree.SelectedNode = Find(tree.Nodes, new[] { "/" }.Concat(folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries)).ToArray()));
+
+            Assert.Equal(folder, result.InnerText);
+        }
+
+        [Fact]
+        public void OrgUnitPickReturnsTheInnermostUnitsPath()
+        {
+            XmlDocument result = Drive(() => new ObjectPicker().ShowDialogEx(0, "orgunit", ""),
+                tree => tree.SelectedNode = Find(tree.Nodes, "example.org", "Sales", "East"));
+
+            Assert.Equal("OU=East,OU=Sales,DC=example,DC=org", result.SelectSingleNode("//OrgUnit[not(OrgUnit)]/@path").Value);
+        }
+
+        [Fact]
+        public void SecurityGroupPickReturnsDomainHostGroupAndSid()
+        {
+            string group = File.ReadAllLines("/etc/group")[0].Split(':')[0];
+            string gid = File.ReadAllLines("/etc/group")[0].Split(':')[2];
+
+            XmlDocument result = Drive(() => new ObjectPicker().ShowDialogEx(0, "SecGroup", ""),
+                tree => tree.SelectedNode = Find(tree.Nodes, Environment.UserDomainName, Environment.MachineName, group));
+
+            Assert.Equal(Environment.UserDomainName, result.SelectSingleNode("//Domain/@display").Value);
+            Assert.Equal(Environment.MachineName, result.SelectSingleNode("//Domain/Host/@display").Value);
+            Assert.Equal(group, result.SelectSingleNode("//Group/@display").Value);
+            Assert.Equal("S-1-22-2-" + gid, result.SelectSingleNode("//Group/@sid").Value);
+        }
+
+        [Fact]
+        public void VariablePickReturnsTheVariable()
+        {
+            Environment.SetEnvironmentVariable("PICKER_TEST_FOLDER", "/srv/apps");
+
+            XmlDocument result = Drive(() => new ObjectPicker().ShowVariableSelector(0, false, true),
+                tree => tree.SelectedNode = Find(tree.Nodes, "%PICKER_TEST_FOLDER% = /srv/apps"));
+
+            Assert.Equal("%PICKER_TEST_FOLDER%", result.SelectSingleNode("//Selected/Variable/@name").Value);
+        }
+
+        [Fact]
+        public void CancelledPickReturnsAnEmptyDocument()
+        {
+            XmlDocument result = Drive(() => new ObjectPicker().ShowDialogEx(0, "orgunit", ""),
+                tree => tree.SelectedNode = Find(tree.Nodes, "example.org", "Sales"), "Cancel");
+
+            Assert.False(result.HasChildNodes);
+        }
+
+        [Fact]
+        public void ResolveToSidFindsADirectoryGroupAndRejectsOtherKinds()
+        {
+            ObjectPicker picker = new ObjectPicker();
+
+            Assert.Equal("S-1-5-21-1004336348-1177238915-682003330-1105", picker.ResolveToSID("example.org", "Auditors", Group.LocalGroup));
+            Assert.Null(picker.ResolveToSID("example.org", "Nobody", Group.LocalGroup));
+            Assert.Throws<ArgumentException>(() => picker.ResolveToSID("example.org", "Auditors", 3));
+        }
+    }
+}
