@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Transactions;
 using System.Data.Linq;
-using PB.CommonCore.Policy;
 
 
 namespace CymeTec.PBReports

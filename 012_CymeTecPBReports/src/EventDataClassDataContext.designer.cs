@@ -52,11 +52,11 @@ namespace CymeTec.PBReports
 			}
 		}
 		
-		public System.Data.Linq.Table<Application> Applications
+		public System.Data.Linq.Table<AppEntity> Applications
 		{
 			get
 			{
-				return this.GetTable<Application>();
+				return this.GetTable<AppEntity>();
 			}
 		}
 		

@@ -67,42 +67,42 @@ namespace CymeTec.PBReports
                 if (_privEnumMap == null)
                 {
                     _privEnumMap = new Dictionary<string, PrivilegesEnum>();
-                    _privEnumMap.Add("CREATE A TOKEN OBJECT", PrivilegesEnum.CreateToken);
-                    _privEnumMap.Add("REPLACE A PROCESS LEVEL TOKEN", PrivilegesEnum.AssignPrimaryToken);
-                    _privEnumMap.Add("LOCK PAGES IN MEMORY", PrivilegesEnum.LockMemory);
-                    _privEnumMap.Add("INCREASE QUOTAS", PrivilegesEnum.IncreaseQuota);
-                    _privEnumMap.Add("ADD WORKSTATIONS TO A DOMAIN", PrivilegesEnum.JoinDomain);
-                    _privEnumMap.Add("ACT AS PART OF THE OPERATING SYSTEM", PrivilegesEnum.TCB);
-                    _privEnumMap.Add("MANAGE AUDITING AND SECURITY LOG", PrivilegesEnum.Security);
-                    _privEnumMap.Add("TAKE OWNERSHIP OF FILES OR OTHER OBJECTS", PrivilegesEnum.TakeOwnership);
-                    _privEnumMap.Add("LOAD AND UNLOAD DEVICE DRIVERS", PrivilegesEnum.LoadDriver);
-                    _privEnumMap.Add("PROFILE SYSTEM PERFORMANCE", PrivilegesEnum.SystemProfile);
-                    _privEnumMap.Add("CHANGE THE SYSTEM TIME", PrivilegesEnum.SystemTime);
-                    _privEnumMap.Add("PROFILE SINGLE PROCESS", PrivilegesEnum.ProfileSingleProcess);
-                    _privEnumMap.Add("INCREASE SCHEDULING PRIORITY", PrivilegesEnum.IncreaseBasePriority);
-                    _privEnumMap.Add("CREATE A PAGEFILE", PrivilegesEnum.CreatePagefile);
-                    _privEnumMap.Add("CREATE PERMANENT SHARED OBJECTS", PrivilegesEnum.CreatePermanent);
-                    _privEnumMap.Add("BACK UP FILES AND DIRECTORIES", PrivilegesEnum.Backup);
-                    _privEnumMap.Add("RESTORE FILES AND DIRECTORIES", PrivilegesEnum.Restore);
-                    _privEnumMap.Add("SHUT DOWN THE SYSTEM", PrivilegesEnum.Shutdown);
-                    _privEnumMap.Add("DEBUG PROGRAMS", PrivilegesEnum.Debug);
-                    _privEnumMap.Add("GENERATE SECURITY AUDITS", PrivilegesEnum.Audit);
-                    _privEnumMap.Add("MODIFY FIRMWARE ENVIRONMENT VALUES", PrivilegesEnum.SystemEnvironment);
-                    _privEnumMap.Add("BYPASS TRAVERSE CHECKING", PrivilegesEnum.ChangeNotify);
-                    _privEnumMap.Add("FORCE SHUTDOWN FROM A REMOTE SYSTEM", PrivilegesEnum.RemoteShutdown);
-                    _privEnumMap.Add("REMOVE COMPUTER FROM DOCKING STATION", PrivilegesEnum.Undock);
-                    _privEnumMap.Add("SYNCHRONIZE DIRECTORY SERVICE DATA", PrivilegesEnum.SyncAgent);
-                    _privEnumMap.Add("ENABLE COMPUTER AND USER ACCOUNTS TO BE TRUSTED FOR DELEGATION", PrivilegesEnum.EnableDelegation);
-                    _privEnumMap.Add("MANAGE THE FILES ON A VOLUME", PrivilegesEnum.ManageVolume);
-                    _privEnumMap.Add("IMPERSONATE A CLIENT AFTER AUTHENTICATION", PrivilegesEnum.Impersonate);
-                    _privEnumMap.Add("CREATE GLOBAL OBJECTS", PrivilegesEnum.CreateGlobal);
-                    _privEnumMap.Add("ACCESS CREDENTIAL MANAGER AS A TRUSTED CALLER", PrivilegesEnum.TrustedCredManAccess);
-                    _privEnumMap.Add("MODIFY AN OBJECT LABEL", PrivilegesEnum.RelabelObject);
-                    _privEnumMap.Add("MODIFY AN OBJECT LABEL (VISTA)", PrivilegesEnum.RelabelObject);
-                    _privEnumMap.Add("INCREASE A PROCESS WORKING SET", PrivilegesEnum.IncreaseWorkingSet);
-                    _privEnumMap.Add("INCREASE A PROCESS WORKING SET (VISTA)", PrivilegesEnum.IncreaseWorkingSet);
-                    _privEnumMap.Add("CHANGE THE TIME ZONE", PrivilegesEnum.TimeZone);
-                    _privEnumMap.Add("CREATE SYMBOLIC LINKS", PrivilegesEnum.CreateSymbol);
+                    _privEnumMap.Add("CREATE A TOKEN OBJECT", PrivilegesEnum.SeCreateTokenPrivilege);
+                    _privEnumMap.Add("REPLACE A PROCESS LEVEL TOKEN", PrivilegesEnum.SeAssignPrimaryTokenPrivilege);
+                    _privEnumMap.Add("LOCK PAGES IN MEMORY", PrivilegesEnum.SeLockMemoryPrivilege);
+                    _privEnumMap.Add("INCREASE QUOTAS", PrivilegesEnum.SeIncreaseQuotaPrivilege);
+                    _privEnumMap.Add("ADD WORKSTATIONS TO A DOMAIN", PrivilegesEnum.SeMachineAccountPrivilege);
+                    _privEnumMap.Add("ACT AS PART OF THE OPERATING SYSTEM", PrivilegesEnum.SeTcbPrivilege);
+                    _privEnumMap.Add("MANAGE AUDITING AND SECURITY LOG", PrivilegesEnum.SeSecurityPrivilege);
+                    _privEnumMap.Add("TAKE OWNERSHIP OF FILES OR OTHER OBJECTS", PrivilegesEnum.SeTakeOwnershipPrivilege);
+                    _privEnumMap.Add("LOAD AND UNLOAD DEVICE DRIVERS", PrivilegesEnum.SeLoadDriverPrivilege);
+                    _privEnumMap.Add("PROFILE SYSTEM PERFORMANCE", PrivilegesEnum.SeSystemProfilePrivilege);
+                    _privEnumMap.Add("CHANGE THE SYSTEM TIME", PrivilegesEnum.SeSystemtimePrivilege);
+                    _privEnumMap.Add("PROFILE SINGLE PROCESS", PrivilegesEnum.SeProfileSingleProcessPrivilege);
+                    _privEnumMap.Add("INCREASE SCHEDULING PRIORITY", PrivilegesEnum.SeIncreaseBasePriorityPrivilege);
+                    _privEnumMap.Add("CREATE A PAGEFILE", PrivilegesEnum.SeCreatePagefilePrivilege);
+                    _privEnumMap.Add("CREATE PERMANENT SHARED OBJECTS", PrivilegesEnum.SeCreatePermanentPrivilege);
+                    _privEnumMap.Add("BACK UP FILES AND DIRECTORIES", PrivilegesEnum.SeBackupPrivilege);
+                    _privEnumMap.Add("RESTORE FILES AND DIRECTORIES", PrivilegesEnum.SeRestorePrivilege);
+                    _privEnumMap.Add("SHUT DOWN THE SYSTEM", PrivilegesEnum.SeShutdownPrivilege);
+                    _privEnumMap.Add("DEBUG PROGRAMS", PrivilegesEnum.SeDebugPrivilege);
+                    _privEnumMap.Add("GENERATE SECURITY AUDITS", PrivilegesEnum.SeAuditPrivilege);
+                    _privEnumMap.Add("MODIFY FIRMWARE ENVIRONMENT VALUES", PrivilegesEnum.SeSystemEnvironmentPrivilege);
+                    _privEnumMap.Add("BYPASS TRAVERSE CHECKING", PrivilegesEnum.SeChangeNotifyPrivilege);
+                    _privEnumMap.Add("FORCE SHUTDOWN FROM A REMOTE SYSTEM", PrivilegesEnum.SeRemoteShutdownPrivilege);
+                    _privEnumMap.Add("REMOVE COMPUTER FROM DOCKING STATION", PrivilegesEnum.SeUndockPrivilege);
+                    _privEnumMap.Add("SYNCHRONIZE DIRECTORY SERVICE DATA", PrivilegesEnum.SeSyncAgentPrivilege);
+                    _privEnumMap.Add("ENABLE COMPUTER AND USER ACCOUNTS TO BE TRUSTED FOR DELEGATION", PrivilegesEnum.SeEnableDelegationPrivilege);
+                    _privEnumMap.Add("MANAGE THE FILES ON A VOLUME", PrivilegesEnum.SeManageVolumePrivilege);
+                    _privEnumMap.Add("IMPERSONATE A CLIENT AFTER AUTHENTICATION", PrivilegesEnum.SeImpersonatePrivilege);
+                    _privEnumMap.Add("CREATE GLOBAL OBJECTS", PrivilegesEnum.SeCreateGlobalPrivilege);
+                    _privEnumMap.Add("ACCESS CREDENTIAL MANAGER AS A TRUSTED CALLER", PrivilegesEnum.SeTrustedCredManAccessPrivilege);
+                    _privEnumMap.Add("MODIFY AN OBJECT LABEL", PrivilegesEnum.SeRelabelPrivilege);
+                    _privEnumMap.Add("MODIFY AN OBJECT LABEL (VISTA)", PrivilegesEnum.SeRelabelPrivilege);
+                    _privEnumMap.Add("INCREASE A PROCESS WORKING SET", PrivilegesEnum.SeIncreaseWorkingSetPrivilege);
+                    _privEnumMap.Add("INCREASE A PROCESS WORKING SET (VISTA)", PrivilegesEnum.SeIncreaseWorkingSetPrivilege);
+                    _privEnumMap.Add("CHANGE THE TIME ZONE", PrivilegesEnum.SeTimeZonePrivilege);
+                    _privEnumMap.Add("CREATE SYMBOLIC LINKS", PrivilegesEnum.SeCreateSymbolicLinkPrivilege);
                 }
                 return _privEnumMap;
             }
@@ -1555,27 +1555,27 @@ namespace CymeTec.PBReports
 
         private void GenPubRule(Object sender, EventArgs e)
         {
-            GenRules(RuleTypesEnum.Publisher);
+            GenRules(RuleTypesEnum.PUBLISHER);
         }
 
         private void GenMSIRule(Object sender, EventArgs e)
         {
-            GenRules(RuleTypesEnum.MSI);
+            GenRules(RuleTypesEnum.MSI_PATH);
         }
 
         private void GenPathRule(Object sender, EventArgs e)
         {
-            GenRules(RuleTypesEnum.Path);
+            GenRules(RuleTypesEnum.PATH);
         }
 
         private void GenHashRule(Object sender, EventArgs e)
         {
-            GenRules(RuleTypesEnum.Hash);
+            GenRules(RuleTypesEnum.HASH);
         }
 
         private void GenActXRule(Object sender, EventArgs e)
         {
-            GenRules(RuleTypesEnum.ActiveX);
+            GenRules(RuleTypesEnum.ACTIVEX);
         }
 
         private void GenRules(RuleTypesEnum ruletype)
@@ -1730,8 +1730,8 @@ namespace CymeTec.PBReports
             }
             switch (ruletype)
             {
-                case RuleTypesEnum.Path:                    
-                    gpoRule.GPOProperties.Type = RuleTypesEnum.Path.ToString();
+                case RuleTypesEnum.PATH:                    
+                    gpoRule.GPOProperties.Type = RuleTypesEnum.PATH.ToString();
                     gpoRule.GPOProperties.Program = msgData.Path;                    
                     // Arguments are added when the option is set or when any multi-ARG type other
                     // than All is chosen. "<None>" is the marker for no arguments and is never
@@ -1743,8 +1743,8 @@ namespace CymeTec.PBReports
                     }                    
                     gpoRule.GPOProperties.bBlockInheritance = false;
                     break;
-                case RuleTypesEnum.Hash:
-                    gpoRule.GPOProperties.Type = RuleTypesEnum.Hash.ToString();
+                case RuleTypesEnum.HASH:
+                    gpoRule.GPOProperties.Type = RuleTypesEnum.HASH.ToString();
                     gpoRule.GPOProperties.Program = msgData.Hash;
                     gpoRule.GPOProperties.HashFilename = app;
                     if (_bArgsOnRuleCreation || _bMultiARGArgsRuleCreation)
@@ -1754,30 +1754,30 @@ namespace CymeTec.PBReports
                     }                    
                     gpoRule.GPOProperties.bBlockInheritance = false;
                     break;
-                case RuleTypesEnum.MSI:
-                    gpoRule.GPOProperties.Type = RuleTypesEnum.MSI.ToString();
+                case RuleTypesEnum.MSI_PATH:
+                    gpoRule.GPOProperties.Type = RuleTypesEnum.MSI_PATH.ToString();
                     // An MSI rule is named after the file-name part of its arguments rather than
                     // the application.
-                    gpoRule.Name = Path.GetFileName(msgData.Arguments);
+                    gpoRule.Name = Path.GetFileName(msgData.Arguments.Replace('\\', Path.DirectorySeparatorChar));
                     if ((!msgData.Arguments.Equals("<None>")) && (!protectRule))
                         gpoRule.GPOProperties.Args = msgData.Arguments;
                     gpoRule.GPOProperties.bAdmin = true;
                     gpoRule.GPOProperties.bRecursive = false;
                     gpoRule.GPOProperties.bBlockInheritance = false;
                     break;
-                case RuleTypesEnum.Publisher:
-                    gpoRule.GPOProperties.Type = RuleTypesEnum.Publisher.ToString();
+                case RuleTypesEnum.PUBLISHER:
+                    gpoRule.GPOProperties.Type = RuleTypesEnum.PUBLISHER.ToString();
                     gpoRule.GPOProperties.PublisherReferenceFile = msgData.Path;
                     gpoRule.GPOProperties.PublisherUseCustom = "0";
                     gpoRule.GPOProperties.Program = msgData.Publisher;
                     gpoRule.GPOProperties.PublisherFilename = msgData.OriginalFilename;
                     gpoRule.GPOProperties.PublisherProductName = msgData.ProductName;
                     gpoRule.GPOProperties.PublisherFileVersion = msgData.Version;
-                    gpoRule.GPOProperties.PublisherFileVersionOption = PublisherFileVersionOptionEnum.Same.ToString();
+                    gpoRule.GPOProperties.PublisherFileVersionOption = PublisherFileVersionOptionEnum.EXACTLY.ToString();
                     gpoRule.GPOProperties.bBlockInheritance = false;
                     break;
-                case RuleTypesEnum.ActiveX:
-                    gpoRule.GPOProperties.Type = RuleTypesEnum.ActiveX.ToString();
+                case RuleTypesEnum.ACTIVEX:
+                    gpoRule.GPOProperties.Type = RuleTypesEnum.ACTIVEX.ToString();
                     gpoRule.GPOProperties.Source = msgData.SourceURL;
                     gpoRule.GPOProperties.Control = msgData.Control;
                     gpoRule.GPOProperties.Class = msgData.ClsIdMime;
@@ -1840,7 +1840,7 @@ namespace CymeTec.PBReports
             foreach (string priv in privList)
             {
                 PrivilegesEnum privEnum = GetPrivEnumFromDesc(priv);
-                if (privEnum != PrivilegesEnum.Invalid)
+                if (privEnum != PrivilegesEnum.None)
                 {
                     GPOPrivilege gpoPriv = gpoRule.GPOPrivileges.NewPrivilege(privEnum);
                     gpoRule.GPOPrivileges.GPOPrivilegesList.Add(gpoPriv);
@@ -1852,7 +1852,7 @@ namespace CymeTec.PBReports
 
         private PrivilegesEnum GetPrivEnum(string privilege)
         {
-            PrivilegesEnum result = PrivilegesEnum.Invalid;
+            PrivilegesEnum result = PrivilegesEnum.None;
 
             privilege = privilege.Replace("\"", string.Empty);
 
@@ -1868,7 +1868,7 @@ namespace CymeTec.PBReports
 
         public PrivilegesEnum GetPrivEnumFromDesc(string privilegeDesc)
         {
-            PrivilegesEnum result = PrivilegesEnum.Invalid;
+            PrivilegesEnum result = PrivilegesEnum.None;
 
             // Quotes are stripped and the text is upper-cased to match the map keys, for example
             // "\"Debug programs\"" becomes "DEBUG PROGRAMS".
@@ -1966,10 +1966,10 @@ namespace CymeTec.PBReports
             BrowseDSObjectsDialog dSObjDialog = new BrowseDSObjectsDialog();
             if (dSObjDialog.ShowPickUserDialog(this, false) == DialogResult.OK)
             { 
-                string[] objSIDs = dSObjDialog.GetSelectedObjectSids();
+                byte[][] objSIDs = dSObjDialog.GetSelectedObjectSids();
                 // The picker is opened for a single object, so only the first SID is used. A name
                 // not among the combo entries leaves the selection unchanged.
-                SecurityIdentifier secId = new SecurityIdentifier(objSIDs[0]);
+                SecurityIdentifier secId = new SecurityIdentifier(objSIDs[0], 0);
                 string userStr = ((NTAccount)secId.Translate(typeof(NTAccount))).ToString();
                 foreach (string user in comboBoxUser.Items)
                 {
@@ -2028,8 +2028,8 @@ namespace CymeTec.PBReports
             BrowseDSObjectsDialog dSObjDialog = new BrowseDSObjectsDialog();
             if (dSObjDialog.ShowPickGroupDialog(this, false) == DialogResult.OK)
             {
-                string[] objSIDs = dSObjDialog.GetSelectedObjectSids();
-                SecurityIdentifier secId = new SecurityIdentifier(objSIDs[0]);
+                byte[][] objSIDs = dSObjDialog.GetSelectedObjectSids();
+                SecurityIdentifier secId = new SecurityIdentifier(objSIDs[0], 0);
                 string grpStr = ((NTAccount)secId.Translate(typeof(NTAccount))).ToString();
 
                 List<string> usrGrpList = DomainHelper.GetUsrGrp(DomainHelper.GetCurrentDomain(), grpStr);
