@@ -91,6 +91,16 @@ namespace CymeTec.GPO.Policy
         PublisherFilename = 4,
         PublisherFileVersion = 5,
         PublisherFileVersionOption = 6,
+
+        // The names the rule wizard (007) keys the same dictionary with: its rule page, its
+        // GPORule reader and its publisher dialog each use their own set, equal by value.
+        ReferenceFile = 0, UtilizeRemovalURL = 0,
+        UseCustom = 1, Custom = 1, DisplayConfirmationDialogBox = 1,
+        Program = 2, PublisherName = 2,
+        ProductName = 3, Product = 3,
+        Filename = 4, File = 4, FileName = 4,
+        FileVersion = 5, MinimumFileVersion = 5,
+        FileVersionOption = 6, MaximumFileVersion = 6,
     }
 
     /// <summary>

@@ -464,11 +464,12 @@ namespace CymeTec.Wizard.RuleWizard
             // SelectedIndexChanged casts SelectedValue straight to NetworkStatusEnum, so
             // ValueMember must name the dictionary's "value" and the bound items must stay
             // KeyValuePair<string, NetworkStatusEnum>.
-            networkStatusComboBox.DataSource = new BindingSource(dataSourceDictionary, null);
             // keys become the display text
             networkStatusComboBox.DisplayMember = "key";
             // value becomes the selected value
             networkStatusComboBox.ValueMember = "value";
+            // Bound last: binding raises SelectedIndexChanged, which needs the members set.
+            networkStatusComboBox.DataSource = new BindingSource(dataSourceDictionary, null);
         }
         #endregion
     }

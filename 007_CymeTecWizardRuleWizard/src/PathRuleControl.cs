@@ -429,7 +429,7 @@ namespace CymeTec.Wizard.RuleWizard
         /// </summary>
         private string UpdateIfMappedDrive(string fileNameOrPath)
         {
-            SrpUxMappedDriveInformation.REMOTE_NAME_INFO rn = SrpUxMappedDriveInformation.GetRemoteNameInfo(fileNameOrPath);
+            SrpUxMappedDriveInformation.RemoteNameInfo rn = SrpUxMappedDriveInformation.GetRemoteNameInfo(fileNameOrPath);
 
             return rn.universalName;
         }

@@ -285,7 +285,7 @@ namespace CymeTec.Wizard.RuleWizard
             ListViewItem item;
 
             item = new ListViewItem();
-            item.Tag = PrivilegesEnum.SeTrustedCredmanAccessPrivilege;
+            item.Tag = PrivilegesEnum.SeTrustedCredManAccessPrivilege;
             item.Text = Resources.SeTrustedCredmanAccessPrivilegeText;
             item.ToolTipText = Resources.SeTrustedCredmanAccessPrivilegeTip;
             this.privilegesListView.Items.Add(item);

@@ -284,7 +284,7 @@ namespace CymeTec.Wizard.RuleWizard
                     case RuleTypeEnum.TypeRulePath:
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.FilePath.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.PATH.ToString();
                         gpoRule.GPOProperties.Program = PathRulePage.FilePath;
                         gpoRule.GPOProperties.Args = PathRulePage.Args;
 
@@ -305,7 +305,7 @@ namespace CymeTec.Wizard.RuleWizard
                     case RuleTypeEnum.TypeRuleHash:
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.Hash.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.HASH.ToString();
                         gpoRule.GPOProperties.Program = HashRulePage.FilePath;
                         gpoRule.GPOProperties.ProgramDateTime = HashRulePage.ProgramTimeDateStamp;
                         gpoRule.GPOProperties.HashFilename = HashRulePage.HashFilename;
@@ -326,7 +326,7 @@ namespace CymeTec.Wizard.RuleWizard
                     case RuleTypeEnum.TypeRuleMSIPath:
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.MsiPath.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.MSI_PATH.ToString();
                         // An MSI rule stores its file path in Args, not in Program, and sets no
                         // ProcessSecurity. Whatever reads the rule must look in Args.
                         gpoRule.GPOProperties.Args = MSIRulePage.FilePath;
@@ -354,7 +354,7 @@ namespace CymeTec.Wizard.RuleWizard
                         this.PrivilegesPage.GrantAll();
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.Shell.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.SHELL.ToString();
                         gpoRule.GPOProperties.Program = ShellRulePage.FilePath;
                         gpoRule.GPOProperties.Args = ShellRulePage.FileArgs;
 
@@ -375,7 +375,7 @@ namespace CymeTec.Wizard.RuleWizard
                     case RuleTypeEnum.TypeRulePublisher:
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.Publisher.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.PUBLISHER.ToString();
 
                         // The indexer throws KeyNotFoundException if the page leaves out any of
                         // these keys, so the page has to supply all seven.
@@ -408,7 +408,7 @@ namespace CymeTec.Wizard.RuleWizard
                         this.PrivilegesPage.GrantAll();
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.CDRom.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.CDROM.ToString();
                         gpoRule.GPOProperties.Program = CDROMRulePage.FilePath;
 
                         // Action
@@ -428,7 +428,7 @@ namespace CymeTec.Wizard.RuleWizard
                         this.PrivilegesPage.GrantAll();
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.Uac.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.UAC.ToString();
                         gpoRule.GPOProperties.Program = UACRulePage.FilePath;
 
                         // Action
@@ -449,7 +449,7 @@ namespace CymeTec.Wizard.RuleWizard
                     case RuleTypeEnum.TypeRuleActiveX:
 
                         // Rule Type & Attributes
-                        gpoRule.GPOProperties.Type = RuleTypesEnum.ActiveX.ToString();
+                        gpoRule.GPOProperties.Type = RuleTypesEnum.ACTIVEX.ToString();
                         gpoRule.GPOProperties.Source = ActiveXRulePage.SourceURL;
                         gpoRule.GPOProperties.Control = ActiveXRulePage.Control;
                         gpoRule.GPOProperties.Class = ActiveXRulePage.ClassId;

@@ -493,10 +493,10 @@ namespace CymeTec.Wizard.RuleWizard
                     List<GPOMessage> messages = xmlReader.Messages;
                     foreach (GPOMessage message in messages)
                     {
-                        // Only Allow and Prompt messages are offered. For a duplicate Uid, the
-                        // first message wins.
-                        if (message.MsgTypeEnum == MessageTypeEnum.Allow ||
-                            message.MsgTypeEnum == MessageTypeEnum.Prompt)
+                        // Only the launch messages (allow, and the UAC-style prompt) are
+                        // offered. For a duplicate Uid, the first message wins.
+                        if (message.MsgTypeEnum == MessageTypeEnum.ApplicationLaunch ||
+                            message.MsgTypeEnum == MessageTypeEnum.UACApplicationLaunch)
                         {
                             if (!messagesDict.ContainsKey(message.Uid))
                             {

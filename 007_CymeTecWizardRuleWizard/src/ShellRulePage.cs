@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 using CymeTec.Wizard.Framework;
-using CymeTec.Wizard.RuleWizard.Common;
 using CymeTec.Wizard.RuleWizard.Properties;
 
 namespace CymeTec.Wizard.RuleWizard

@@ -302,7 +302,7 @@ namespace CymeTec.Wizard.RuleWizard
 
         private string UpdateIfMappedDrive(string fileNameOrPath)
         {
-            SrpUxMappedDriveInformation mappedDrive = SrpUxMappedDriveInformation.GetRemoteNameInfo(fileNameOrPath);
+            SrpUxMappedDriveInformation.RemoteNameInfo mappedDrive = SrpUxMappedDriveInformation.GetRemoteNameInfo(fileNameOrPath);
             return mappedDrive.universalName;
         }
 

@@ -1,4 +1,4 @@
-namespace CymeTec.Wizard.RuleWizard.RuleWizard.Properties {
+namespace CymeTec.Wizard.RuleWizard {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace CymeTec.Wizard.RuleWizard.RuleWizard.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("CymeTec.Wizard.RuleWizard.RuleWizard.Properties.ResourcesNeutral", typeof(ResourcesNeutral).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("CymeTec.Wizard.RuleWizard.ResourcesNeutral", typeof(ResourcesNeutral).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
