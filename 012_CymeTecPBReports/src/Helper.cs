@@ -103,7 +103,7 @@ namespace CymeTec.PBReports
             try
             {
                 // If the path is invalid, the input string is returned unchanged.
-                fileNameStr = Path.GetFileName(pathStr.Replace('\\', Path.DirectorySeparatorChar));
+                fileNameStr = Path.GetFileName(pathStr);
             }
             catch(System.Exception)
             {

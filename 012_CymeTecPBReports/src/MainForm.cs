@@ -1758,7 +1758,7 @@ namespace CymeTec.PBReports
                     gpoRule.GPOProperties.Type = RuleTypesEnum.MSI_PATH.ToString();
                     // An MSI rule is named after the file-name part of its arguments rather than
                     // the application.
-                    gpoRule.Name = Path.GetFileName(msgData.Arguments.Replace('\\', Path.DirectorySeparatorChar));
+                    gpoRule.Name = Path.GetFileName(msgData.Arguments);
                     if ((!msgData.Arguments.Equals("<None>")) && (!protectRule))
                         gpoRule.GPOProperties.Args = msgData.Arguments;
                     gpoRule.GPOProperties.bAdmin = true;

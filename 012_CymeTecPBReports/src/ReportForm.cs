@@ -244,7 +244,7 @@ namespace CymeTec.PBReports
                             // valid XML name or the parse fails.
                             string sElement = _mainForm.MainGridView.Columns[dvc.ColumnIndex].HeaderText;
                             sbXML.Append("\t\t<" + sElement + ">");
-                            sbXML.Append(dvc.Value.ToString());
+                            sbXML.Append(PurifyEntity(dvc.Value.ToString()));
                             sbXML.Append("</" + sElement + ">");
                             sbXML.Append("\r\n");
                         

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security;
+using System.Threading;
+using System.Windows.Forms;
+using CymeTec.PBReports;
+
+namespace PBReports.Tests
+{
+    /// <summary>
+    /// Starts the reporting console as Main does, in a fresh directory holding the exported
+    /// ForwardedEvents.xml, the report style sheets and the exe's config, and drives it as a user.
+    /// </summary>
+    static class Gui
+    {
+        const string Ns = "http://schemas.microsoft.com/win/2004/08/events/event";
+
+        public static string Event(int recordId, int eventId, string time, string computer, string sid, string message)
+        {
+            return "<Event xmlns='" + Ns + "'><System><EventID>" + eventId + "</EventID><TimeCreated SystemTime='" + time +
+                ".000Z'/><EventRecordID>" + recordId + "</EventRecordID><Computer>" + computer + "</Computer><Security UserID='" + sid +
+                "'/></System><RenderingInfo><Message>" + SecurityElement.Escape(message) + "</Message></RenderingInfo></Event>";
+        }
+
+        public static string AppMessage(string ruleType, string path, string hash, string extra = "")
+        {
+            return "Header\nRule Type: " + ruleType + "\nPath: " + path + "\nArguments: <None>\nVendor: Vendor\nProduct Name: Product\nVersion: 1.0\nHash: " +
+                hash + "\nCertificate Publisher: Publisher\nOriginal Filename: file.exe\nUser Type: Standard." + extra;
+        }
+
+        // Five events: three computers/users/applications, ids 28691, 28692 and 28698.
+        public static readonly string[] Events =
+        {
+            Event(1, 28692, "2026-12-01T09:00:00", "WS01", "S-1-5-18", AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
+            Event(2, 28691, "2026-12-02T09:00:00", "WS01", "S-1-5-20", AppMessage("Hash", @"C:\Tools\setup.exe", "B2", "\nRequired Privileges: \"Debug programs\"")),
+            Event(3, 28691, "2026-12-03T09:00:00", "WS02", "S-1-5-18", AppMessage("Valid Signature", @"C:\Windows\System32\msiexec.exe", "C3", "\nRequired Privileges: \"Back up files and directories\"")),
+            Event(4, 28698, "2026-12-04T09:00:00", "WS02", "S-1-5-19", AppMessage("Path", @"C:\Windows\System32\cmd.exe", "D4")),
+            Event(5, 28692, "2026-12-05T09:00:00", "WS03", "S-1-5-18", AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
+        };
+
+        public static MainForm Start(params string[] events)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pbreports-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in new[] { "PBReports.xsl", "pbreportsLocalUser.xsl" })
+                File.Copy(Path.Combine(bin, file), Path.Combine(dir, file));
+            File.Copy(Path.Combine(bin, "PBReports.exe.config"), Path.Combine(dir, Path.GetFileName(Application.ExecutablePath) + ".config"));
+            File.WriteAllText(Path.Combine(dir, "ForwardedEvents.xml"), "<Events>" + string.Concat(events) + "</Events>");
+            Environment.CurrentDirectory = dir;
+
+            MainForm form = new MainForm();
+            form.Show();
+            Settle(form);
+            return form;
+        }
+
+        /// <summary>Runs the message loop until the console has finished loading its event list.</summary>
+        public static void Settle(MainForm form)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            } while ((form.Text.Contains("Loading") || form.MainGridView.DataSource == null) && DateTime.Now < end);
+            Application.DoEvents();
+        }
+
+        public static T Get<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        public static int Shown(MainForm form)
+        {
+            return int.Parse(Get<TextBox>(form, "textBoxNumEvents").Text);
+        }
+
+        /// <summary>
+        /// Clicks button and answers each dialog it opens in turn: every action gets the newest
+        /// open form once it is visible.
+        /// </summary>
+        public static void Click(Button button, params Action<Form>[] dialogs)
+        {
+            Queue<Action<Form>> steps = new Queue<Action<Form>>(dialogs);
+            Form last = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (top == null || top == last || !top.Visible || top is MainForm || steps.Count == 0)
+                    return;
+                last = top;
+                steps.Dequeue()(top);
+            };
+            timer.Start();
+            try { button.PerformClick(); }
+            finally { timer.Dispose(); }
+        }
+
+        /// <summary>Presses the button with this text on a dialog (a message box included).</summary>
+        public static void Press(Form dialog, string text)
+        {
+            List<Control> all = new List<Control>();
+            Queue<Control> next = new Queue<Control>(new[] { (Control)dialog });
+            while (next.Count > 0)
+            {
+                Control c = next.Dequeue();
+                all.Add(c);
+                foreach (Control child in c.Controls)
+                    next.Enqueue(child);
+            }
+            all.OfType<Button>().First(b => b.Text == text).PerformClick();
+        }
+    }
+}
