@@ -17,6 +17,7 @@ namespace CymeTec.Wizard.RuleWizard
         private List<CommandLinesOS> _commandLinesOSList;
         private static char Space = ' ';
         private bool _bOverwriteSettings;
+        private CommandLine _selectedCommandLine;
         #endregion
 
         public SelectTemplateForm()
@@ -73,7 +74,8 @@ namespace CymeTec.Wizard.RuleWizard
                         }
                     }
                 }
-                return line;
+                // Once closed, the choice kept by OK: Mono's tree view drops its selection.
+                return line ?? _selectedCommandLine;
             }
         } 
         #endregion
@@ -151,7 +153,8 @@ namespace CymeTec.Wizard.RuleWizard
         {
             // The button's OK result is already set when this runs. With no template selected, the
             // dialog closes with OK and a null template.
-            if (SelectedCommandLine != null)
+            _selectedCommandLine = SelectedCommandLine;
+            if (_selectedCommandLine != null)
             {
                 DialogResult result = MessageBox.Show(this, Properties.Resources.DefaultSecuritySettingsMsg, 
                                                             Properties.Resources.DefaultSecuritySettingsMsgTitle, 
