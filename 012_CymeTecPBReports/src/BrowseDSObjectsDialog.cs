@@ -196,6 +196,8 @@ namespace CymeTec.PBReports
         /// <returns>Returns DialogResult.OK if objects are sucessfully picked,else returns DialogResult.Cancel.</returns>
         public DialogResult ShowDialog(IWin32Window owner, PickerTypes pickerType, bool multipleSelect)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return CymeTec.Stubs.DirectoryPicker.Show(owner, (int)pickerType, multipleSelect, out selectedNames, out selectedAdsPaths, out selectedUpnNames, out selectedObjectSids);
             DialogResult retVal = DialogResult.Cancel;
             IntPtr unmngInitLst = IntPtr.Zero,sidAttribNameOut= IntPtr.Zero, attrListPtr =IntPtr.Zero;
             NativeMethods.STGMEDIUM medium = new NativeMethods.STGMEDIUM();
