@@ -498,6 +498,10 @@ namespace JaldeRa
         {
             int iIndex = -1;
             
+            // Mono, unlike .NET, clears the selection and raises this event when SelectedItem is
+            // set to a type the list does not offer.
+            if (cmbMsgTypes.SelectedItem == null)
+                return;
             MessageType = cmbMsgTypes.SelectedItem.ToString();
 
             // A single-instance type that already has a message selects that message instead of
@@ -714,6 +718,10 @@ namespace JaldeRa
         /// </summary>
         private void cmbEditMsgBoxes_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            // Mono, unlike .NET, raises this event with no selection when the selected name is
+            // removed from the list.
+            if (cmbEditMsgBoxes.SelectedItem == null)
+                return;
             MessageName = cmbEditMsgBoxes.SelectedItem.ToString();
 
             if (!MessageName.Equals(Enter_Message_Name))
@@ -869,6 +877,9 @@ namespace JaldeRa
                     }
                 }
             }
+            // Mono's PropertyGrid shows the values it read when SelectedObject was set until it is
+            // refreshed.
+            messageProperties.Refresh();
         }
 
         /// <summary>
@@ -1070,6 +1081,8 @@ namespace JaldeRa
                     }
                 }
             }
+            // Shows a restored default in the grid (see LoadSelectedMessageData).
+            messageProperties.Refresh();
         }
 
         /// <summary>
