@@ -37,15 +37,23 @@ namespace CymeTec.Stubs
 
             List<Choice> choices = new List<Choice>();
             string domain = Environment.GetEnvironmentVariable("USERDNSDOMAIN");
-            if (!string.IsNullOrEmpty(domain))
+            List<DirectoryObject> objects = new List<DirectoryObject>();
+            try
             {
-                foreach (DirectoryObject o in LdapDirectory.Search(LdapDirectory.DomainDn(domain), "(|(objectClass=user)(objectClass=group))"))
-                {
-                    string kind = o.StructuralClass;
-                    if ((kind == "computer" && (pickerTypes & Computers) != 0) || (kind == "user" && (pickerTypes & Users) != 0)
-                        || (kind == "group" && (pickerTypes & Groups) != 0))
-                        choices.Add(new Choice { Name = o.Get("cn"), AdsPath = "LDAP://127.0.0.1/" + o.Dn, Upn = o.Get("userPrincipalName"), Sid = o.GetBytes("objectSid") });
-                }
+                if (!string.IsNullOrEmpty(domain))
+                    objects = LdapDirectory.Search(LdapDirectory.DomainDn(domain), "(|(objectClass=user)(objectClass=group))");
+            }
+            catch (Novell.Directory.Ldap.LdapException ex)
+            {
+                // As the picker does when no domain controller answers: it says so and offers the rest.
+                MessageBox.Show(owner, "The domain " + domain + " could not be contacted: " + ex.Message, "Select");
+            }
+            foreach (DirectoryObject o in objects)
+            {
+                string kind = o.StructuralClass;
+                if ((kind == "computer" && (pickerTypes & Computers) != 0) || (kind == "user" && (pickerTypes & Users) != 0)
+                    || (kind == "group" && (pickerTypes & Groups) != 0))
+                    choices.Add(new Choice { Name = o.Get("cn"), AdsPath = "LDAP://127.0.0.1/" + o.Dn, Upn = o.Get("userPrincipalName"), Sid = o.GetBytes("objectSid") });
             }
             if ((pickerTypes & WellKnownAccounts) != 0)
             {
