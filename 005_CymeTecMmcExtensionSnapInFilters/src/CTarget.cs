@@ -12,6 +12,8 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
     {
         public const string NAME_BOOL = ("bool");
         public const string NAME_NOT = ("not");
+        public const string NAME_FILTER_NAME = ("filterName");
+        public const string NAME_FILTER_INFO = ("filterInfo");
 
         public const string VALUE_BOOL_AND = ("AND");
         public const string VALUE_BOOL_OR = ("OR");

@@ -3,6 +3,7 @@ using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     /// <summary>
     /// Condition with no settings of its own beyond the shared bool, not, filterName and filterInfo
     /// attributes.

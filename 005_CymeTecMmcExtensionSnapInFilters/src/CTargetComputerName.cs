@@ -4,6 +4,7 @@ using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     /// <summary>
     /// Matches the computer by a name of a given type; type holds the upper-cased form of a
     /// resource name.

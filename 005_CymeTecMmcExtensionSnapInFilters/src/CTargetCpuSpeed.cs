@@ -3,6 +3,7 @@ using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     /// <summary>
     /// Matches on a CPU speed in MHz, stored and shown as the raw attribute text.
     /// </summary>

@@ -4,6 +4,7 @@ using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     /// <summary>
     /// Date condition: WEEKLY uses dow, MONTHLY uses day, YEARLY uses month and day, and YEARLY
     /// with a year is a single date.

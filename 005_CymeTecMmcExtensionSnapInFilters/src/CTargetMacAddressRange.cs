@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     /// <summary>
     /// Implementation of the MacAddressRange condition. 
     /// </summary>

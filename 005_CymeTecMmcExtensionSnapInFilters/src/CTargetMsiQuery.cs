@@ -6,6 +6,7 @@ using System.ComponentModel;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
 	/// <summary>
     /// Implementation of the MSI query filter. 
     /// </summary>

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using CymeTec.Mmc.ExtensionSnapIn.Common;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Design;
 
-using CymeTec.Mmc.ExtensionSnapIn.Lib;
-using CymeTec.Mmc.ObjectPicker;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters {
     public partial class FilterMain : UserControl, IFilterMain {

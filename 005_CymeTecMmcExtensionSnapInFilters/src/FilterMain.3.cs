@@ -2,10 +2,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
     #region Using Directives
 
-    using CymeTec.Mmc.ExtensionSnapIn.Filters.LabelTargeting; 
-    using CymeTec.Mmc.ExtensionSnapIn.Filters.Properties;
     using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources;
-    using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Help;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -5,6 +5,7 @@ using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     public partial class FilterMain : UserControl, IFilterMain
     {
         #region MacAddressRange events

@@ -35,6 +35,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
     public enum SecurityMode : int
     {
         Computer = 0,
+        Machine = 0,
         User = 1
     }
 }

@@ -5,6 +5,7 @@ using CymeTec.Mmc.ExtensionSnapIn.Filters.Resources;
 
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
+    using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     [SuppressMessage("Microsoft.Design", "CA1501:AvoidExcessiveInheritance")]
     public partial class TargetTerminalSessionControl : TargetControl
     {

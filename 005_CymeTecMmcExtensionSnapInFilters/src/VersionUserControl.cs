@@ -1,4 +1,4 @@
-namespace CymeTec.Wizard.RuleWizard
+namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
     using System;
     using System.Windows.Forms;
