@@ -258,10 +258,14 @@ namespace System.Management
             return string.Equals(value.ToString(), literal, StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>Class.Domain=…,Name=… without quotes or spaces; the domain's DNS name counts as its NetBIOS name, as Windows' account lookup takes either.</summary>
         private static string Reference(string path)
         {
-            string relative = path.Substring(path.IndexOf(':') + 1);
-            return Regex.Replace(relative, @"=\s*['""]([^'""]*)['""]", "=$1").Replace(" ", "");
+            string relative = Regex.Replace(path.Substring(path.IndexOf(':') + 1), @"=\s*['""]([^'""]*)['""]", "=$1").Replace(" ", "");
+            string domain = Environment.GetEnvironmentVariable("USERDNSDOMAIN");
+            if (string.IsNullOrEmpty(domain))
+                return relative;
+            return Regex.Replace(relative, @"Domain=" + Regex.Escape(domain) + "(,|$)", "Domain=" + LdapDirectory.NetBiosName(domain) + "$1", RegexOptions.IgnoreCase);
         }
     }
 }
