@@ -177,6 +177,8 @@ namespace CymeTec.Wizard.RuleWizard
         /// </summary>
         public DialogResult ShowDialog(IWin32Window owner, PickerTypes pickerType, bool multipleSelect)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return CymeTec.Stubs.DirectoryPicker.Show(owner, (int)pickerType, multipleSelect, out selectedNames, out selectedAdsPaths, out selectedUpnNames, out selectedObjectSids);
             DialogResult res = DialogResult.Cancel;
 
             IntPtr scopeInitPtr = IntPtr.Zero;

@@ -1,0 +1,242 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using CymeTec.Wizard.Framework;
+using Microsoft.CSharp;
+using Xunit;
+using static RuleWizard.Tests.WizardRun;
+
+namespace RuleWizard.Tests
+{
+    /// <summary>
+    /// One rule of each type through RuleWizard.LaunchIt, on files the tests make.
+    /// </summary>
+    public class RuleTypeTests : IDisposable
+    {
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "ruletypes-" + Guid.NewGuid().ToString("N"));
+
+        public RuleTypeTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        /// <summary>
+        /// Picks the rule type, plays the type page's steps, then Next to the name page and Finish;
+        /// returns the rule's Properties element.
+        /// </summary>
+        static XElement MakeRule(int ruleType, params Func<Form, bool>[] typeSteps)
+        {
+            var steps = new List<Func<Form, bool>>
+            {
+                form =>
+                {
+                    string id = ((WizardForm)form).ActivePage.Id;
+                    if (id == "BeforeYouStartPage") Click(form, "_btnNext");
+                    return id == "RuleTypePage";
+                },
+                On("RuleTypePage", page => Find<ComboBox>(page, "SelectRuleTypeCmbBx").SelectedIndex = ruleType),
+            };
+            steps.AddRange(typeSteps);
+            steps.Add(form =>
+            {
+                bool last = ((WizardForm)form).ActivePage.Id == "RuleNamePage";
+                return Click(form, last ? "_btnFinish" : "_btnNext") && last;
+            });
+            string xml = LaunchIt("0~^", steps.ToArray());
+            return XDocument.Parse(xml).Root.Element("ApplicationSecurity").Element("Properties");
+        }
+
+        /// <summary>Types a path into the open-file dialog on top and opens it.</summary>
+        static Func<Form, bool> OpenFile(string path)
+        {
+            return form =>
+            {
+                if (form.Text != "Open") return false;
+                form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                return Press(form.Controls.OfType<Button>().First(b => b.Text == "Open"));
+            };
+        }
+
+        /// <summary>A small program with a product name and a file version, built by Mono's compiler.</summary>
+        string BuildProgram(string name)
+        {
+            string path = Path.Combine(_dir, name);
+            var parameters = new CompilerParameters { GenerateExecutable = true, OutputAssembly = path };
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
+                "[assembly: System.Reflection.AssemblyProduct(\"Widget Suite\")]" +
+                "[assembly: System.Reflection.AssemblyFileVersion(\"2.5.1.7\")]" +
+                "class Program { static void Main() { } }");
+            Assert.Empty(results.Errors);
+            return path;
+        }
+
+        /// <summary>The program, signed with a test certificate by the tools Mono ships.</summary>
+        string SignedProgram()
+        {
+            string program = BuildProgram("widget.exe");
+            Tool("makecert", "-n \"CN=Test Publisher, O=Acme Tools, L=Springfield, C=US\" -sv key.pvk cert.cer", _dir);
+            Tool("cert2spc", "cert.cer cert.spc", _dir);
+            Tool("signcode", "-spc cert.spc -v key.pvk widget.exe", _dir);
+            return program;
+        }
+
+        static void Tool(string tool, string arguments, string directory)
+        {
+            var start = new ProcessStartInfo(tool, arguments) { WorkingDirectory = directory, UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void PublisherRuleTakesTheSignersNamesAndTheCustomVersion()
+        {
+            string program = SignedProgram();
+
+            XElement properties = MakeRule(0,
+                At("PublisherRulePage", page => Click(page, "PublisherRulePrefillButton")),
+                OpenFile(program),
+                On("PublisherRulePage", page =>
+                {
+                    Assert.Equal("C=US, L=Springfield, O=Acme Tools", Find<TextBox>(page, "publisherNameTextBox").Text);
+                    Assert.Equal("WIDGET SUITE", Find<TextBox>(page, "productNameTextBox").Text);
+                    Assert.Equal("WIDGET.EXE", Find<TextBox>(page, "fileNameTextBox").Text);
+                    Assert.Equal("2.5.1.7", Find<TextBox>(page, "fileVersionTextBox").Text);
+                    // The scope slider one step wider: any version of the file.
+                    Find<TrackBar>(page, "trackBar1").Value = 2;
+                    Assert.Equal("*", Find<TextBox>(page, "fileVersionTextBox").Text);
+                    // Custom: version 2.0 and below.
+                    Find<CheckBox>(page, "CustomCheckBox").Checked = true;
+                    Find<TextBox>(page, "fileVersionTextBox").Text = "2.0.0.0";
+                    Find<ComboBox>(page, "fileVersionComboBox").SelectedIndex = 1;
+                }));
+
+            Assert.Equal("PUBLISHER", (string)properties.Attribute("type"));
+            Assert.Equal("C=US, L=Springfield, O=Acme Tools", (string)properties.Attribute("program"));
+            Assert.Equal("WIDGET SUITE", (string)properties.Attribute("PublisherProductName"));
+            Assert.Equal("WIDGET.EXE", (string)properties.Attribute("PublisherFilename"));
+            Assert.Equal("2.0.0.0", (string)properties.Attribute("PublisherFileVersion"));
+            Assert.Equal("BELOW", (string)properties.Attribute("PublisherFileVersionOption"));
+            Assert.Equal("1", (string)properties.Attribute("PublisherUseCustom"));
+            Assert.Equal(program, (string)properties.Attribute("PublisherReferenceFile"));
+        }
+
+        [Fact]
+        public void ShowPublisherReturnsTheSignersFields()
+        {
+            string program = SignedProgram();
+
+            string data = Run(wizard => wizard.ShowPublisher(""),
+                InDialog("PublisherForm", form => Click(form, "PublisherRulePrefillButton")),
+                OpenFile(program),
+                InDialog("PublisherForm", form =>
+                {
+                    Find<TrackBar>(form, "trackBar1").Value = 3;
+                    return Click(form, "okButton");
+                }));
+
+            // Publisher, product, version, version option, file, custom, reference file, name.
+            Assert.Equal(new[] { "C=US, L=Springfield, O=Acme Tools", "WIDGET SUITE", "*", "blank", "*", "0", program,
+                    "Product: WIDGET SUITE, Publisher: C=US, L=Springfield, O=Acme Tools" },
+                data.Split(new[] { "~^" }, StringSplitOptions.None));
+        }
+
+        [Fact]
+        public void HashRuleTakesTheFilesHashNameAndTimeStamp()
+        {
+            string program = BuildProgram("tool.exe");
+            byte[] bytes = File.ReadAllBytes(program);
+            string sha1 = "0x" + BitConverter.ToString(new System.Security.Cryptography.SHA1Managed().ComputeHash(bytes)).Replace("-", "");
+            uint stamp = BitConverter.ToUInt32(bytes, BitConverter.ToInt32(bytes, 0x3C) + 8);
+
+            XElement properties = MakeRule(2,
+                At("HashRulePage", page => Click(page, "HashRuleBrowseButton")),
+                OpenFile(program),
+                On("HashRulePage", page => Find<TextBox>(page, "ArgsTextBox").Text = "-q"));
+
+            Assert.Equal("HASH", (string)properties.Attribute("type"));
+            Assert.Equal(sha1, (string)properties.Attribute("program"), StringComparer.OrdinalIgnoreCase);
+            Assert.Equal("tool.exe", (string)properties.Attribute("hashfilename"));
+            Assert.Equal(string.Format("0x{0:x8}", stamp), (string)properties.Attribute("programdatetime"));
+            Assert.Equal("-q", (string)properties.Attribute("args"));
+        }
+
+        [Fact]
+        public void MsiPathRuleKeepsThePackagePathInArgs()
+        {
+            XElement properties = MakeRule(3,
+                On("MSIRulePage", page => Find<TextBox>(page, "MSIRuleTextBox").Text = @"%PROGRAMFILES%\Setup\widget.msi"));
+
+            Assert.Equal("MSI_PATH", (string)properties.Attribute("type"));
+            Assert.Equal(@"%PROGRAMFILES%\Setup\widget.msi", (string)properties.Attribute("args"));
+        }
+
+        [Fact]
+        public void ActiveXRuleCarriesSourceControlClassAndVersionRange()
+        {
+            XElement properties = MakeRule(4,
+                On("ActiveXRulePage", page =>
+                {
+                    Find<TextBox>(page, "urlTextBox").Text = "http://intranet/controls/viewer.cab";
+                    Find<TextBox>(page, "controlTextBox").Text = "Viewer";
+                    Find<TextBox>(page, "clsidTextBox").Text = "{0002DF01-0000-0000-C000-000000000046}";
+                    Find<TextBox>(page, "minVersionTextBox").Text = "1.0.0.0";
+                    Find<TextBox>(page, "maxVersionTextBox").Text = "3.0.0.0";
+                    Find<CheckBox>(page, "lteCheckBox").Checked = false;
+                }));
+
+            Assert.Equal("ACTIVEX", (string)properties.Attribute("type"));
+            Assert.Equal("http://intranet/controls/viewer.cab", (string)properties.Attribute("source"));
+            Assert.Equal("Viewer", (string)properties.Attribute("control"));
+            Assert.Equal("{0002DF01-0000-0000-C000-000000000046}", (string)properties.Attribute("class"));
+            Assert.Equal("1.0.0.0", (string)properties.Attribute("min"));
+            Assert.Equal("1", (string)properties.Attribute("gte"));
+            Assert.Equal("3.0.0.0", (string)properties.Attribute("max"));
+            Assert.Equal("0", (string)properties.Attribute("lte"));
+        }
+
+        [Fact]
+        public void ShellRuleShellsTheProgramWithEveryPrivilege()
+        {
+            XElement properties = MakeRule(5,
+                On("ShellRulePage", page => Find<TextBox>(page, "shellRuleArgsTextBox").Text = @"%SYSTEM32%\mmc.exe"));
+
+            Assert.Equal("SHELL", (string)properties.Attribute("type"));
+            Assert.Equal(@"%SYSTEM32%\mmc.exe", (string)properties.Attribute("args"));
+            Assert.Equal(34, properties.Element("Privileges").Elements("Privilege").Count(p => p.Attribute("deny") == null));
+        }
+
+        [Fact]
+        public void CdRomRuleNamesTheVolumeSerialNumber()
+        {
+            XElement properties = MakeRule(6,
+                On("CDROMRulePage", page => Find<TextBox>(page, "cdRomRuleTextBox").Text = "2882400001"));
+
+            Assert.Equal("CDROM", (string)properties.Attribute("type"));
+            Assert.Equal("2882400001", (string)properties.Attribute("program"));
+        }
+
+        [Fact]
+        public void UacRuleTakesAPathOrAny()
+        {
+            XElement properties = MakeRule(7,
+                On("UACRulePage", page => Find<TextBox>(page, "uacRuleTextBox").Text = "*"));
+
+            Assert.Equal("UAC", (string)properties.Attribute("type"));
+            Assert.Equal("*", (string)properties.Attribute("program"));
+        }
+    }
+}
