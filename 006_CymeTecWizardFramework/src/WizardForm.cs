@@ -2172,6 +2172,12 @@ namespace CymeTec.Wizard.Framework
 			this.Width = this.ScaleX(this.Width);
 			this.Height = this.ScaleY(this.Height);
 
+			// The AutoSize form grows to hold its docked panels when a larger font has scaled them.
+			foreach (Control control in this.Controls)
+			{
+				this.ClientSize = new Size(Math.Max(this.ClientSize.Width, control.Right), Math.Max(this.ClientSize.Height, control.Bottom));
+			}
+
 			Size maxSize = new Size(this.Width, this.Height);
 
 			if(this._pages != null && this._pageList != null)
@@ -2750,7 +2756,7 @@ namespace CymeTec.Wizard.Framework
 				// The page number is the 1-based position of the active page's step among the nav
 				// panel's controls. A step that is not found gives 0. For example, the third of
 				// five steps with NumberOfN formats the title with 3 and 5.
-				int pageNumber = this._navPanel.Controls.IndexOf(this._activePage.NavStep) + 1;
+				int pageNumber = this._navPanel.Controls.IndexOf(this._activePage.NavStep.Parent) + 1;
 				switch (this._wizardTitleType)
 				{
 					case TitleType.Number:
