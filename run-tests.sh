@@ -8,7 +8,7 @@ export MONO_IOMAP=all
 passed=0 failed=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   log=$(mktemp)
-  (cd "$(dirname "$dll")" && xvfb-run -a mono "$runner" "$(basename "$dll")" -noshadow -nologo -parallel none) 2>&1 | tee "$log"
+  (cd "$(dirname "$dll")" && timeout 1200 xvfb-run -a mono "$runner" "$(basename "$dll")" -noshadow -nologo -parallel none) 2>&1 | tee "$log"
   total=$(grep -o 'Total: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
   bad=$(grep -o 'Failed: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
   errors=$(grep -o 'Errors: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
