@@ -687,7 +687,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         {
             if (tvwItems != null)
             {
-                if (tvwItems.Nodes.Count > 0)
+                if (tvwItems.Nodes.Count > 0 && tvwItems.SelectedNode != null)
                 {
                     int count = 0;
                     // Move buttons need a selected node. The sibling count comes from the parent
