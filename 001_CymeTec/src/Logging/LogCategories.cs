@@ -1,0 +1,9 @@
+namespace CymeTec.Logging
+{
+    public enum LogCategories
+    {
+        General,
+        Error,
+        Trace,
+    }
+}

@@ -1,0 +1,8 @@
+namespace CymeTec.Logs.Managers
+{
+  public enum LogFileDeleteBehaviors
+  {
+    DeleteNone,
+    DeleteCorrectlyParsed,
+  }
+}
