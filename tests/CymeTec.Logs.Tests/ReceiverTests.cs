@@ -30,7 +30,7 @@ namespace CymeTec.Logs.Tests
 
       Assert.Equal(ReceiverResults.INEXISTANT_PUBLIC_KEY_HASH, result);
       Assert.Empty(Directory.GetFiles(Folder, "*.rawlog"));
-      Assert.Equal(0L, Sql("SELECT COUNT(*) FROM IncomingFile"));
+      Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM IncomingFile")));
     }
 
     [Fact]
@@ -41,7 +41,7 @@ namespace CymeTec.Logs.Tests
 
       Assert.Equal(ReceiverResults.SERVER_ERROR, Receive(package));
 
-      Assert.Equal(1L, Sql("SELECT COUNT(*) FROM IncomingFile"));
+      Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM IncomingFile")));
       Assert.Equal(package, File.ReadAllBytes(Directory.GetFiles(Folder, "*.rawlog")[0]));
     }
 
