@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CymeTec.GPO.Policy;
 using CymeTec.MessageBoxes.Data;
@@ -75,15 +76,22 @@ public class MessagesDlgTests : IDisposable
     {
         if (InChild)
             return false;
+        // This process stays connected to the X server while children come and go: Xvfb resets
+        // when its last client leaves, and a child that connects during the reset finds no display.
+        Application.DoEvents();
         string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Policy");
         Directory.CreateDirectory(folder);
         ProcessStartInfo start = new ProcessStartInfo("mono", $"\"{typeof(MessagesDlgTests).Assembly.Location}\" \"{folder}\" {test}")
             { UseShellExecute = false, RedirectStandardError = true };
         using (Process child = Process.Start(start))
         {
-            string error = child.StandardError.ReadToEnd();
-            child.WaitForExit();
-            Assert.True(child.ExitCode == 0, error);
+            Task<string> error = child.StandardError.ReadToEndAsync();
+            if (!child.WaitForExit(120000))
+            {
+                child.Kill();
+                Assert.Fail($"{test} did not end within two minutes: {error.Result}");
+            }
+            Assert.True(child.ExitCode == 0, error.Result);
         }
         return true;
     }
