@@ -24,7 +24,7 @@ namespace CymeTec.Common.Tests
 
         public ObjectPickerTests()
         {
-            string file = Path.Combine(Path.GetTempPath(), "picker-directory.ldif");
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ldif");
             File.WriteAllText(file, Ldif);
             Environment.SetEnvironmentVariable("CYMETEC_DIRECTORY_LDIF", file);
         }
@@ -33,17 +33,25 @@ namespace CymeTec.Common.Tests
         static T Drive<T>(Func<T> show, Action<TreeView> pick, string press = "OK")
         {
             Timer timer = new Timer { Interval = 200 };
+            Exception error = null;
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault();
                 if (form == null || !form.Visible)
                     return;
                 timer.Stop();
-                pick(form.Controls.OfType<TreeView>().Single());
+                // A failed pick closes the dialog and fails the test, instead of leaving it open.
+                try { pick(form.Controls.OfType<TreeView>().Single()); }
+                catch (Exception ex) { error = ex; press = "Cancel"; }
                 form.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Single(b => b.Text == press).PerformClick();
             };
             timer.Start();
-            try { return show(); }
+            try
+            {
+                T result = show();
+                if (error != null) throw new Exception("pick failed", error);
+                return result;
+            }
             finally { timer.Dispose(); }
         }
 
