@@ -69,7 +69,13 @@ public class WizardTests
     void Run(WizardForm wizard, Action script)
     {
         wizard.Shown += (s, e) => Queue(wizard, script);
-        wizard.Start();
+        // A script that never closes the wizard fails the test instead of leaving it open.
+        using (Timer watchdog = new Timer { Interval = 60000 })
+        {
+            watchdog.Tick += (s, e) => { _error = new TimeoutException("the wizard was still open after a minute"); wizard.ForceClosedWizard(); };
+            watchdog.Start();
+            wizard.Start();
+        }
         if (_error != null) throw new Exception("wizard script failed", _error);
     }
 
