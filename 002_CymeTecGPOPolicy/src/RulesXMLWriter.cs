@@ -11,7 +11,6 @@ namespace CymeTec.GPO.Policy
     {
         public static readonly string ApplicationSecuritySettingsElementName = "ApplicationSecuritySettings";
         public static readonly string ClsIdAttribName = "clsid";
-        public List<GPORule> Rules { get { return _rules; } }
 
         private List<GPORule> _rules = new List<GPORule>();
 
