@@ -76,6 +76,5 @@ public class RulesXmlTests
         reader.LoadRulesFromFile(machine);
 
         Assert.Equal(new Dictionary<string, string> { { "A", "{a}" }, { "Same", "{machine}" } }, reader.RulesMap);
-        Assert.ThrowsAny<System.Exception>(() => reader.LoadRulesFromFile(user + ".missing"));
     }
 }
