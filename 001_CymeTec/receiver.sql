@@ -21,6 +21,13 @@ CREATE TABLE ClientExcludedApplication (
   vcExcludedApplicationHash varchar(128) NOT NULL
 );
 
+-- The ActiveX controls each client leaves out, in the same form.
+CREATE TABLE ClientExcludedActiveX (
+  nvPublicKeyHash nvarchar(128) NOT NULL PRIMARY KEY REFERENCES KeyManage (nvPublicKeyHash),
+  ntExcludedActiveX ntext NOT NULL,
+  vcExcludedActiveXHash varchar(128) NOT NULL
+);
+
 -- The received packages, queued for parsing; the package itself is <IncomingFolder>/<hash>.rawlog.
 CREATE TABLE IncomingFile (
   IDIncomingFile INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -51,6 +58,12 @@ GO
 CREATE PROCEDURE prs_KeyManagePriGet @p_nvPublicKeyHash nvarchar(128), @p_nvPrivateKeyXML nvarchar(2000) OUTPUT
 AS
 SELECT nvPrivateKeyXML AS p_nvPrivateKeyXML FROM KeyManage WHERE nvPublicKeyHash = @p_nvPublicKeyHash;
+GO
+
+CREATE PROCEDURE prs_ClientExcludedActiveXGet @p_nvPublicKeyHash nvarchar(128)
+AS
+SELECT ntExcludedActiveX, vcExcludedActiveXHash FROM ClientExcludedActiveX
+WHERE nvPublicKeyHash = @p_nvPublicKeyHash;
 GO
 
 -- Queues a received package.

@@ -88,7 +88,8 @@ namespace CymeTec.Logs.Tests
     {
       string key = Encode.ToHexString(KeyHash);
       byte[] list = Encoding.UTF8.GetBytes("{00000000-0000-0000-0000-000000000001}");
-      Sql("INSERT INTO ClientExcludedApplication VALUES (@p0, @p1, 'H2')", key, Convert.ToBase64String(list));
+      Sql("INSERT INTO ClientExcludedActiveX VALUES (@p0, @p1, 'H2')", key, Convert.ToBase64String(list));
+      Sql("INSERT INTO ClientExcludedApplication VALUES (@p0, 'YXBw', 'H3')", key);
       byte[] sent;
 
       Assert.Equal(GetClientExcludedActiveXResults.ALREADY_UPDATED, Engine.GetClientExcludedActiveX(key, "H2", out sent));

@@ -240,8 +240,7 @@ namespace CymeTec.Logs.Receiver
     public GetClientExcludedActiveXResults GetClientExcludedActiveX(string p_nvPublicKeyHash, string oldHash, out byte[] outputBuffer)
     {
       outputBuffer = null;
-      // Reads the same procedure as the application list, so both lists return the same data.
-      using (DbCommand comm = Database.GetStoredProcCommand("prs_ClientExcludedApplicationGet"))
+      using (DbCommand comm = Database.GetStoredProcCommand("prs_ClientExcludedActiveXGet"))
       {
         comm.Parameters.Add(new SqlParameter("p_nvPublicKeyHash", p_nvPublicKeyHash));
         using (IDataReader reader = Database.ExecuteReader(comm))
