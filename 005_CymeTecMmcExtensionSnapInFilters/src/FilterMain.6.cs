@@ -32,6 +32,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 			this.languageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.lDAPQueryToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mACAddressRangeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.messageBoxToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mSIQueryToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.operatingSystemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.organizationalUnitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -86,6 +87,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 			this.languageToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.lDAPQueryToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.mACAddressRangeToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.messageBoxToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.mSIQueryToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.operatingSystemToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.organizationalUnitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -205,6 +207,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             this.languageToolStripMenuItem,
             this.lDAPQueryToolStripMenuItem,
             this.mACAddressRangeToolStripMenuItem,
+            this.messageBoxToolStripMenuItem,
             this.mSIQueryToolStripMenuItem,
             this.operatingSystemToolStripMenuItem,
             this.organizationalUnitToolStripMenuItem,
@@ -330,6 +333,13 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 			this.mACAddressRangeToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
 			this.mACAddressRangeToolStripMenuItem.Text = "MAC Address Range";
 			this.mACAddressRangeToolStripMenuItem.Click += new System.EventHandler(this.macAddressRangeToolStripMenuItem_Click);
+			// 
+			// messageBoxToolStripMenuItem
+			// 
+			this.messageBoxToolStripMenuItem.Name = "messageBoxToolStripMenuItem";
+			this.messageBoxToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
+			this.messageBoxToolStripMenuItem.Text = "Message Box";
+			this.messageBoxToolStripMenuItem.Click += new System.EventHandler(this.messageBoxToolStripMenuItem_Click);
 			// 
 			// mSIQueryToolStripMenuItem
 			// 
@@ -714,6 +724,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             this.languageToolStripMenuItem1,
             this.lDAPQueryToolStripMenuItem1,
             this.mACAddressRangeToolStripMenuItem1,
+            this.messageBoxToolStripMenuItem1,
             this.mSIQueryToolStripMenuItem1,
             this.operatingSystemToolStripMenuItem1,
             this.organizationalUnitToolStripMenuItem1,
@@ -836,6 +847,13 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 			this.mACAddressRangeToolStripMenuItem1.Size = new System.Drawing.Size(187, 22);
 			this.mACAddressRangeToolStripMenuItem1.Text = "MAC Address Range";
 			this.mACAddressRangeToolStripMenuItem1.Click += new System.EventHandler(this.macAddressRangeToolStrip_ContextMenuItem_Click);
+			// 
+			// messageBoxToolStripMenuItem1
+			// 
+			this.messageBoxToolStripMenuItem1.Name = "messageBoxToolStripMenuItem1";
+			this.messageBoxToolStripMenuItem1.Size = new System.Drawing.Size(187, 22);
+			this.messageBoxToolStripMenuItem1.Text = "Message Box";
+			this.messageBoxToolStripMenuItem1.Click += new System.EventHandler(this.messageBoxToolStrip_ContextMenuItem_Click);
 			// 
 			// mSIQueryToolStripMenuItem1
 			// 

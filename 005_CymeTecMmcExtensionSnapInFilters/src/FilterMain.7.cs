@@ -5,10 +5,11 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
     using Common = CymeTec.Mmc.ExtensionSnapIn.Filters.Resources.Common;
     /// <summary>
-    /// The editor handlers of the date match (period), dial-up, disk space, domain, environment
-    /// variable, file match, IP range, language, LDAP, MAC address (begin and end blocks 1-4) and
-    /// message box items: each writes its control's value into the selected item's properties,
-    /// under the key that item's CTarget class saves, and refreshes the node text.
+    /// The Message Box entries of the New Item menus, and the editor handlers of the date match
+    /// (period), dial-up, disk space, domain, environment variable, file match, IP range,
+    /// language, LDAP, MAC address (begin blocks, end blocks 1-4) and message box items: each
+    /// writes its control's value into the selected item's properties, under the key that item's
+    /// CTarget class saves, and refreshes the node text.
     /// </summary>
     public partial class FilterMain : UserControl, IFilterMain
     {
@@ -397,6 +398,21 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         #endregion
 
         #region MessageBox events
+
+        /// <summary>
+        /// The Message Box entries of the New Item and Add Targeting Item menus, as for every
+        /// other kind: the toolbar's appends at the root, the context menu's inserts at the
+        /// selection.
+        /// </summary>
+        private void messageBoxToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            AddInsertMessageBox(true);
+        }
+
+        private void messageBoxToolStrip_ContextMenuItem_Click(object sender, System.EventArgs e)
+        {
+            AddInsertMessageBox(false);
+        }
 
         private void targetMessageBoxControl_txtTitle_Changed(object sender, System.EventArgs e)
         {

@@ -47,6 +47,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         private ToolStripMenuItem languageToolStripMenuItem;
         private ToolStripMenuItem lDAPQueryToolStripMenuItem;
         private ToolStripMenuItem mACAddressRangeToolStripMenuItem;
+        private ToolStripMenuItem messageBoxToolStripMenuItem;
         private ToolStripMenuItem mSIQueryToolStripMenuItem;
         private ToolStripMenuItem operatingSystemToolStripMenuItem;
         private ToolStripMenuItem organizationalUnitToolStripMenuItem;
@@ -123,6 +124,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         private ToolStripMenuItem languageToolStripMenuItem1;
         private ToolStripMenuItem lDAPQueryToolStripMenuItem1;
         private ToolStripMenuItem mACAddressRangeToolStripMenuItem1;
+        private ToolStripMenuItem messageBoxToolStripMenuItem1;
         private ToolStripMenuItem mSIQueryToolStripMenuItem1;
         private ToolStripMenuItem operatingSystemToolStripMenuItem1;
         private ToolStripMenuItem organizationalUnitToolStripMenuItem1;

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using CymeTec.Mmc.ExtensionSnapIn.Filters;
+using SnapInHost;
+using Xunit;
+
+// The snap-in host's start on a filter file, and what a user does in the editor.
+sealed class Host : IDisposable
+{
+    readonly string file = Path.GetTempFileName();
+    FilterHostForm form;
+    public FilterMain Editor { get { return form.FilterMain; } }
+
+    public void Dispose()
+    {
+        if (form != null) form.Dispose();
+        File.Delete(file);
+    }
+
+    // The host's form on the file's filter, shown; the first item is selected and in its editor.
+    public FilterMain Open(string xml, SecurityMode mode = SecurityMode.Computer)
+    {
+        if (form != null) form.Dispose();
+        form = new FilterHostForm(mode);
+        if (xml != null) form.Load(xml);
+        form.Show();
+        Application.DoEvents();
+        return form.FilterMain;
+    }
+
+    // OK: the host writes the control's XML to the file; returns what the file holds.
+    public XmlDocument Save()
+    {
+        form.OkButton.PerformClick();
+        Assert.Equal(DialogResult.OK, form.DialogResult);
+        File.WriteAllText(file, form.Xml ?? "");
+        XmlDocument doc = new XmlDocument();
+        doc.Load(file);
+        return doc;
+    }
+
+    public T Field<T>(string name)
+    {
+        return (T)typeof(FilterMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Editor);
+    }
+
+    public TreeView Tree { get { return Field<TreeView>("tvwItems"); } }
+
+    public void Click(string menuItem)
+    {
+        Field<ToolStripItem>(menuItem).PerformClick();
+        Application.DoEvents();
+    }
+
+    // New Item > kind, as the toolbar offers it.
+    public void Add(string kind)
+    {
+        Click("btnNewItem");
+        Field<ToolStripDropDownButton>("btnNewItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == kind).PerformClick();
+        Application.DoEvents();
+    }
+
+    public void Select(TreeNode node)
+    {
+        Tree.SelectedNode = node;
+        Application.DoEvents();
+    }
+
+    // The user leaves a box, as by Tab.
+    public static void Leave(Control box)
+    {
+        typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+    }
+
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    public static T Private<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+
+    // Types a version into the four blocks of a version box.
+    public static void Version(VersionUserControl box, string version)
+    {
+        string[] blocks = version.Split('.');
+        box.txtVer_Block1.Text = blocks[0];
+        box.txtVer_Block2.Text = blocks[1];
+        box.txtVer_Block3.Text = blocks[2];
+        box.txtVer_Block4.Text = blocks[3];
+    }
+
+    public static string[] Names(XmlNode parent)
+    {
+        return parent.ChildNodes.Cast<XmlNode>().Select(n => n.Name).ToArray();
+    }
+}
