@@ -20,7 +20,7 @@ namespace CymeTec.PBReports
                 {
                     string constr = DBConnect.GetConnectStr();
                     if (string.IsNullOrEmpty(constr)) return null;
-                    System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(constr);
+                    SqlConnection con = new SqlConnection(constr);
                     _db = new EventDataClassDataContext(con);
                 }
                 return _db;
@@ -130,7 +130,7 @@ namespace CymeTec.PBReports
             bool exists = false;
             string constr = DBConnect.GetConnectStr();
             if (string.IsNullOrEmpty(constr)) return false;
-            System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(constr);
+            SqlConnection con = new SqlConnection(constr);
             con.Open();
             EventDataClassDataContext db = new EventDataClassDataContext(con);
             if (excludeType == ExcludeType.Pub)

@@ -53,6 +53,7 @@ namespace SqlServer.Data.SqlClient
         if (parameter.Value is string && columnOf.TryGetValue(parameter.ParameterName.TrimStart('@'), out column) && dateColumns.Contains(column)
             && DateTime.TryParse((string)parameter.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
         {
+          parameter.DbType = System.Data.DbType.DateTime;
           parameter.Value = date;
         }
       }

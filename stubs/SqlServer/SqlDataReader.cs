@@ -42,14 +42,17 @@ namespace SqlServer.Data.SqlClient
     public override string GetName(int ordinal) { return _sqlite.GetName(ordinal); }
     public override int GetOrdinal(string name) { return _sqlite.GetOrdinal(name); }
     public override string GetDataTypeName(int ordinal) { return _sqlite.GetDataTypeName(ordinal); }
-    public override Type GetFieldType(int ordinal) { return _sqlite.GetFieldType(ordinal); }
-    public override DataTable GetSchemaTable() { return _sqlite.GetSchemaTable(); }
+    public override Type GetFieldType(int ordinal) { Type type = _sqlite.GetFieldType(ordinal); TypeForCaller(ordinal, ref type); return type; }
+    public override DataTable GetSchemaTable() { DataTable table = _sqlite.GetSchemaTable(); SchemaForCaller(table); return table; }
     public override IEnumerator GetEnumerator() { return new DbEnumerator(this); }
     public override bool IsDBNull(int ordinal) { return _sqlite.IsDBNull(ordinal); }
     public override object GetValue(int ordinal) { object value = _sqlite.GetValue(ordinal); ReadForCaller(ordinal, ref value); return value; }
 
-    /// <summary>A consuming part's conversion of a value to the type SQL Server would give it.</summary>
+    /// <summary>A consuming part's conversion of a value (and of the type of its column, and the
+    /// schema's) to the type SQL Server would give it.</summary>
     partial void ReadForCaller(int ordinal, ref object value);
+    partial void TypeForCaller(int ordinal, ref Type type);
+    partial void SchemaForCaller(DataTable table);
 
     public override int GetValues(object[] values)
     {

@@ -37,7 +37,6 @@ namespace SqlServer.Data.SqlClient
         string rest = sql.Substring(m.Index + m.Length, end - m.Index - m.Length);
         sql = sql.Substring(0, m.Index) + "SELECT" + m.Groups[1].Value + rest.TrimEnd() + " LIMIT " + m.Groups["n"].Value + " " + sql.Substring(end);
       }
-      if (Environment.GetEnvironmentVariable("SQLTRACE") != null) Console.Error.WriteLine("SQL> " + sql.Replace("\n", " "));
     }
 
     /// <summary>The first match outside strings and [names].</summary>
