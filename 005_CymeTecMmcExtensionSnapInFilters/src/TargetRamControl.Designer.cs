@@ -50,6 +50,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 			this.cmbTotalMB.Name = "cmbTotalMB";
 			this.cmbTotalMB.Size = new System.Drawing.Size(109, 21);
 			this.cmbTotalMB.TabIndex = 8;
+			this.cmbTotalMB.KeyDown += new System.Windows.Forms.KeyEventHandler(this.onF3KeyDown);
 			// 
 			// label2
 			// 

@@ -318,4 +318,46 @@ public class ItemEditorTests : IDisposable
             new[] { "query=SELECT Caption FROM Win32_OperatingSystem", @"nameSpace=root\cimv2", "property=Caption", "variableName=OSNAME" },
             c => { Assert.Equal("Caption", c.txtProperty.Text); Assert.True(c.lblReturnValueInMyVariable.Visible); });
     }
+
+    [Fact]
+    public void RegistryMatchKeyPickedInTheRegistryBrowser()
+    {
+        string key = @"Software\FiltersTest" + Guid.NewGuid().ToString("N");
+        Microsoft.Win32.Registry.CurrentUser.CreateSubKey(key + @"\Settings").Close();
+        try
+        {
+            host.Open(null);
+            host.Add("Registry Match");
+            TargetRegistryMatchControl editor = (TargetRegistryMatchControl)host.Editor.TargetControl;
+            // The browser is modal: the user opens the hive's keys down to Settings and picks it
+            // (Mono's registry keeps key names in lower case).
+            EventHandler pick = null;
+            pick = (s, e) =>
+            {
+                Form browser = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FormRegistry");
+                if (browser == null || !browser.Visible) return;
+                Application.Idle -= pick;
+                TreeView tree = browser.Controls.Find("treeView1", true).OfType<TreeView>().Single();
+                TreeNode node = tree.Nodes[0];
+                foreach (string name in (@"HKEY_CURRENT_USER\" + key + @"\Settings").Split('\\'))
+                {
+                    node.Expand();
+                    node = node.Nodes.Cast<TreeNode>().Single(n => string.Equals(n.Text, name, StringComparison.OrdinalIgnoreCase));
+                }
+                tree.SelectedNode = node;
+                ((Button)browser.AcceptButton).PerformClick();
+            };
+            Application.Idle += pick;
+            Host.Find<Button>(editor, "btnBrowse").PerformClick();
+
+            Assert.Equal("HKEY_CURRENT_USER", editor.ddlHive.Text);
+            Assert.Equal(key + @"\Settings", editor.txtKeyPath.Text, StringComparer.OrdinalIgnoreCase);
+            XmlElement item = (XmlElement)host.Save().DocumentElement.FirstChild;
+            Assert.Equal(editor.txtKeyPath.Text, item.GetAttribute("key"));
+        }
+        finally
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(key);
+        }
+    }
 }
