@@ -324,7 +324,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                 // selected target.
                 CTarget trgt = ((CTreeNodeTargetItem)tvwItems.SelectedNode.Tag).TargetItem;
 
-                if (m_LabelTargetingItem == null && !string.IsNullOrEmpty(trgt.Properties["filterName"]) || !string.IsNullOrEmpty(trgt.Properties["filterInfo"]))
+                if (!string.IsNullOrEmpty(trgt.Properties["filterName"]) || !string.IsNullOrEmpty(trgt.Properties["filterInfo"]))
                 {
                     m_LabelTargetingItem.target = trgt;
                     m_LabelTargetingItem.SetLabelTargetingItemData(trgt.Properties["filterName"], trgt.Properties["filterInfo"]);

@@ -125,24 +125,35 @@ public class FilterEditorTests : IDisposable
         Assert.Equal(new[] { "FilterBattery" }, Host.Names(root.ChildNodes[1]));
     }
 
-    [Fact]
-    public void LabelsAnItem()
+    // Item Options > Label...: the modal dialog, filled in by the user once it shows; returns the
+    // name it showed. A null name keeps the one shown.
+    string Label(string name, string info)
     {
-        host.Open(Sample);
-        host.Select(host.Tree.Nodes[0]);
-        // The Label dialog is modal: the user fills it in once it shows.
+        string shown = null;
         EventHandler fill = null;
         fill = (s, e) =>
         {
             LabelTargetingItem dialog = Application.OpenForms.OfType<LabelTargetingItem>().FirstOrDefault();
             if (dialog == null || !dialog.Visible) return;
             Application.Idle -= fill;
-            dialog.txtName.Text = "memory";
-            dialog.txtInfo.Text = "big machines only";
+            shown = dialog.txtName.Text;
+            if (name != null) dialog.txtName.Text = name;
+            dialog.txtInfo.Text = info;
             dialog.AcceptButton.PerformClick();
         };
         Application.Idle += fill;
         host.Click("labelToolStripMenuItem");
+        return shown;
+    }
+
+    [Fact]
+    public void LabelsAnItem()
+    {
+        host.Open(Sample);
+        host.Select(host.Tree.Nodes[0]);
+        Assert.Equal("", Label("memory", ""));
+        // Labelled again, the dialog shows the item's name.
+        Assert.Equal("memory", Label(null, "big machines only"));
 
         Assert.StartsWith("[memory]: ", host.Tree.Nodes[0].Text);
         XmlElement ram = (XmlElement)host.Save().DocumentElement.ChildNodes[0];
