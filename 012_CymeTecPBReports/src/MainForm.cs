@@ -1141,7 +1141,7 @@ namespace CymeTec.PBReports
             if (comboBoxUser.Items.Count == 0)
             {
                 // Load the User Combo
-                IEnumerable<string> userQry = eventList.Cast<EventObj>().OrderBy(evt => evt.User).Select(evt => evt.User).Distinct();
+                IEnumerable<string> userQry = eventList.Cast<EventObj>().Where(evt => evt.User != null).OrderBy(evt => evt.User).Select(evt => evt.User).Distinct();
                 List<string> userList = userQry.ToList();
                 userList.Insert(0, "All");
                 comboBoxUser.DataSource = userList;

@@ -1,6 +1,8 @@
 // Stands in for the parts of SQL Server's dialect that 012's SQL and the text LINQ to SQL generates
 // for it use and SQLite lacks: "(max)" type sizes, CONVERT(type, value[, style]) (as CAST),
-// LEN(text) (the length without trailing blanks) and SELECT TOP (n) (as LIMIT n).
+// LEN(text) (the length without trailing blanks) and SELECT TOP (n) (as LIMIT n). The text columns
+// of CREATE TABLE compare without regard to case (COLLATE NOCASE), as in SQL Server's default
+// collation.
 using System;
 using System.Text.RegularExpressions;
 
@@ -11,11 +13,18 @@ namespace SqlServer.Data.SqlClient
     private static readonly Regex maxSize = new Regex(@"\(\s*max\s*\)", RegexOptions.IgnoreCase);
     private static readonly Regex convert = new Regex(@"\bCONVERT\s*\(", RegexOptions.IgnoreCase);
     private static readonly Regex len = new Regex(@"\bLEN\s*\(", RegexOptions.IgnoreCase);
+    private static readonly Regex createTable = new Regex(@"^\s*(?:--[^\n]*\n\s*)*CREATE\s+TABLE\b", RegexOptions.IgnoreCase);
+    private static readonly Regex textType = new Regex(@"\b(?:n?(?:var)?char|n?text)\b(?:\s*\(\s*\d+\s*\))?(?!\s+COLLATE)", RegexOptions.IgnoreCase);
     private static readonly Regex top = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(\(\s*(?<n>\d+)\s*\)|(?<n>\d+))", RegexOptions.IgnoreCase);
 
     static partial void RewriteForSqlite(ref string sql)
     {
       sql = maxSize.Replace(sql, "");
+      if (createTable.IsMatch(sql))
+      {
+        string text = sql;
+        sql = textType.Replace(sql, t => Outside(text, t.Index) ? t.Value + " COLLATE NOCASE" : t.Value);
+      }
       Match m;
       while ((m = Find(convert, sql)) != null)
       {

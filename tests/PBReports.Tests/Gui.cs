@@ -40,7 +40,16 @@ namespace PBReports.Tests
             Event(5, 28692, "2026-12-05T09:00:00", "WS03", "S-1-5-18", AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
         };
 
+        // One database file for the process: DBConnect keeps the first connection string it builds.
+        static readonly string DbFile = Path.Combine(Path.GetTempPath(), "pbreports-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".db");
+
         public static MainForm Start(params string[] events)
+        {
+            return Start(false, events);
+        }
+
+        /// <summary>Starts the console; in database mode (db = "yes") on a fresh database.</summary>
+        public static MainForm Start(bool db, params string[] events)
         {
             string dir = Path.Combine(Path.GetTempPath(), "pbreports-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -48,13 +57,24 @@ namespace PBReports.Tests
             foreach (string file in new[] { "PBReports.xsl", "pbreportsLocalUser.xsl" })
                 File.Copy(Path.Combine(bin, file), Path.Combine(dir, file));
             File.Copy(Path.Combine(bin, "PBReports.exe.config"), Path.Combine(dir, Path.GetFileName(Application.ExecutablePath) + ".config"));
-            File.WriteAllText(Path.Combine(dir, "ForwardedEvents.xml"), "<Events>" + string.Concat(events) + "</Events>");
+            WriteEvents(dir, events);
             Environment.CurrentDirectory = dir;
+
+            CymeTec.PBReports.Properties.Settings settings = CymeTec.PBReports.Properties.Settings.Default;
+            settings["db"] = db ? "yes" : "no";
+            settings["DBAuto"] = "false";
+            File.Delete(DbFile);
+            settings["pbdatabaseConnectionString"] = DbFile + ";Schema=" + Path.Combine(bin, "pbdatabase.sql");
 
             MainForm form = new MainForm();
             form.Show();
             Settle(form);
             return form;
+        }
+
+        public static void WriteEvents(string dir, params string[] events)
+        {
+            File.WriteAllText(Path.Combine(dir, "ForwardedEvents.xml"), "<Events>" + string.Concat(events) + "</Events>");
         }
 
         /// <summary>Runs the message loop until the console has finished loading its event list.</summary>
@@ -85,20 +105,54 @@ namespace PBReports.Tests
         /// </summary>
         public static void Click(Button button, params Action<Form>[] dialogs)
         {
+            Do(button.PerformClick, dialogs);
+        }
+
+        /// <summary>Runs act (a click, a menu item) and answers the dialogs it opens in turn.</summary>
+        public static void Do(Action act, params Action<Form>[] dialogs)
+        {
             Queue<Action<Form>> steps = new Queue<Action<Form>>(dialogs);
-            Form last = null;
+            List<Form> answered = new List<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
-                if (top == null || top == last || !top.Visible || top is MainForm || steps.Count == 0)
+                if (top == null || answered.Contains(top) || !top.Visible || top is MainForm || steps.Count == 0)
                     return;
-                last = top;
+                answered.Add(top);
                 steps.Dequeue()(top);
             };
             timer.Start();
-            try { button.PerformClick(); }
-            finally { timer.Dispose(); }
+            try { act(); }
+            finally
+            {
+                timer.Dispose();
+                // The program leaves its dialogs to the finalizer, which cannot dispose a form.
+                foreach (Form dialog in answered)
+                    if (!dialog.IsDisposed) dialog.Dispose();
+            }
+        }
+
+        /// <summary>The rows the grid shows, by the value of one column.</summary>
+        public static List<string> Column(DataGridView grid, string column)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        /// <summary>Selects the grid rows whose Application is one of apps.</summary>
+        public static void Select(DataGridView grid, params string[] apps)
+        {
+            grid.ClearSelection();
+            foreach (DataGridViewRow row in grid.Rows)
+                if (apps.Contains(Convert.ToString(row.Cells["Application"].Value)))
+                    row.Selected = true;
+        }
+
+        /// <summary>The item of one of the main form's row menus, as a right click on a row offers it.</summary>
+        public static MenuItem MenuItem(Form form, string menu, string text)
+        {
+            ContextMenu contextMenu = (ContextMenu)form.GetType().GetField(menu, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            return contextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == text);
         }
 
         /// <summary>Presses the button with this text on a dialog (a message box included).</summary>
