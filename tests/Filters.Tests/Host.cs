@@ -12,13 +12,31 @@ using Xunit;
 sealed class Host : IDisposable
 {
     readonly string file = Path.GetTempFileName();
+    readonly Timer guard = new Timer { Interval = 20000 };
     FilterHostForm form;
+    bool dialogLeftOpen;
     public FilterMain Editor { get { return form.FilterMain; } }
+
+    // A dialog (a message box, say) still open after 20 seconds is closed and fails the test.
+    public Host()
+    {
+        guard.Tick += (s, e) =>
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+            {
+                dialogLeftOpen = true;
+                dialog.Close();
+            }
+        };
+        guard.Start();
+    }
 
     public void Dispose()
     {
+        guard.Dispose();
         if (form != null) form.Dispose();
         File.Delete(file);
+        Assert.False(dialogLeftOpen, "a dialog was left open");
     }
 
     // The host's form on the file's filter, shown; the first item is selected and in its editor.
