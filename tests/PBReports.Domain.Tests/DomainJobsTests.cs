@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CymeTec.PBReports;
 using PBReports.Tests;
@@ -28,34 +31,76 @@ namespace PBReports.Domain.Tests
         }
 
         [Fact]
-        public void AUserAComputerAndAGroupPickedFromTheDirectorySelectTheFilters()
+        public void AUserAComputerAndAGroupPickedFromTheDirectoryFilterTheEvents()
         {
-            MainForm form = Gui.Start(Events);
+            MainForm form = Gui.Start(true, Events);
+            Gui.Get<Button>(form, "btnUpdateDB").PerformClick();
+            Gui.Settle(form);
+            Gui.Get<Button>(form, "buttonRefresh").PerformClick();
+            Gui.Settle(form);
 
             Gui.Click(Gui.Get<Button>(form, "btnBrwsUser"), picker => Pick(picker, "Alice Archer"));
             Gui.Settle(form);
             Assert.Equal(@"CORP\alice", Gui.Get<ComboBox>(form, "comboBoxUser").SelectedItem);
-            Assert.Equal(2, Gui.Shown(form));
+            Assert.Equal(new[] { "4", "1" }, Gui.Column(form.MainGridView, "EventRecordId"));
             Gui.Get<ComboBox>(form, "comboBoxUser").SelectedIndex = 0;
             Gui.Settle(form);
 
             Gui.Click(Gui.Get<Button>(form, "btnBrwsComputer"), picker => Pick(picker, "PC02"));
             Gui.Settle(form);
             Assert.Equal("PC02.corp.example", Gui.Get<ComboBox>(form, "comboBoxComputer").SelectedItem);
-            Assert.Equal(3, Gui.Shown(form));
+            Assert.Equal(new[] { "5", "4", "3" }, Gui.Column(form.MainGridView, "EventRecordId"));
             Gui.Get<ComboBox>(form, "comboBoxComputer").SelectedIndex = 0;
             Gui.Settle(form);
 
+            // Sales holds bob, carol and, through Sales Managers, dave: their events only.
             Gui.Click(Gui.Get<Button>(form, "btnBrwsGroup"), picker => Pick(picker, "Sales"));
             Gui.Settle(form);
             Assert.Equal(@"CORP\Sales", Gui.Get<TextBox>(form, "txtBxGrp").Text);
+            Assert.Equal(new[] { "3", "2" }, Gui.Column(form.MainGridView, "EventRecordId"));
             form.Close();
         }
 
         [Fact]
-        public void OnlyComputersWhoseMachinePasswordChangedWithin35DaysAreCollected()
+        public void LocalUsersOfTheDomainsActiveComputersAreCollectedWithTheAdministratorsMarked()
         {
-            Assert.Equal(new[] { "PC01", "PC02" }, new DomainHelper().GetComputers("CORP.EXAMPLE"));
+            MainForm form = Gui.Start(true, Events);
+
+            DomainHelper.UpdateLocalUsers();
+
+            Assert.Equal(new[] { "PC01", "PC02" }, DBHelper.GetLocalUsersComputersDB());
+            Dictionary<string, bool?> pc01 = DBHelper.GetLocalUsersDB("PC01").ToDictionary(u => u.UserName, u => u.AdminGroupMember);
+            Assert.Equal(true, pc01["PC01/Administrator"]);
+            Assert.Equal(true, pc01[@"CORP.EXAMPLE/alice"]);   // through Domain Admins
+            Assert.Equal(true, pc01[@"CORP.EXAMPLE/bob"]);     // a member of its own
+            Assert.Equal(false, pc01[@"CORP.EXAMPLE/carol"]);
+            Assert.Equal(false, pc01["PC01/support"]);
+            Assert.DoesNotContain("CORP.EXAMPLE/krbtgt", pc01.Keys);   // the Kerberos service account
+            form.Close();
+        }
+
+        [Fact]
+        public void TheLocalUserReportListsAComputersUsersAsHtml()
+        {
+            MainForm form = Gui.Start(true, Events);
+            DomainHelper.UpdateLocalUsers();
+
+            Gui.Click(Gui.Get<Button>(form, "btnGenRpt"),
+                report =>
+                {
+                    Gui.Get<RadioButton>(report, "rbLocalUsers").Checked = true;
+                    Gui.Get<ComboBox>(report, "cmboComputers").SelectedItem = "PC02";
+                    // Mono cannot hand the .html file to a browser: the form says so.
+                    Gui.Click(Gui.Get<Button>(report, "btnCreateReport"), box => Gui.Press(box, "OK"));
+                    report.Close();
+                });
+
+            string html = File.ReadAllText("pbreportsLocalUser.html");
+            Assert.Equal(9, html.Split(new[] { "<tr>" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("<td>PC02</td><td>PC02/support</td><td>S-1-5-21-3344556677-1122334455-1234567002-1001</td><td>CORP.EXAMPLE</td><td>True</td>",
+                Regex.Replace(html, @"\s+", ""));
+            Assert.DoesNotContain("PC01", html);
+            form.Close();
         }
 
         [Fact]
@@ -65,16 +110,12 @@ namespace PBReports.Domain.Tests
         }
 
         [Fact]
-        public void AComputersAccountsAreNamedByTheComputerAndTheDomainsByTheDomain()
+        public void AnEventsSidIsResolvedOnItsComputerToOneOfItsAccountsOrUnknown()
         {
-            Dictionary<string, string> users = DomainHelper.GetLocalUsers("PC01", "CORP.EXAMPLE");
-            Assert.Equal(Domain.Sid + "1104", users["CORP.EXAMPLE/alice"]);
-            Assert.Equal("S-1-5-21-3344556677-1122334455-1234567001-1001", users["PC01/support"]);
-            Assert.DoesNotContain("CORP.EXAMPLE/krbtgt", users.Keys);
-
-            // A SID an event names is resolved on its computer: a local account, or "Unknown".
             Assert.Equal(@"PC01\support", DBHelper.GetLocalUserName("PC01", "S-1-5-21-3344556677-1122334455-1234567001-1001"));
+            Assert.Equal(@"CORP.EXAMPLE\alice", DBHelper.GetLocalUserName("PC01", Domain.Sid + "1104"));
             Assert.Equal("Unknown", DBHelper.GetLocalUserName("PC02", "S-1-5-21-3344556677-1122334455-1234567001-1001"));
+            Assert.Equal("Unknown", DBHelper.GetLocalUserName("PC09", Domain.Sid + "1104"));   // no such computer
         }
     }
 }
