@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,7 +10,6 @@ using Xunit;
 // The snap-in host's start on a filter file, and what a user does in the editor.
 sealed class Host : IDisposable
 {
-    readonly string file = Path.GetTempFileName();
     readonly Timer guard = new Timer { Interval = 20000 };
     FilterHostForm form;
     bool dialogLeftOpen;
@@ -35,7 +33,6 @@ sealed class Host : IDisposable
     {
         guard.Dispose();
         if (form != null) form.Dispose();
-        File.Delete(file);
         Assert.False(dialogLeftOpen, "a dialog was left open");
     }
 
@@ -50,14 +47,13 @@ sealed class Host : IDisposable
         return form.FilterMain;
     }
 
-    // OK: the host writes the control's XML to the file; returns what the file holds.
+    // OK: the XML the host writes to the file.
     public XmlDocument Save()
     {
         form.OkButton.PerformClick();
         Assert.Equal(DialogResult.OK, form.DialogResult);
-        File.WriteAllText(file, form.Xml ?? "");
         XmlDocument doc = new XmlDocument();
-        doc.Load(file);
+        doc.LoadXml(form.Xml);
         return doc;
     }
 
