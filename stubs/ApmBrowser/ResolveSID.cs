@@ -1,10 +1,12 @@
 // Stands in for LookupAccountName and ConvertSidToStringSid (advapi32), by which the browse
 // control's vendor resolved an account name to its SID. Accounts of this machine come from
 // /etc/passwd and /etc/group under the SIDs Samba gives Unix accounts (S-1-22-1-uid,
-// S-1-22-2-gid); accounts of a domain come from the directory file (DirectoryFile.cs).
+// S-1-22-2-gid); accounts of the domain USERDNSDOMAIN names (by its DNS or NetBIOS name) come
+// from its directory (CymeTec.Stubs.LdapDirectory, stubs/Directory).
 using System;
 using System.IO;
 using System.Linq;
+using CymeTec.Stubs;
 
 namespace CymeTec.Common
 {
@@ -31,16 +33,13 @@ namespace CymeTec.Common
             if (string.IsNullOrEmpty(Domain) || Domain.Equals(Environment.MachineName, StringComparison.OrdinalIgnoreCase))
                 return LocalSid(Name, Use);
 
-            var entries = DirectoryFile.Read();
-            var domain = DirectoryFile.Domains(entries).FirstOrDefault(d =>
-                DirectoryEntryData.DnsName(d.Dn).Equals(Domain, StringComparison.OrdinalIgnoreCase)
-                || DirectoryEntryData.DnsName(d.Dn).Split('.')[0].Equals(Domain, StringComparison.OrdinalIgnoreCase));
-            if (domain == null)
+            string domain = Environment.GetEnvironmentVariable("USERDNSDOMAIN");
+            if (string.IsNullOrEmpty(domain) || !(Domain.Equals(domain, StringComparison.OrdinalIgnoreCase)
+                || Domain.Equals(LdapDirectory.NetBiosName(domain), StringComparison.OrdinalIgnoreCase)))
                 return null;
 
-            var account = entries.FirstOrDefault(e => e.Under(domain.Dn)
-                && (Use == SID_NAME_USE.SidTypeUser ? DirectoryFile.IsUser(e) : DirectoryFile.IsGroup(e))
-                && new[] { e.Get("sAMAccountName"), e.Get("cn"), e.Get("uid") }.Contains(Name, StringComparer.OrdinalIgnoreCase));
+            var account = LdapDirectory.DomainAccounts(domain).FirstOrDefault(o =>
+                o.StructuralClass == (Use == SID_NAME_USE.SidTypeUser ? "user" : "group") && Name.Equals(o.Name, StringComparison.OrdinalIgnoreCase));
             return account == null ? null : account.Sid;
         }
 

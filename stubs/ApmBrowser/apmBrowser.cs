@@ -1,13 +1,16 @@
 // Stands in for apmBrowser, the browse control of the native ncbrowser COM server (the two
 // IapmBrowser members ObjectPicker calls). It shows a plain pick list over the data this machine
-// has: the file system, the directory file (DirectoryFile.cs), this host's groups and the
-// environment variables. The choice comes back as XML in the shapes ObjectPicker's callers read;
-// a cancelled pick returns null.
+// has: the file system, the directory of the domain USERDNSDOMAIN names (CymeTec.Stubs.LdapDirectory,
+// stubs/Directory), this host's groups and the environment variables. The choice comes back as XML
+// in the shapes ObjectPicker's callers read; a cancelled pick returns null.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using CymeTec.Stubs;
+using Novell.Directory.Ldap;
 
 namespace CymeTec.Common
 {
@@ -110,15 +113,15 @@ namespace CymeTec.Common
             return new TreeNode(display) { Tag = group };
         }
 
-        /// <summary>Each domain's groups in one list (the callers' DontWalkOUs), and this host's groups.</summary>
+        /// <summary>The domain's groups in one list (the callers' DontWalkOUs), and this host's groups.</summary>
         private static void AddGroups(TreeView tree)
         {
-            var entries = DirectoryFile.Read();
-            foreach (var domain in DirectoryFile.Domains(entries))
+            string domain = Environment.GetEnvironmentVariable("USERDNSDOMAIN");
+            if (!string.IsNullOrEmpty(domain))
             {
-                TreeNode node = DomainNode(DirectoryEntryData.DnsName(domain.Dn));
-                foreach (var group in entries.Where(e => DirectoryFile.IsGroup(e) && e.Under(domain.Dn)).OrderBy(e => e.Get("cn")))
-                    node.Nodes.Add(GroupNode(group.Get("sAMAccountName") ?? group.Get("cn"), group.Sid));
+                TreeNode node = DomainNode(domain.ToLowerInvariant());
+                foreach (var group in DomainEntries(domain, "(objectClass=group)").OrderBy(g => g.Name))
+                    node.Nodes.Add(GroupNode(group.Name, group.Sid));
                 tree.Nodes.Add(node);
             }
 
@@ -130,24 +133,41 @@ namespace CymeTec.Common
             tree.Nodes.Add(local);
         }
 
-        /// <summary>Each domain with its organizational units nested as in the directory.</summary>
+        /// <summary>The domain with its organizational units nested as in the directory.</summary>
         private static void AddOrgUnits(TreeView tree)
         {
-            var entries = DirectoryFile.Read();
-            var nodes = new System.Collections.Generic.Dictionary<string, TreeNode>(StringComparer.OrdinalIgnoreCase);
-            foreach (var domain in DirectoryFile.Domains(entries))
-            {
-                nodes[domain.Dn] = DomainNode(DirectoryEntryData.DnsName(domain.Dn));
-                tree.Nodes.Add(nodes[domain.Dn]);
-            }
+            string domain = Environment.GetEnvironmentVariable("USERDNSDOMAIN");
+            if (string.IsNullOrEmpty(domain))
+                return;
+            var nodes = new Dictionary<string, TreeNode>(StringComparer.OrdinalIgnoreCase);
+            nodes[LdapDirectory.DomainDn(domain)] = DomainNode(domain.ToLowerInvariant());
+            tree.Nodes.Add(nodes[LdapDirectory.DomainDn(domain)]);
             // Parents come before children: fewer DN parts first.
-            foreach (var unit in entries.Where(e => e.IsA("organizationalUnit")).OrderBy(e => e.Dn.Split(',').Length))
+            foreach (var unit in DomainEntries(domain, "(objectClass=organizationalUnit)").OrderBy(e => LdapDirectory.Split(e.Dn).Count))
             {
+                List<string> parts = LdapDirectory.Split(unit.Dn);
                 TreeNode parent;
-                if (!nodes.TryGetValue(unit.ParentDn, out parent))
+                if (!nodes.TryGetValue(string.Join(",", parts.Skip(1)), out parent))
                     continue;
-                nodes[unit.Dn] = new TreeNode(unit.Get("ou")) { Tag = new XElement("OrgUnit", new XAttribute("display", unit.Get("ou")), new XAttribute("path", unit.Dn)) };
-                parent.Nodes.Add(nodes[unit.Dn]);
+                nodes[string.Join(",", parts)] = new TreeNode(unit.Get("ou")) { Tag = new XElement("OrgUnit", new XAttribute("display", unit.Get("ou")), new XAttribute("path", unit.Dn)) };
+                parent.Nodes.Add(nodes[string.Join(",", parts)]);
+            }
+        }
+
+        /// <summary>
+        /// The domain's entries that match filter. A directory that does not answer is reported, as
+        /// the object picker's stand-in does, and the rest of the list is offered.
+        /// </summary>
+        private static List<DirectoryObject> DomainEntries(string domain, string filter)
+        {
+            try
+            {
+                return LdapDirectory.Search(LdapDirectory.DomainDn(domain), filter);
+            }
+            catch (LdapException ex)
+            {
+                MessageBox.Show("The domain " + domain + " could not be contacted: " + ex.Message, "Select");
+                return new List<DirectoryObject>();
             }
         }
 

@@ -11,24 +11,11 @@ namespace CymeTec.Common.Tests
     /// <summary>
     /// The picks 005's browse buttons and F3 key make, through ObjectPicker, with the pick list
     /// driven as a user would: a timer finds the open dialog, chooses an item and presses a button.
+    /// The domain is CORP.EXAMPLE of stubs/Directory, served by slapd (PBReports.Domain.Tests' Domain).
     /// </summary>
+    [Collection("Domain")]
     public class ObjectPickerTests
     {
-        // A directory as exported to LDIF: a domain, two nested OUs and a group with its SID.
-        const string Ldif =
-            "dn: DC=example,DC=org\nobjectClass: domain\ndc: example\n\n" +
-            "dn: OU=Sales,DC=example,DC=org\nobjectClass: organizationalUnit\nou: Sales\n\n" +
-            "dn: OU=East,OU=Sales,DC=example,DC=org\nobjectClass: organizationalUnit\nou: East\n\n" +
-            "dn: CN=Auditors,OU=Sales,DC=example,DC=org\nobjectClass: group\ncn: Auditors\n" +
-            "objectSid:: AQUAAAAAAAUVAAAA3PTcO4M9K0aCi6YoUQQAAA==\n";
-
-        public ObjectPickerTests()
-        {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ldif");
-            File.WriteAllText(file, Ldif);
-            Environment.SetEnvironmentVariable("CYMETEC_DIRECTORY_LDIF", file);
-        }
-
         /// <summary>Runs pick on the dialog once it is open, then presses the button named press.</summary>
         static T Drive<T>(Func<T> show, Action<TreeView> pick, string press = "OK")
         {
@@ -80,12 +67,12 @@ namespace CymeTec.Common.Tests
         }
 
         [Fact]
-        public void OrgUnitPickReturnsTheInnermostUnitsPath()
+        public void OrgUnitPickReturnsTheUnitsPath()
         {
             XmlDocument result = Drive(() => new ObjectPicker().ShowDialogEx(0, "orgunit", ""),
-                tree => tree.SelectedNode = Find(tree.Nodes, "example.org", "Sales", "East"));
+                tree => tree.SelectedNode = Find(tree.Nodes, "corp.example", "Users"));
 
-            Assert.Equal("OU=East,OU=Sales,DC=example,DC=org", result.SelectSingleNode("//OrgUnit[not(OrgUnit)]/@path").Value);
+            Assert.Equal("OU=Users,DC=corp,DC=example", result.SelectSingleNode("//OrgUnit[not(OrgUnit)]/@path").Value, ignoreCase: true);
         }
 
         [Fact]
@@ -118,7 +105,7 @@ namespace CymeTec.Common.Tests
         public void CancelledPickReturnsAnEmptyDocument()
         {
             XmlDocument result = Drive(() => new ObjectPicker().ShowDialogEx(0, "orgunit", ""),
-                tree => tree.SelectedNode = Find(tree.Nodes, "example.org", "Sales"), "Cancel");
+                tree => tree.SelectedNode = Find(tree.Nodes, "corp.example", "Users"), "Cancel");
 
             Assert.False(result.HasChildNodes);
         }
@@ -128,9 +115,9 @@ namespace CymeTec.Common.Tests
         {
             ObjectPicker picker = new ObjectPicker();
 
-            Assert.Equal("S-1-5-21-1004336348-1177238915-682003330-1105", picker.ResolveToSID("example.org", "Auditors", Group.LocalGroup));
-            Assert.Null(picker.ResolveToSID("example.org", "Nobody", Group.LocalGroup));
-            Assert.Throws<ArgumentException>(() => picker.ResolveToSID("example.org", "Auditors", 3));
+            Assert.Equal(PBReports.Domain.Tests.Domain.Sid + "512", picker.ResolveToSID("CORP", "Domain Admins", Group.LocalGroup));
+            Assert.Null(picker.ResolveToSID("corp.example", "Nobody", Group.LocalGroup));
+            Assert.Throws<ArgumentException>(() => picker.ResolveToSID("corp.example", "Domain Admins", 3));
         }
     }
 }
