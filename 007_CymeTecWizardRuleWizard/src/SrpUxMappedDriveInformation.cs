@@ -33,7 +33,10 @@ namespace CymeTec.Wizard.RuleWizard
             info = new RemoteNameInfo();
             IntPtr zero = IntPtr.Zero;
             int lpBufferSize = 0;
-            int completionStatus = WNetGetUniversalNameW(localPath, 2, (IntPtr) IntPtr.Size, ref lpBufferSize);
+            // On Unix the network mounts stand in for mpr.dll (stubs/Mpr); a 0 there fills info.
+            int completionStatus = Environment.OSVersion.Platform == PlatformID.Unix
+                ? CymeTec.Stubs.NetworkDrives.GetUniversalName(localPath, out info.universalName, out info.connectionName, out info.remainingPath)
+                : WNetGetUniversalNameW(localPath, 2, (IntPtr) IntPtr.Size, ref lpBufferSize);
             switch (completionStatus)
             {
                 // These statuses mean the path is not on a connected network drive, so it is

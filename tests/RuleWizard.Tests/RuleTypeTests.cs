@@ -211,11 +211,16 @@ namespace RuleWizard.Tests
         [Fact]
         public void ShellRuleShellsTheProgramWithEveryPrivilege()
         {
+            // Browsed to: a local file keeps its path (not on a network drive).
+            string program = Path.Combine(_dir, "console.exe");
+            File.WriteAllText(program, "");
+
             XElement properties = MakeRule(5,
-                On("ShellRulePage", page => Find<TextBox>(page, "shellRuleArgsTextBox").Text = @"%SYSTEM32%\mmc.exe"));
+                At("ShellRulePage", page => Click(page, "shellRuleBrowseButton")),
+                OpenFile(program));
 
             Assert.Equal("SHELL", (string)properties.Attribute("type"));
-            Assert.Equal(@"%SYSTEM32%\mmc.exe", (string)properties.Attribute("args"));
+            Assert.Equal(program, (string)properties.Attribute("args"));
             Assert.Equal(34, properties.Element("Privileges").Elements("Privilege").Count(p => p.Attribute("deny") == null));
         }
 

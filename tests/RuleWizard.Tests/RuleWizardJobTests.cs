@@ -92,7 +92,13 @@ namespace RuleWizard.Tests
                     Find<CheckBox>(page, "numberOfTimesCheckBox").Checked = true;
                     Find<NumericUpDown>(page, "numberOfTimesUpDown").Value = 3;
                 }),
-                On("TargetingPage", page => { }),
+                On("TargetingPage", page =>
+                {
+                    // New Item > Computer Name, for one computer.
+                    ToolStripDropDownItem newItem = (ToolStripDropDownItem)Find<ToolStrip>(page, "toolStrip1").Items["btnNewItem"];
+                    newItem.DropDownItems["computerNameToolStripMenuItem"].PerformClick();
+                    Find<TextBox>(page, "txtName").Text = "WS042";
+                }),
                 On("RuleNamePage", page =>
                 {
                     Find<TextBox>(page, "nameTextBox").Text = "Notepad for admins";
@@ -115,6 +121,7 @@ namespace RuleWizard.Tests
             XElement privilege = properties.Element("Privileges").Element("Privilege");
             Assert.Equal("SeDebugPrivilege", (string)privilege.Attribute("name"));
             Assert.Equal("1", (string)privilege.Attribute("deny"));
+            Assert.Equal("WS042", (string)rule.Element("Filters").Element("FilterComputer").Attribute("name"));
             Assert.Contains(properties.Element("Permissions").Elements("Group"),
                 g => (string)g.Attribute("name") == "Administrators" && (string)g.Attribute("sid") == "S-1-5-32-544");
         }
