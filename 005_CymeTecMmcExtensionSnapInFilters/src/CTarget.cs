@@ -302,16 +302,17 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         }
 
         /// <summary>
-        /// Returns only the last child's result; an empty collection returns false.
+        /// Returns false when any child fails to write; an empty collection returns false.
         /// </summary>
         protected bool AppendFilterCollection(XmlNode filterNode)
         {
-            bool result = false;
             int count = Objects.Count;
+            bool result = count > 0;
             for (int i = 0; i < count; i++)
             {
                 CTarget target = Objects[i];
-                result = target.WriteFilter(ref filterNode);
+                if (!target.WriteFilter(ref filterNode))
+                    result = false;
             }
             return result;
         }

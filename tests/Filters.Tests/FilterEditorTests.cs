@@ -125,23 +125,31 @@ public class FilterEditorTests : IDisposable
         Assert.Equal(new[] { "FilterBattery" }, Host.Names(root.ChildNodes[1]));
     }
 
+    [Fact]
+    public void RefusesToSaveAFilterWithAnInvalidItemWhereverItStands()
+    {
+        host.Open("<Filters><FilterIpRange bool=\"AND\" not=\"0\" min=\"10.0.0.9\" max=\"10.0.0.1\" />" +
+            "<FilterRam bool=\"AND\" not=\"0\" totalMB=\"512\" /></Filters>");
+        // The range's message box says why; the host stays open.
+        bool told = false;
+        Host.WhenShown(f => f.Modal, f => { told = true; f.Close(); });
+        Assert.NotEqual(DialogResult.OK, host.Ok());
+        Assert.True(told);
+    }
+
     // Item Options > Label...: the modal dialog, filled in by the user once it shows; returns the
     // name it showed. A null name keeps the one shown.
     string Label(string name, string info)
     {
         string shown = null;
-        EventHandler fill = null;
-        fill = (s, e) =>
+        Host.WhenShown(f => f is LabelTargetingItem, f =>
         {
-            LabelTargetingItem dialog = Application.OpenForms.OfType<LabelTargetingItem>().FirstOrDefault();
-            if (dialog == null || !dialog.Visible) return;
-            Application.Idle -= fill;
+            LabelTargetingItem dialog = (LabelTargetingItem)f;
             shown = dialog.txtName.Text;
             if (name != null) dialog.txtName.Text = name;
             dialog.txtInfo.Text = info;
             dialog.AcceptButton.PerformClick();
-        };
-        Application.Idle += fill;
+        });
         host.Click("labelToolStripMenuItem");
         return shown;
     }

@@ -47,11 +47,17 @@ sealed class Host : IDisposable
         return form.FilterMain;
     }
 
+    // OK: the host closes with DialogResult.OK when the editor gives the filter's XML.
+    public DialogResult Ok()
+    {
+        form.OkButton.PerformClick();
+        return form.DialogResult;
+    }
+
     // OK: the XML the host writes to the file.
     public XmlDocument Save()
     {
-        form.OkButton.PerformClick();
-        Assert.Equal(DialogResult.OK, form.DialogResult);
+        Assert.Equal(DialogResult.OK, Ok());
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(form.Xml);
         return doc;
@@ -76,6 +82,21 @@ sealed class Host : IDisposable
         Click("btnNewItem");
         Field<ToolStripDropDownButton>("btnNewItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == kind).PerformClick();
         Application.DoEvents();
+    }
+
+    // The user answers the first dialog that matches once it shows: dialogs are modal, so the
+    // click that opens one returns after answer has closed it.
+    public static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+    {
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+            if (dialog == null) return;
+            Application.Idle -= idle;
+            answer(dialog);
+        };
+        Application.Idle += idle;
     }
 
     public void Select(TreeNode node)

@@ -331,12 +331,8 @@ public class ItemEditorTests : IDisposable
             TargetRegistryMatchControl editor = (TargetRegistryMatchControl)host.Editor.TargetControl;
             // The browser is modal: the user opens the hive's keys down to Settings and picks it
             // (Mono's registry keeps key names in lower case).
-            EventHandler pick = null;
-            pick = (s, e) =>
+            Host.WhenShown(f => f.Name == "FormRegistry", browser =>
             {
-                Form browser = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FormRegistry");
-                if (browser == null || !browser.Visible) return;
-                Application.Idle -= pick;
                 TreeView tree = browser.Controls.Find("treeView1", true).OfType<TreeView>().Single();
                 TreeNode node = tree.Nodes[0];
                 foreach (string name in (@"HKEY_CURRENT_USER\" + key + @"\Settings").Split('\\'))
@@ -346,8 +342,7 @@ public class ItemEditorTests : IDisposable
                 }
                 tree.SelectedNode = node;
                 ((Button)browser.AcceptButton).PerformClick();
-            };
-            Application.Idle += pick;
+            });
             Host.Find<Button>(editor, "btnBrowse").PerformClick();
 
             Assert.Equal("HKEY_CURRENT_USER", editor.ddlHive.Text);
