@@ -15,16 +15,20 @@ sealed class Host : IDisposable
     bool dialogLeftOpen;
     public FilterMain Editor { get { return form.FilterMain; } }
 
-    // A dialog (a message box, say) still open after 20 seconds is closed and fails the test.
+    // A dialog (a message box, say) open at two ticks of 20 seconds running is closed and fails
+    // the test.
     public Host()
     {
+        Form[] open = new Form[0];
         guard.Tick += (s, e) =>
         {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+            Form[] stillOpen = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray();
+            foreach (Form dialog in stillOpen.Intersect(open))
             {
                 dialogLeftOpen = true;
                 dialog.Close();
             }
+            open = stillOpen;
         };
         guard.Start();
     }
