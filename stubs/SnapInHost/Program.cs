@@ -3,11 +3,17 @@
 // Each command does only the host's part:
 //   filter FILE [user]   opens FilterMain on the filter XML in FILE (a new filter when FILE does not
 //                        exist), in computer or user mode, and writes GetXmlDocument() back on OK.
+//   rule <1|2> MESSAGES  runs the rule wizard as the snap-in called it through COM,
+//                        RuleWizard.LaunchIt("<GPO type>~^<messages file>") (1 a user GPO, 2 a
+//                        computer GPO), and prints the new rule's XML; nothing when cancelled.
+//   publisher [DATA]     runs RuleWizard.ShowPublisher(DATA) and prints the publisher fields it
+//                        returns ("~^" between them); nothing when cancelled.
 using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using CymeTec.Mmc.ExtensionSnapIn.Filters;
+using CymeTec.Wizard.RuleWizard;
 
 namespace SnapInHost
 {
@@ -24,9 +30,26 @@ namespace SnapInHost
                     if (args.Length < 2)
                         break;
                     return EditFilter(args[1], args.Length > 2 && args[2] == "user" ? SecurityMode.User : SecurityMode.Computer);
+                case "rule":
+                    if (args.Length < 3)
+                        break;
+                    return Print(new RuleWizard().LaunchIt(args[1] + "~^" + args[2]));
+                case "publisher":
+                    return Print(new RuleWizard().ShowPublisher(args.Length > 1 ? args[1] : ""));
             }
-            Console.Error.WriteLine("usage: SnapInHost filter FILE [user]");
+            Console.Error.WriteLine("usage: SnapInHost filter FILE [user] | rule <1|2> MESSAGES | publisher [DATA]");
             return 2;
+        }
+
+        /// <summary>
+        /// Prints what the wizard returned: 0 when it returned something, 1 when it was cancelled.
+        /// </summary>
+        private static int Print(string result)
+        {
+            if (string.IsNullOrEmpty(result))
+                return 1;
+            Console.WriteLine(result);
+            return 0;
         }
 
         /// <summary>
