@@ -1,32 +1,14 @@
-using System.Windows.Forms;
-
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
 	/// <summary>
 	/// Editor of the collection item, which has no settings of its own.
 	/// </summary>
-	public class TargetCollectionControl : TargetControl
+	public class TargetCollectionControl : TargetUnknownControl
 	{
-		private Label lblDescription;
-
 		public TargetCollectionControl()
 		{
-			InitializeComponent();
-		}
-
-		private void InitializeComponent()
-		{
-			this.lblDescription = new System.Windows.Forms.Label();
-			this.SuspendLayout();
-			this.lblDescription.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-			this.lblDescription.Location = new System.Drawing.Point(3, 9);
-			this.lblDescription.Name = "lblDescription";
-			this.lblDescription.Size = new System.Drawing.Size(720, 47);
 			this.lblDescription.Text = Resources.Common.FilterCollectionDescription;
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.Controls.Add(this.lblDescription);
 			this.Name = "TargetCollectionControl";
-			this.ResumeLayout(false);
 		}
 	}
 }

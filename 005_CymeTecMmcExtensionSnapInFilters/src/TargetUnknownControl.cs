@@ -3,11 +3,12 @@ using System.Windows.Forms;
 namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 {
 	/// <summary>
-	/// Editor shown for an unrecognized item, or when nothing is selected.
+	/// Editor shown for an unrecognized item, or when nothing is selected; the editors of the
+	/// items with no settings of their own show their description in its label.
 	/// </summary>
 	public class TargetUnknownControl : TargetControl
 	{
-		private Label lblDescription;
+		protected Label lblDescription;
 
 		public TargetUnknownControl()
 		{
