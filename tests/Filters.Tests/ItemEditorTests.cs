@@ -305,6 +305,20 @@ public class ItemEditorTests : IDisposable
             c => { Assert.Equal(@"CORP\alice", c.txtUser.Text); Assert.False(c.chkMatchBySid.Checked); }, SecurityMode.User);
     }
 
+    // A user matched by SID shows the SID read-only; unchecking the match drops the SID on save.
+    [Fact]
+    public void UserMatchedBySidUntilUnchecked()
+    {
+        host.Open("<Filters><FilterUser bool=\"AND\" not=\"0\" name=\"CORP\\alice\" sid=\"S-1-5-21-1-2-3-1104\" /></Filters>", SecurityMode.User);
+        TargetUserControl c = (TargetUserControl)host.Editor.TargetControl;
+        Assert.True(c.chkMatchBySid.Checked);
+        Assert.False(c.txtSID.Enabled);
+        c.chkMatchBySid.Checked = false;
+        XmlElement item = (XmlElement)host.Save().DocumentElement.FirstChild;
+        Assert.Equal(@"CORP\alice", item.GetAttribute("name"));
+        Assert.False(item.HasAttribute("sid"));
+    }
+
     [Fact]
     public void WmiQuery()
     {
