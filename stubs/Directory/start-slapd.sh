@@ -14,9 +14,13 @@ if [ -f "$dir/slapd.pid" ]; then kill "$(cat "$dir/slapd.pid")" 2>/dev/null || t
 [ "$1" = stop ] && exit 0
 ldif=${1:-$here/directory.ldif}
 rm -rf "$dir"; mkdir -p "$dir/slapd.d" "$dir/data" "$dir/local"
+# The machine passwords' dates (pwdLastSet, FILETIME) move to today, the newest to now, as the
+# computers' own renewal keeps them.
+newest=$(sed -n 's/^pwdLastSet: //p' "$ldif" | sort -n | tail -1)
+awk -v d=$(( ($(date +%s) + 11644473600) * 10000000 - ${newest:-0} )) '/^pwdLastSet: /{ printf "pwdLastSet: %.0f\n", $2 + d; next } 1' "$ldif" > "$dir/today.ldif"
 # One database per naming context: the domain, and the computers' local accounts.
-awk -v RS= -v ORS='\n\n' 'tolower($0) !~ /^dn: [^\n]*o=local accounts\n/' "$ldif" > "$dir/domain.ldif"
-awk -v RS= -v ORS='\n\n' 'tolower($0) ~ /^dn: [^\n]*o=local accounts\n/' "$ldif" > "$dir/local.ldif"
+awk -v RS= -v ORS='\n\n' 'tolower($0) !~ /^dn: [^\n]*o=local accounts\n/' "$dir/today.ldif" > "$dir/domain.ldif"
+awk -v RS= -v ORS='\n\n' 'tolower($0) ~ /^dn: [^\n]*o=local accounts\n/' "$dir/today.ldif" > "$dir/local.ldif"
 suffix=$(awk '/^dn: /{print substr($0, 5); exit}' "$dir/domain.ldif")
 cat > "$dir/config.ldif" <<CONF
 dn: cn=config

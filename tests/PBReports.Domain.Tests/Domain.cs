@@ -1,18 +1,15 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace PBReports.Domain.Tests
 {
     /// <summary>
     /// The domain CORP.EXAMPLE of stubs/Directory/directory.ldif, served by slapd on a free port of
-    /// its own (start-slapd.sh), its computers' machine passwords moved to today as their own
-    /// renewal keeps them; USERDNSDOMAIN names it, as the start command does.
+    /// its own (start-slapd.sh); USERDNSDOMAIN names it, as the start command does.
     /// </summary>
     public class Domain : IDisposable
     {
@@ -21,27 +18,19 @@ namespace PBReports.Domain.Tests
 
         public Domain()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string ldif = File.ReadAllText(Path.Combine(bin, "directory.ldif"));
-            long newest = Regex.Matches(ldif, @"pwdLastSet: (\d+)").Cast<Match>().Max(m => long.Parse(m.Groups[1].Value));
-            long shift = DateTime.Now.ToFileTime() - newest;
-            ldif = Regex.Replace(ldif, @"pwdLastSet: (\d+)", m => "pwdLastSet: " + (long.Parse(m.Groups[1].Value) + shift));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "today.ldif"), ldif);
-
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             string port = ((IPEndPoint)free.LocalEndpoint).Port.ToString();
             free.Stop();
             Environment.SetEnvironmentVariable("USERDNSDOMAIN", "CORP.EXAMPLE");
             Environment.SetEnvironmentVariable("CYMETEC_LDAP_PORT", port);
-            Environment.SetEnvironmentVariable("CYMETEC_SLAPD_DIR", Path.Combine(dir, "slapd"));
-            Script(Path.Combine(dir, "today.ldif"));
+            Environment.SetEnvironmentVariable("CYMETEC_SLAPD_DIR", dir);
+            Script("");
         }
 
         static void Script(string argument)
         {
-            ProcessStartInfo start = new ProcessStartInfo("sh", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "start-slapd.sh") + "\" \"" + argument + "\"")
+            ProcessStartInfo start = new ProcessStartInfo("sh", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "start-slapd.sh") + "\" " + argument)
             {
                 UseShellExecute = false,
                 RedirectStandardError = true
