@@ -20,7 +20,7 @@ namespace CymeTec.Logs.Tests
       Log.Write(dropped, LogCategories.Error, TraceEventType.Start);
 
       string text = File.ReadAllText(file);
-      Assert.Contains("Warning [General] " + written, text);
+      Assert.Contains("Warning [Error] " + written, text);
       Assert.DoesNotContain(dropped, text);
     }
 

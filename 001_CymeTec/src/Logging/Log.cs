@@ -85,8 +85,7 @@ namespace CymeTec.Logging
                         throw new NotImplementedException("Severity " + severity + " is not handled!");                        
                 }
 
-                // Every entry goes to the "General" category; the categories argument is not used.
-                logger.Write(new LogEntry(message, "General", priority, 0, severity, "",
+                logger.Write(new LogEntry(message, categories.ToString(), priority, 0, severity, "",
                                           new Dictionary<string, object>()));
             }
             catch
