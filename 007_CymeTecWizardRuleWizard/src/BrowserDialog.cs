@@ -50,6 +50,8 @@ namespace CymeTec.Wizard.RuleWizard
         /// </summary>
         public System.Windows.Forms.DialogResult Browse( IntPtr handle)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return CymeTec.Stubs.CdVolumes.Browse(handle, Properties.Resources.CDROMFolderDialogTitle, out _result);
             System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.DialogResult.Cancel;
 
             IntPtr pDisplayName = IntPtr.Zero;
