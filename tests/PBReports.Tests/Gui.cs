@@ -108,19 +108,38 @@ namespace PBReports.Tests
             Do(button.PerformClick, dialogs);
         }
 
-        /// <summary>Runs act (a click, a menu item) and answers the dialogs it opens in turn.</summary>
+        // When a dialog was last answered, by this Do or one a step runs.
+        static DateTime lastAnswer;
+
+        /// <summary>
+        /// Runs act (a click, a menu item) and answers the dialogs it opens in turn. A dialog still
+        /// open 30 seconds after the last answer (an unexpected message box, a step that failed)
+        /// is closed and fails the test.
+        /// </summary>
         public static void Do(Action act, params Action<Form>[] dialogs)
         {
             Queue<Action<Form>> steps = new Queue<Action<Form>>(dialogs);
             List<Form> answered = new List<Form>();
+            bool leftOpen = false;
+            lastAnswer = DateTime.Now;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
-                if (top == null || answered.Contains(top) || !top.Visible || top is MainForm || steps.Count == 0)
-                    return;
-                answered.Add(top);
-                steps.Dequeue()(top);
+                if (top != null && !answered.Contains(top) && top.Visible && !(top is MainForm) && steps.Count > 0)
+                {
+                    answered.Add(top);
+                    lastAnswer = DateTime.Now;
+                    steps.Dequeue()(top);
+                }
+                else if (DateTime.Now - lastAnswer > TimeSpan.FromSeconds(30))
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        leftOpen = true;
+                        dialog.Close();
+                    }
+                }
             };
             timer.Start();
             try { act(); }
@@ -131,6 +150,19 @@ namespace PBReports.Tests
                 foreach (Form dialog in answered)
                     if (!dialog.IsDisposed) dialog.Dispose();
             }
+            Xunit.Assert.False(leftOpen, "a dialog was left open");
+        }
+
+        /// <summary>Filters the list to the events between from and to, as Filter DateTime does.</summary>
+        public static void FilterDates(MainForm form, DateTime from, DateTime to)
+        {
+            Get<DateTimePicker>(form, "dateFromPicker").Value = from;
+            Get<DateTimePicker>(form, "timeFromPicker").Value = from;
+            Get<DateTimePicker>(form, "dateToPicker").Value = to;
+            Get<DateTimePicker>(form, "timeToPicker").Value = to;
+            Get<CheckBox>(form, "checkBoxFilterDateTime").Checked = true;
+            Get<Button>(form, "buttonFilterDT").PerformClick();
+            Settle(form);
         }
 
         /// <summary>The rows the grid shows, by the value of one column.</summary>
