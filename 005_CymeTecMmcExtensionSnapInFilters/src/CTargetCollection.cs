@@ -37,7 +37,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 		}
 
         /// <summary>
-        /// The result depends only on the last child written, so an empty collection reports false
+        /// The result is false when any child fails to write, and an empty collection reports false
         /// even though its element was appended.
         /// </summary>
         protected override bool WriteFilter(ref XmlNode parentNode)
