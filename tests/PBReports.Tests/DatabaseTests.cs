@@ -104,14 +104,7 @@ namespace PBReports.Tests
             Gui.Get<CheckBox>(form, "chkBoxReqPrivileges").Checked = false;
             Gui.Settle(form);
 
-            DateTime from = new DateTime(2026, 12, 5, 0, 0, 0), to = new DateTime(2026, 12, 6, 12, 0, 0);
-            Gui.Get<DateTimePicker>(form, "dateFromPicker").Value = from;
-            Gui.Get<DateTimePicker>(form, "timeFromPicker").Value = from;
-            Gui.Get<DateTimePicker>(form, "dateToPicker").Value = to;
-            Gui.Get<DateTimePicker>(form, "timeToPicker").Value = to;
-            Gui.Get<CheckBox>(form, "checkBoxFilterDateTime").Checked = true;
-            Gui.Get<Button>(form, "buttonFilterDT").PerformClick();
-            Gui.Settle(form);
+            Gui.FilterDates(form, new DateTime(2026, 12, 5, 0, 0, 0), new DateTime(2026, 12, 6, 12, 0, 0));
             Assert.Equal(3, Gui.Shown(form));
             Gui.Get<CheckBox>(form, "checkBoxFilterDateTime").Checked = false;
 
