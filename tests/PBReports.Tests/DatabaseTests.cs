@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,7 +24,8 @@ namespace PBReports.Tests
         const string Debug = "\nRequired Privileges: \"Debug programs\"";
 
         // Launches of seven applications on three computers: elevation requests (28691) without a
-        // rule, a launch and a denial that a rule matched, and an ActiveX install failure.
+        // rule, launches (notepad.exe twice) and a denial that a rule matched, and an ActiveX
+        // install failure.
         static readonly string[] Log =
         {
             Gui.Event(1, 28692, "2026-12-01T09:00:00", "WS01", "S-1-5-18", Msg(@"C:\Windows\notepad.exe", "<None>", "A1", "Microsoft", "Allowed Location")),
@@ -35,6 +37,7 @@ namespace PBReports.Tests
             Gui.Event(7, 28691, "2026-12-06T09:00:00", "WS03", "S-1-5-18", Msg(@"C:\Windows\regedit.exe", "<None>", "G7", "Microsoft")),
             Gui.Event(8, 28691, "2026-12-07T09:00:00", "WS01", "S-1-5-18", Msg(@"C:\Windows\regedit.exe", "<None>", "G7", "Microsoft")),
             Gui.Event(9, 28696, "2026-12-08T09:00:00", "WS02", "S-1-5-20", "Header\nRule Type: ActiveX\nSource URL: http://example.com/x.cab\nControl: Example Control\nCLSID/MIME: {0E5E1B4A-0000-0000-0000-000000000001}\nVersion: 1,0,0,1\nUser Type: Standard."),
+            Gui.Event(10, 28692, "2026-12-08T12:00:00", "WS01", "S-1-5-18", Msg(@"C:\Windows\notepad.exe", "<None>", "A1", "Microsoft", "Allowed Location")),
         };
 
         static MainForm Loaded()
@@ -52,19 +55,19 @@ namespace PBReports.Tests
         public void UpdateDbLoadsTheLogAndASecondLoadAddsOnlyNewEventsMergingARepeatedElevation()
         {
             MainForm form = Loaded();
-            Assert.Equal(9, Gui.Shown(form));
+            Assert.Equal(10, Gui.Shown(form));
 
             // The log grows: a new launch, and setup.exe asks for elevation again on WS01 with
             // another privilege, which joins its first request instead of making a new row.
             Gui.WriteEvents(Environment.CurrentDirectory, Log.Concat(new[]
             {
-                Gui.Event(10, 28692, "2026-12-09T09:00:00", "WS02", "S-1-5-18", Msg(@"C:\Windows\write.exe", "<None>", "H8", "Microsoft", "Allowed Location")),
-                Gui.Event(11, 28691, "2026-12-10T09:00:00", "WS01", "S-1-5-20", Msg(@"C:\Tools\setup.exe", "<None>", "B2", "Contoso", null, "\nRequired Privileges: \"Back up files and directories\"")),
+                Gui.Event(11, 28692, "2026-12-09T09:00:00", "WS02", "S-1-5-18", Msg(@"C:\Windows\write.exe", "<None>", "H8", "Microsoft", "Allowed Location")),
+                Gui.Event(12, 28691, "2026-12-10T09:00:00", "WS01", "S-1-5-20", Msg(@"C:\Tools\setup.exe", "<None>", "B2", "Contoso", null, "\nRequired Privileges: \"Back up files and directories\"")),
             }).ToArray());
             Gui.Get<Button>(form, "btnUpdateDB").PerformClick();
             Gui.Settle(form);
 
-            Assert.Equal(10, Gui.Shown(form));
+            Assert.Equal(11, Gui.Shown(form));
             Gui.Select(form.MainGridView, "setup.exe");
             string message = Gui.Get<TextBox>(form, "textBoxMessage").Text;
             Assert.Contains("Required Privileges: \"Debug programs\", \"Back up files and directories\"", message);
@@ -108,16 +111,19 @@ namespace PBReports.Tests
             Assert.Equal(3, Gui.Shown(form));
             Gui.Get<CheckBox>(form, "checkBoxFilterDateTime").Checked = false;
 
-            // regedit.exe ran on WS03 and WS01: the last launch per application and computer
-            // keeps both, and each keeps its own time.
+            // notepad.exe ran twice on WS01: the last and first launch lists keep one of them;
+            // regedit.exe ran on WS03 and WS01, and both stay (one per computer).
+            Func<IEnumerable<DateTime>> notepad = () => form.MainGridView.Rows.Cast<DataGridViewRow>()
+                .Where(r => (string)r.Cells["Application"].Value == "notepad.exe").Select(r => (DateTime)r.Cells["TimeCreated"].Value);
             ComboBox launches = Gui.Get<ComboBox>(form, "cmboBxLaunchTimes");
             launches.SelectedIndex = 1;                         // Last Time Application Launched
             Gui.Settle(form);
             Assert.Equal(9, Gui.Shown(form));
+            Assert.Equal(new[] { new DateTime(2026, 12, 8, 12, 0, 0) }, notepad());
             launches.SelectedIndex = 2;                         // First Time Application Launched
             Gui.Settle(form);
             Assert.Equal(9, Gui.Shown(form));
-            Assert.Contains(new DateTime(2026, 12, 6, 9, 0, 0), form.MainGridView.Rows.Cast<DataGridViewRow>().Select(r => (DateTime)r.Cells["TimeCreated"].Value));
+            Assert.Equal(new[] { new DateTime(2026, 12, 1, 9, 0, 0) }, notepad());
             form.Close();
         }
 
@@ -235,7 +241,7 @@ namespace PBReports.Tests
             });
             Gui.Get<Button>(form, "buttonRefresh").PerformClick();
             Gui.Settle(form);
-            Assert.Equal(new[] { 6, 7, 8, 9 }, Gui.Column(form.MainGridView, "EventRecordId").Select(int.Parse).OrderBy(i => i));
+            Assert.Equal(new[] { 6, 7, 8, 9, 10 }, Gui.Column(form.MainGridView, "EventRecordId").Select(int.Parse).OrderBy(i => i));
 
             Gui.Click(Gui.Get<Button>(form, "btnPurgeDB"), purge =>
             {
