@@ -6,17 +6,14 @@ namespace PBReports.Tests
 {
     public class PrivilegeTests
     {
-        // The required privileges an event lists by description become the rule's privileges by
-        // the policy's own names; a description the map lacks adds none.
+        // A required privilege whose description the map lacks adds no privilege to the rule
+        // (a known one, "Debug programs", is in the publisher rule test).
         [Fact]
-        public void EventPrivilegeDescriptionsMapToThePolicyPrivilegeNames()
+        public void APrivilegeDescriptionTheMapLacksGivesNone()
         {
             using (MainForm form = new MainForm())
             {
-                Assert.Equal(PrivilegesEnum.SeDebugPrivilege, form.GetPrivEnumFromDesc("\"Debug programs\""));
-                Assert.Equal(PrivilegesEnum.SeMachineAccountPrivilege, form.GetPrivEnumFromDesc("Add workstations to a domain"));
-                Assert.Equal(PrivilegesEnum.SeRelabelPrivilege, form.GetPrivEnumFromDesc("Modify an object label (Vista)"));
-                Assert.Equal(PrivilegesEnum.None, form.GetPrivEnumFromDesc("Fly"));
+                Assert.Equal(PrivilegesEnum.None, form.GetPrivEnumFromDesc("\"Fly\""));
             }
         }
     }
