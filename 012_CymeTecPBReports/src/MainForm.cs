@@ -1858,7 +1858,7 @@ namespace CymeTec.PBReports
 
             try
             {
-                // The parse ignores case; an unknown name leaves Invalid instead of throwing.
+                // The parse ignores case; an unknown name leaves None instead of throwing.
                 result = (PrivilegesEnum)Enum.Parse(typeof(PrivilegesEnum), privilege, true);
             }
             catch (Exception) { }
