@@ -11,19 +11,12 @@ namespace System.DirectoryServices.AccountManagement
 {
     public enum ContextType
     {
-        Machine = 0,
-        Domain = 1,
-        ApplicationDirectory = 2
+        Domain = 1
     }
 
     public enum IdentityType
     {
-        SamAccountName = 0,
-        Name = 1,
-        UserPrincipalName = 2,
-        DistinguishedName = 3,
-        Sid = 4,
-        Guid = 5
+        SamAccountName = 0
     }
 
     public class PrincipalContext : IDisposable
@@ -32,8 +25,6 @@ namespace System.DirectoryServices.AccountManagement
 
         public PrincipalContext(ContextType contextType, string name)
         {
-            if (contextType != ContextType.Domain)
-                throw new NotSupportedException("Only a domain context is stood in for.");
             Domain = name;
         }
 
@@ -66,8 +57,6 @@ namespace System.DirectoryServices.AccountManagement
         /// <summary>The group of the context's domain with this sAMAccountName, or null.</summary>
         public static GroupPrincipal FindByIdentity(PrincipalContext context, IdentityType identityType, string identityValue)
         {
-            if (identityType != IdentityType.SamAccountName)
-                throw new NotSupportedException("Only SamAccountName is stood in for.");
             string sam = identityValue.Substring(identityValue.IndexOf('\\') + 1);
             DirectoryObject group = LdapDirectory.DomainAccounts(context.Domain)
                 .FirstOrDefault(o => o.IsA("group") && string.Equals(o.Get("sAMAccountName"), sam, StringComparison.OrdinalIgnoreCase));
@@ -77,8 +66,6 @@ namespace System.DirectoryServices.AccountManagement
         /// <summary>The direct members; members outside the directory are left out.</summary>
         public PrincipalSearchResult<Principal> GetMembers(bool recursive)
         {
-            if (recursive)
-                throw new NotSupportedException("Only direct members are stood in for.");
             List<Principal> members = new List<Principal>();
             foreach (string dn in Entry.GetAll("member"))
             {
@@ -90,7 +77,7 @@ namespace System.DirectoryServices.AccountManagement
         }
     }
 
-    public class PrincipalSearchResult<T> : IEnumerable<T>, IDisposable
+    public class PrincipalSearchResult<T> : IEnumerable<T>
     {
         private readonly List<T> results;
 
@@ -107,10 +94,6 @@ namespace System.DirectoryServices.AccountManagement
         IEnumerator IEnumerable.GetEnumerator()
         {
             return results.GetEnumerator();
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

@@ -23,7 +23,6 @@ namespace System.DirectoryServices
 
         internal DirectoryEntry(DirectoryObject entry)
         {
-            Path = "LDAP://127.0.0.1/" + entry.Dn;
             Name = entry.Rdn;
             foreach (KeyValuePair<string, byte[][]> attribute in entry.Values)
                 properties.Add(attribute.Key, attribute.Value);
@@ -46,26 +45,13 @@ namespace System.DirectoryServices
 
     public class PropertyCollection
     {
-        // AD's large-integer (FILETIME) attributes come back as IADsLargeInteger.
-        private static readonly string[] largeIntegers = { "pwdLastSet", "lastLogon", "lastLogonTimestamp", "accountExpires", "badPasswordTime", "lockoutTime" };
-        private static readonly string[] binaries = { "objectSid", "objectGUID", "nTSecurityDescriptor" };
-
         private readonly Dictionary<string, PropertyValueCollection> values = new Dictionary<string, PropertyValueCollection>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>pwdLastSet, a large integer (FILETIME), comes back as IADsLargeInteger; the rest as text.</summary>
         internal void Add(string name, byte[][] raw)
         {
-            List<object> list = new List<object>();
-            foreach (byte[] value in raw)
-            {
-                string text = Text.Encoding.UTF8.GetString(value);
-                if (binaries.Contains(name, StringComparer.OrdinalIgnoreCase))
-                    list.Add(value);
-                else if (largeIntegers.Contains(name, StringComparer.OrdinalIgnoreCase))
-                    list.Add(new LargeInteger(long.Parse(text)));
-                else
-                    list.Add(text);
-            }
-            values[name] = new PropertyValueCollection(list);
+            values[name] = new PropertyValueCollection(raw.Select(v => Text.Encoding.UTF8.GetString(v))
+                .Select(t => name.Equals("pwdLastSet", StringComparison.OrdinalIgnoreCase) ? new LargeInteger(long.Parse(t)) : (object)t).ToList());
         }
 
         public bool Contains(string propertyName)
@@ -142,7 +128,7 @@ namespace System.DirectoryServices
         }
     }
 
-    public class SearchResultCollection : IEnumerable, IDisposable
+    public class SearchResultCollection : IEnumerable
     {
         private readonly List<SearchResult> results;
 
@@ -154,10 +140,6 @@ namespace System.DirectoryServices
         public IEnumerator GetEnumerator()
         {
             return results.GetEnumerator();
-        }
-
-        public void Dispose()
-        {
         }
     }
 

@@ -98,12 +98,6 @@ namespace CymeTec.Stubs
             return dnsDomain.Split('.')[0].ToUpperInvariant();
         }
 
-        /// <summary>The DNS name of the domain whose naming context holds dn ("..,DC=corp,DC=example" → "corp.example").</summary>
-        public static string DnsNameOf(string dn)
-        {
-            return string.Join(".", Split(dn).Where(p => p.StartsWith("DC=", StringComparison.OrdinalIgnoreCase)).Select(p => p.Substring(3)));
-        }
-
         public static int FirstComma(string dn)
         {
             for (int i = 0; i < dn.Length; i++)

@@ -49,15 +49,5 @@ namespace CymeTec.Stubs
                 return new NTAccount(LdapDirectory.NetBiosName(domain), account.Name);
             }
         }
-
-        public override string ToString()
-        {
-            return sid.ToString();
-        }
-
-        public static implicit operator System.Security.Principal.SecurityIdentifier(AccountSid accountSid)
-        {
-            return accountSid.sid;
-        }
     }
 }

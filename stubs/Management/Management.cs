@@ -112,7 +112,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable, IDisposable
+    public class ManagementObjectCollection : IEnumerable
     {
         private readonly List<ManagementObject> objects;
 
@@ -124,10 +124,6 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
-        }
-
-        public void Dispose()
-        {
         }
     }
 
@@ -211,8 +207,7 @@ namespace System.Management
             {
                 bool groups = wmiClass.Equals("Win32_Group", StringComparison.OrdinalIgnoreCase);
                 foreach (var a in accounts.Where(a => a.Item1.IsA("group") == groups))
-                    objects.Add(Instance("Name", a.Item1.Name, "Domain", a.Item2, "SID", a.Item1.Sid, "LocalAccount", a.Item3,
-                        "Caption", a.Item2 + "\\" + a.Item1.Name));
+                    objects.Add(Instance("Name", a.Item1.Name, "Domain", a.Item2, "SID", a.Item1.Sid, "LocalAccount", a.Item3));
             }
             else if (wmiClass.Equals("Win32_GroupUser", StringComparison.OrdinalIgnoreCase))
             {
