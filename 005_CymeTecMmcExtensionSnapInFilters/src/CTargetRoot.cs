@@ -22,13 +22,14 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             ExtractObjects(filterNode);
         }
         /// <summary>
-        /// Returns false when no node is given or when writing the child collection fails.
+        /// Returns false when no node is given or when writing the child collection fails; an
+        /// empty tree writes nothing and succeeds.
         /// </summary>
         protected override Boolean WriteFilter(ref System.Xml.XmlNode filtersNode)
         {
             if (filtersNode != null)
             {
-                if (AppendFilterCollection(filtersNode))
+                if (AppendFilterCollection(filtersNode) || Objects.Count == 0)
                     return true;
                 else
                     return false;

@@ -126,6 +126,16 @@ public class FilterEditorTests : IDisposable
     }
 
     [Fact]
+    public void SavesNoFilterWhenNoItemIsLeft()
+    {
+        host.Open("<Filters><FilterRam bool=\"AND\" not=\"0\" totalMB=\"512\" /></Filters>");
+        host.Select(host.Tree.Nodes[0]);
+        host.Click("btnDelete");
+        Assert.Equal(DialogResult.OK, host.Ok());
+        Assert.Null(host.Xml);
+    }
+
+    [Fact]
     public void RefusesToSaveAFilterWithAnInvalidItemWhereverItStands()
     {
         host.Open("<Filters><FilterIpRange bool=\"AND\" not=\"0\" min=\"10.0.0.9\" max=\"10.0.0.1\" />" +

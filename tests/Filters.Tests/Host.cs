@@ -58,6 +58,9 @@ sealed class Host : IDisposable
         return form.DialogResult;
     }
 
+    // What OK gave the host to write: null for no filter.
+    public string Xml { get { return form.Xml; } }
+
     // OK: the XML the host writes to the file.
     public XmlDocument Save()
     {
