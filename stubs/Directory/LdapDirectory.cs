@@ -1,6 +1,6 @@
 // Stands in for the domain controller as Windows finds it: the directory of the domain named by
 // USERDNSDOMAIN is the slapd that start-slapd.sh starts on 127.0.0.1 (port CYMETEC_LDAP_PORT,
-// default 389), read over LDAP with Mono's Novell.Directory.Ldap. The stand-ins for
+// default 10389, a port any user may open), read over LDAP with Mono's Novell.Directory.Ldap. The stand-ins for
 // System.DirectoryServices, WMI, AccountManagement, the object picker and SID lookup all read it.
 using System;
 using System.Collections.Generic;
@@ -82,7 +82,7 @@ namespace CymeTec.Stubs
             get
             {
                 int port;
-                return int.TryParse(Environment.GetEnvironmentVariable("CYMETEC_LDAP_PORT"), out port) ? port : 389;
+                return int.TryParse(Environment.GetEnvironmentVariable("CYMETEC_LDAP_PORT"), out port) ? port : 10389;
             }
         }
 

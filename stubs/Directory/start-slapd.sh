@@ -4,12 +4,12 @@
 # Active Directory's schema as OpenLDAP ships it (msuser), and the entries of directory.ldif
 # (or the LDIF file given as $1): a domain (its first entry, e.g. DC=corp,DC=example) and the
 # computers' own accounts under O=Local Accounts. Anyone may read; cn=admin,<suffix> / secret may write.
-# Port: $CYMETEC_LDAP_PORT (default 389). "start-slapd.sh stop" stops the slapd it started.
+# Port: $CYMETEC_LDAP_PORT (default 10389, as 389 needs root). "start-slapd.sh stop" stops the slapd it started.
 set -e
 PATH=/usr/sbin:/sbin:$PATH
 here=$(cd "$(dirname "$0")" && pwd)
 dir=${CYMETEC_SLAPD_DIR:-/tmp/cymetec-slapd}
-port=${CYMETEC_LDAP_PORT:-389}
+port=${CYMETEC_LDAP_PORT:-10389}
 if [ -f "$dir/slapd.pid" ]; then kill "$(cat "$dir/slapd.pid")" 2>/dev/null || true; sleep 1; fi
 [ "$1" = stop ] && exit 0
 ldif=${1:-$here/directory.ldif}
