@@ -333,6 +333,25 @@ public class ItemEditorTests : IDisposable
             c => { Assert.Equal("Caption", c.txtProperty.Text); Assert.True(c.lblReturnValueInMyVariable.Visible); });
     }
 
+    // F3 in a box opens the variable picker; the variable picked goes into the box.
+    [Fact]
+    public void RamVariableInsertedWithF3()
+    {
+        host.Open(null);
+        host.Add("RAM");
+        TargetRamControl editor = (TargetRamControl)host.Editor.TargetControl;
+        Host.WhenShown(f => f.Modal, picker =>
+        {
+            TreeView list = picker.Controls.OfType<TreeView>().Single();
+            list.SelectedNode = list.Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("%HOME%"));
+            ((Button)picker.AcceptButton).PerformClick();
+        });
+        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(editor.cmbTotalMB, new object[] { new KeyEventArgs(Keys.F3) });
+
+        Assert.Equal("%HOME%", ((XmlElement)host.Save().DocumentElement.FirstChild).GetAttribute("totalMB"));
+    }
+
     [Fact]
     public void RegistryMatchKeyPickedInTheRegistryBrowser()
     {
