@@ -142,7 +142,7 @@ public class FilterEditorTests : IDisposable
             "<FilterRam bool=\"AND\" not=\"0\" totalMB=\"512\" /></Filters>");
         // The range's message box says why; the host stays open.
         bool told = false;
-        Host.WhenShown(f => f.Modal, f => { told = true; f.Close(); });
+        host.WhenShown(f => f.Modal, f => { told = true; f.Close(); });
         Assert.NotEqual(DialogResult.OK, host.Ok());
         Assert.True(told);
     }
@@ -152,7 +152,7 @@ public class FilterEditorTests : IDisposable
     string Label(string name, string info)
     {
         string shown = null;
-        Host.WhenShown(f => f is LabelTargetingItem, f =>
+        host.WhenShown(f => f is LabelTargetingItem, f =>
         {
             LabelTargetingItem dialog = (LabelTargetingItem)f;
             shown = dialog.txtName.Text;

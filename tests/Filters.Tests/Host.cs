@@ -13,6 +13,7 @@ sealed class Host : IDisposable
     readonly Timer guard = new Timer { Interval = 20000 };
     FilterHostForm form;
     bool dialogLeftOpen;
+    EventHandler pending;
     public FilterMain Editor { get { return form.FilterMain; } }
 
     // A dialog (a message box, say) open at two ticks of 20 seconds running is closed and fails
@@ -35,6 +36,7 @@ sealed class Host : IDisposable
 
     public void Dispose()
     {
+        if (pending != null) pending(this, EventArgs.Empty);
         guard.Dispose();
         if (form != null) form.Dispose();
         Assert.False(dialogLeftOpen, "a dialog was left open");
@@ -92,8 +94,9 @@ sealed class Host : IDisposable
     }
 
     // The user answers the first dialog that matches once it shows: dialogs are modal, so the
-    // click that opens one returns after answer has closed it.
-    public static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+    // click that opens one returns after answer has closed it. An answer still waiting when the
+    // test ends is dropped, not left for the next test's dialogs.
+    public void WhenShown(Func<Form, bool> match, Action<Form> answer)
     {
         EventHandler idle = null;
         idle = (s, e) =>
@@ -104,6 +107,7 @@ sealed class Host : IDisposable
             answer(dialog);
         };
         Application.Idle += idle;
+        pending += (s, e) => Application.Idle -= idle;
     }
 
     public void Select(TreeNode node)

@@ -340,7 +340,7 @@ public class ItemEditorTests : IDisposable
         host.Open(null);
         host.Add("RAM");
         TargetRamControl editor = (TargetRamControl)host.Editor.TargetControl;
-        Host.WhenShown(f => f.Modal, picker =>
+        host.WhenShown(f => f.Modal, picker =>
         {
             TreeView list = picker.Controls.OfType<TreeView>().Single();
             list.SelectedNode = list.Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("%HOME%"));
@@ -364,7 +364,7 @@ public class ItemEditorTests : IDisposable
             TargetRegistryMatchControl editor = (TargetRegistryMatchControl)host.Editor.TargetControl;
             // The browser is modal: the user opens the hive's keys down to Settings and picks it
             // (Mono's registry keeps key names in lower case).
-            Host.WhenShown(f => f.Name == "FormRegistry", browser =>
+            host.WhenShown(f => f.Name == "FormRegistry", browser =>
             {
                 TreeView tree = browser.Controls.Find("treeView1", true).OfType<TreeView>().Single();
                 TreeNode node = tree.Nodes[0];
