@@ -192,6 +192,10 @@ namespace System.Management
             if (local == null && !isDomain && computer != Environment.MachineName)
                 throw new COMException("The RPC server is unavailable. (Exception from HRESULT: 0x800706BA)");
 
+            List<Dictionary<string, object>> objects = new List<Dictionary<string, object>>();
+            if (wmiClass == null)
+                return objects;
+
             // (entry, WMI Domain, LocalAccount) for every account and group the host reports.
             var accounts = new List<Tuple<DirectoryObject, string, bool>>();
             foreach (DirectoryObject o in local ?? new List<DirectoryObject>())
@@ -200,9 +204,6 @@ namespace System.Management
                 foreach (DirectoryObject o in LdapDirectory.DomainAccounts(domain))
                     accounts.Add(Tuple.Create(o, LdapDirectory.NetBiosName(domain), false));
 
-            List<Dictionary<string, object>> objects = new List<Dictionary<string, object>>();
-            if (wmiClass == null)
-                return objects;
             if (wmiClass.Equals("Win32_UserAccount", StringComparison.OrdinalIgnoreCase) || wmiClass.Equals("Win32_Group", StringComparison.OrdinalIgnoreCase))
             {
                 bool groups = wmiClass.Equals("Win32_Group", StringComparison.OrdinalIgnoreCase);
