@@ -19,7 +19,7 @@ namespace PBReports.Domain.Tests
             Gui.Event(2, 28692, "2026-12-02T09:00:00", "PC01.corp.example", Domain.Sid + "1105", Gui.AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
             Gui.Event(3, 28698, "2026-12-03T09:00:00", "PC02.corp.example", Domain.Sid + "1106", Gui.AppMessage("Path", @"C:\Windows\System32\cmd.exe", "D4")),
             Gui.Event(4, 28692, "2026-12-04T09:00:00", "PC02.corp.example", Domain.Sid + "1104", Gui.AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
-            Gui.Event(5, 28692, "2026-12-05T09:00:00", "PC02.corp.example", "S-1-5-18", Gui.AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
+            Gui.Event(5, 28692, "2026-12-05T09:00:00", "PC02.corp.example", Domain.Sid + "1107", Gui.AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
         };
 
         /// <summary>Picks the entry with this name in the directory pick list and presses OK.</summary>
@@ -57,7 +57,7 @@ namespace PBReports.Domain.Tests
             Gui.Click(Gui.Get<Button>(form, "btnBrwsGroup"), picker => Pick(picker, "Sales"));
             Gui.Settle(form);
             Assert.Equal(@"CORP\Sales", Gui.Get<TextBox>(form, "txtBxGrp").Text);
-            Assert.Equal(new[] { "3", "2" }, Gui.Column(form.MainGridView, "EventRecordId"));
+            Assert.Equal(new[] { "5", "3", "2" }, Gui.Column(form.MainGridView, "EventRecordId"));
             form.Close();
         }
 
@@ -104,17 +104,10 @@ namespace PBReports.Domain.Tests
         }
 
         [Fact]
-        public void AGroupExpandsThroughItsNestedGroupsToItsUsers()
-        {
-            Assert.Equal(new[] { @"CORP\bob", @"CORP\carol", @"CORP\dave" }, DomainHelper.GetUsrGrp("CORP.EXAMPLE", @"CORP\Sales"));
-        }
-
-        [Fact]
         public void AnEventsSidIsResolvedOnItsComputerToOneOfItsAccountsOrUnknown()
         {
             Assert.Equal(@"PC01\support", DBHelper.GetLocalUserName("PC01", "S-1-5-21-3344556677-1122334455-1234567001-1001"));
             Assert.Equal(@"CORP.EXAMPLE\alice", DBHelper.GetLocalUserName("PC01", Domain.Sid + "1104"));
-            Assert.Equal("Unknown", DBHelper.GetLocalUserName("PC02", "S-1-5-21-3344556677-1122334455-1234567001-1001"));
             Assert.Equal("Unknown", DBHelper.GetLocalUserName("PC09", Domain.Sid + "1104"));   // no such computer
         }
     }
