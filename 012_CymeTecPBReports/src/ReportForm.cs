@@ -300,7 +300,7 @@ namespace CymeTec.PBReports
                                         // Substring throw.
                                         sElement1 = sElement1.Substring(0, sElement1.Length - 1);
                                         sbXML.Append("\t\t<" + sElement1 + ">");
-                                        sbXML.Append(msgData.Justification);
+                                        sbXML.Append(PurifyEntity(msgData.Justification));
                                         sbXML.Append("</" + sElement1 + ">");
                                         sbXML.Append("\r\n");
                                     }

@@ -40,9 +40,9 @@ namespace PBReports.Tests
             Gui.Event(10, 28692, "2026-12-08T12:00:00", "WS01", "S-1-5-18", Msg(@"C:\Windows\notepad.exe", "<None>", "A1", "Microsoft", "Allowed Location")),
         };
 
-        static MainForm Loaded()
+        static MainForm Loaded(params string[] log)
         {
-            MainForm form = Gui.Start(true, Log);
+            MainForm form = Gui.Start(true, log.Length > 0 ? log : Log);
             Gui.Get<Button>(form, "btnUpdateDB").PerformClick();
             Gui.Settle(form);
             // The filter lists are built again from the loaded events by Refresh Data.
@@ -180,6 +180,16 @@ namespace PBReports.Tests
             string msi = rule("msiexec.exe", "_contextMenuMsi", "Generate MSI Rule");
             Assert.Contains("name=\"tool.msi\"", msi);
             Assert.Contains("type=\"MSI_PATH\"", msi);
+            form.Close();
+        }
+
+        [Fact]
+        public void TheApplicationReportCarriesTheJustificationOfAShellRuleEvent()
+        {
+            MainForm form = Loaded(Gui.Event(1, 28694, "2026-12-09T09:00:00", "WS01", "S-1-5-18",
+                Msg(@"C:\Windows\System32\cmd.exe", "/c build.bat", "D4", "Microsoft", "Shell", "\nJustification: R&D <build> scripts")));
+
+            Assert.Contains("<td class=\"Justification\">R&amp;D &lt;build&gt; scripts</td>", Gui.Report(form, "Shell rules"));
             form.Close();
         }
 

@@ -165,6 +165,20 @@ namespace PBReports.Tests
             Settle(form);
         }
 
+        /// <summary>Writes the application report of the listed events; returns its HTML.</summary>
+        public static string Report(MainForm form, string name)
+        {
+            // Mono cannot hand a .html file to a browser: Process.Start fails and the form says so.
+            Click(Get<Button>(form, "btnGenRpt"),
+                report =>
+                {
+                    Get<TextBox>(report, "textBoxReportName").Text = name;
+                    Click(Get<Button>(report, "btnCreateReport"), box => Press(box, "OK"));
+                    report.Close();
+                });
+            return File.ReadAllText("pbreports.html");
+        }
+
         /// <summary>The rows the grid shows, by the value of one column.</summary>
         public static List<string> Column(DataGridView grid, string column)
         {

@@ -91,16 +91,7 @@ namespace PBReports.Tests
         {
             MainForm form = Gui.Start(Gui.Events);
 
-            // Mono cannot hand a .html file to a browser: Process.Start fails and the form says so.
-            Gui.Click(Gui.Get<Button>(form, "btnGenRpt"),
-                report =>
-                {
-                    Gui.Get<TextBox>(report, "textBoxReportName").Text = "Weekly & daily";
-                    Gui.Click(Gui.Get<Button>(report, "btnCreateReport"), box => Gui.Press(box, "OK"));
-                    report.Close();
-                });
-
-            string html = File.ReadAllText("pbreports.html");
+            string html = Gui.Report(form, "Weekly & daily");
             Assert.Contains("<h2>Weekly &amp; daily</h2>", html);
             Assert.Equal(6, html.Split(new[] { "<tr>" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("Path: C:\\Tools\\setup.exe\nArguments: &lt;None&gt;", html);
