@@ -140,7 +140,7 @@ namespace CymeTec.Wizard.RuleWizard
             this.MSIRuleTextBox.Location = new System.Drawing.Point(18, 77);
             this.MSIRuleTextBox.MaxLength = 260;
             this.MSIRuleTextBox.Name = "MSIRuleTextBox";
-            this.MSIRuleTextBox.Size = new System.Drawing.Size(407, 20);
+            this.MSIRuleTextBox.Size = new System.Drawing.Size(380, 20);
             this.MSIRuleTextBox.TabIndex = 2;
             this.MSIRuleTextBox.TextChanged += new System.EventHandler(this.MSIRuleTextBox_TextChanged);
             this.MSIRuleTextBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.MSIRuleTextBox_PreviewKeyDown);
@@ -148,7 +148,7 @@ namespace CymeTec.Wizard.RuleWizard
             // MSIRuleBrowseButton
             // 
             this.MSIRuleBrowseButton.AutoSize = true;
-            this.MSIRuleBrowseButton.Location = new System.Drawing.Point(330, 105);
+            this.MSIRuleBrowseButton.Location = new System.Drawing.Point(18, 105);
             this.MSIRuleBrowseButton.Name = "MSIRuleBrowseButton";
             this.MSIRuleBrowseButton.Size = new System.Drawing.Size(95, 23);
             this.MSIRuleBrowseButton.TabIndex = 3;
