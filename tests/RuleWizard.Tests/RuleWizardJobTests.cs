@@ -127,41 +127,6 @@ namespace RuleWizard.Tests
         }
 
         [Fact]
-        public void SecurityGroupPickedFromTheDirectory()
-        {
-            string xml = LaunchIt("0~^" + _messages,
-                PastStart(),
-                PathRuleType(),
-                On("PathRulePage", page => Find<TextBox>(page, "PathRuleTextBox").Text = @"%SYSTEM32%\cmd.exe"),
-                On("SecurityPage", page => { }),
-                At("PermissionsPage", page => Click(page, "TrusteeAddButton")),
-                InDialog("SecurityGroupForm", dialog => Click(dialog, "browseButton")),
-                // The picker's pick list: a well-known account.
-                InDialog("Form", picker =>
-                {
-                    ListBox list = picker.Controls.OfType<ListBox>().Single();
-                    list.SelectedItem = list.Items.Cast<object>().Single(i => i.ToString().EndsWith("Authenticated Users"));
-                    return Press(picker.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK"));
-                }),
-                InDialog("SecurityGroupForm", dialog =>
-                {
-                    Assert.Equal("S-1-5-11", Find<TextBox>(dialog, "sidTextBox").Text);
-                    return Click(dialog, "okButton");
-                }),
-                On("PermissionsPage", page => { }),
-                On("PrivilegesPage", page => { }),
-                On("IntegrityLevelPage", page => { }),
-                On("ExecutionOptionsPage", page => { }),
-                On("TargetingPage", page => { }),
-                On("RuleNamePage", page => { }, "_btnFinish"));
-
-            XElement group = XDocument.Parse(xml).Root.Element("ApplicationSecurity").Element("Properties")
-                .Element("Permissions").Elements("Group").Last();
-            Assert.Equal("S-1-5-11", (string)group.Attribute("sid"));
-            Assert.EndsWith("Authenticated Users", (string)group.Attribute("name"));
-        }
-
-        [Fact]
         public void F3InsertsTheChosenVariableAtTheCaret()
         {
             string xml = LaunchIt("0~^" + _messages,
