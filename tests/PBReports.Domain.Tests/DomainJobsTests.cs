@@ -33,11 +33,7 @@ namespace PBReports.Domain.Tests
         [Fact]
         public void AUserAComputerAndAGroupPickedFromTheDirectoryFilterTheEvents()
         {
-            MainForm form = Gui.Start(true, Events);
-            Gui.Get<Button>(form, "btnUpdateDB").PerformClick();
-            Gui.Settle(form);
-            Gui.Get<Button>(form, "buttonRefresh").PerformClick();
-            Gui.Settle(form);
+            MainForm form = Gui.Loaded(Events);
 
             Gui.Click(Gui.Get<Button>(form, "btnBrwsUser"), picker => Pick(picker, "Alice Archer"));
             Gui.Settle(form);
@@ -104,11 +100,15 @@ namespace PBReports.Domain.Tests
         }
 
         [Fact]
-        public void AnEventsSidIsResolvedOnItsComputerToOneOfItsAccountsOrUnknown()
+        public void AnAccountOfAnEventsOwnComputerIsNamedByThatComputerWhenLoaded()
         {
-            Assert.Equal(@"PC01\support", DBHelper.GetLocalUserName("PC01", "S-1-5-21-3344556677-1122334455-1234567001-1001"));
-            Assert.Equal(@"CORP.EXAMPLE\alice", DBHelper.GetLocalUserName("PC01", Domain.Sid + "1104"));
-            Assert.Equal("Unknown", DBHelper.GetLocalUserName("PC09", Domain.Sid + "1104"));   // no such computer
+            // SIDs of PC01's own support account and of an account on a computer the directory lacks.
+            MainForm form = Gui.Loaded(
+                Gui.Event(1, 28692, "2026-12-01T09:00:00", "PC01.corp.example", "S-1-5-21-3344556677-1122334455-1234567001-1001", Gui.AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
+                Gui.Event(2, 28692, "2026-12-02T09:00:00", "PC09.corp.example", "S-1-5-21-3344556677-1122334455-1234567009-1001", Gui.AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")));
+
+            Assert.Equal(new[] { "Unknown", @"PC01\support" }, Gui.Column(form.MainGridView, "User"));
+            form.Close();
         }
     }
 }

@@ -42,13 +42,7 @@ namespace PBReports.Tests
 
         static MainForm Loaded(params string[] log)
         {
-            MainForm form = Gui.Start(true, log.Length > 0 ? log : Log);
-            Gui.Get<Button>(form, "btnUpdateDB").PerformClick();
-            Gui.Settle(form);
-            // The filter lists are built again from the loaded events by Refresh Data.
-            Gui.Get<Button>(form, "buttonRefresh").PerformClick();
-            Gui.Settle(form);
-            return form;
+            return Gui.Loaded(log.Length > 0 ? log : Log);
         }
 
         [Fact]

@@ -72,6 +72,18 @@ namespace PBReports.Tests
             return form;
         }
 
+        /// <summary>Starts the console in database mode and loads the events, as Update DB and Refresh Data do.</summary>
+        public static MainForm Loaded(params string[] events)
+        {
+            MainForm form = Start(true, events);
+            Get<Button>(form, "btnUpdateDB").PerformClick();
+            Settle(form);
+            // The filter lists are built again from the loaded events by Refresh Data.
+            Get<Button>(form, "buttonRefresh").PerformClick();
+            Settle(form);
+            return form;
+        }
+
         public static void WriteEvents(string dir, params string[] events)
         {
             File.WriteAllText(Path.Combine(dir, "ForwardedEvents.xml"), "<Events>" + string.Concat(events) + "</Events>");
