@@ -47,6 +47,7 @@ namespace PBReports.Domain.Tests
         {
             Script("stop");
             Directory.Delete(dir, true);
+            Environment.SetEnvironmentVariable("USERDNSDOMAIN", null);
         }
     }
 
