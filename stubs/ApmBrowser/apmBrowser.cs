@@ -1,8 +1,8 @@
 // Stands in for apmBrowser, the browse control of the native ncbrowser COM server (the two
 // IapmBrowser members ObjectPicker calls). It shows a plain pick list over the data this machine
 // has: the file system, the directory of the domain USERDNSDOMAIN names (CymeTec.Stubs.LdapDirectory,
-// stubs/Directory), this host's groups and the environment variables. The choice comes back as XML
-// in the shapes ObjectPicker's callers read; a cancelled pick returns null.
+// stubs/Directory), this host's users and groups and the environment variables. The choice comes
+// back as XML in the shapes ObjectPicker's callers read; a cancelled pick returns null.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,10 +20,10 @@ namespace CymeTec.Common
         {
             PickForm form = new PickForm(strCaption);
             string pick;
-            if ((eType & BrowserType.BROWSE_DOMAIN_GROUPS) != 0)
+            if ((eType & (BrowserType.BROWSE_DOMAIN_GROUPS | BrowserType.BROWSE_DOMAIN_USERS)) != 0)
             {
-                AddGroups(form.Tree);
-                pick = "Group";
+                pick = (eType & BrowserType.BROWSE_DOMAIN_GROUPS) != 0 ? "Group" : "User";
+                AddAccounts(form.Tree, pick);
             }
             else if ((eType & BrowserType.BROWSE_OU) != 0)
             {
@@ -46,7 +46,7 @@ namespace CymeTec.Common
             if (pick == "Folder")
                 return new XmlDom(new XElement("Selected", node.Tag));
 
-            // The chosen item inside the items above it: Domain[/Host]/Group, Domain/OrgUnit/.../OrgUnit.
+            // The chosen item inside the items above it: Domain[/Host]/Group or User, Domain/OrgUnit/.../OrgUnit.
             XElement result = null;
             for (; node != null; node = node.Parent)
             {
@@ -102,33 +102,34 @@ namespace CymeTec.Common
             return new TreeNode(display) { Tag = new XElement("Domain", new XAttribute("display", display)) };
         }
 
-        private static TreeNode GroupNode(string display, string sid)
+        private static TreeNode AccountNode(string pick, string display, string sid)
         {
-            XElement group = new XElement("Group", new XAttribute("display", display));
+            XElement account = new XElement(pick, new XAttribute("display", display));
             if (sid != null)
-                group.Add(new XAttribute("sid", sid));
+                account.Add(new XAttribute("sid", sid));
             // BUILTIN\... groups have SIDs in the S-1-5-32 authority.
             if (sid != null && sid.StartsWith("S-1-5-32-"))
-                group.Add(new XAttribute("builtin", "1"));
-            return new TreeNode(display) { Tag = group };
+                account.Add(new XAttribute("builtin", "1"));
+            return new TreeNode(display) { Tag = account };
         }
 
-        /// <summary>The domain's groups in one list (the callers' DontWalkOUs), and this host's groups.</summary>
-        private static void AddGroups(TreeView tree)
+        /// <summary>The domain's groups or users in one list (the callers' DontWalkOUs), and this host's.</summary>
+        private static void AddAccounts(TreeView tree, string pick)
         {
+            bool user = pick == "User";
             string domain = Environment.GetEnvironmentVariable("USERDNSDOMAIN");
             if (!string.IsNullOrEmpty(domain))
             {
                 TreeNode node = DomainNode(domain.ToLowerInvariant());
-                foreach (var group in DomainEntries(domain, "(objectClass=group)").OrderBy(g => g.Name))
-                    node.Nodes.Add(GroupNode(group.Name, group.Sid));
+                foreach (var account in DomainEntries(domain, user ? "(&(objectClass=user)(!(objectClass=computer)))" : "(objectClass=group)").OrderBy(a => a.Name))
+                    node.Nodes.Add(AccountNode(pick, account.Name, account.Sid));
                 tree.Nodes.Add(node);
             }
 
             TreeNode local = DomainNode(Environment.UserDomainName);
             TreeNode host = new TreeNode(Environment.MachineName) { Tag = new XElement("Host", new XAttribute("display", Environment.MachineName)) };
-            foreach (string name in File.ReadAllLines("/etc/group").Select(l => l.Split(':')[0]).Where(n => n.Length > 0).OrderBy(n => n))
-                host.Nodes.Add(GroupNode(name, ResolveSID.LocalSid(name, ResolveSID.SID_NAME_USE.SidTypeGroup)));
+            foreach (string name in File.ReadAllLines(user ? "/etc/passwd" : "/etc/group").Select(l => l.Split(':')[0]).Where(n => n.Length > 0).OrderBy(n => n))
+                host.Nodes.Add(AccountNode(pick, name, ResolveSID.LocalSid(name, user ? ResolveSID.SID_NAME_USE.SidTypeUser : ResolveSID.SID_NAME_USE.SidTypeGroup)));
             local.Nodes.Add(host);
             tree.Nodes.Add(local);
         }

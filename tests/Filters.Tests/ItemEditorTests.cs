@@ -319,6 +319,27 @@ public class ItemEditorTests : IDisposable
         Assert.False(item.HasAttribute("sid"));
     }
 
+    // Browse: a user of this host picked in the object picker gives HOST\name and its SID.
+    [Fact]
+    public void UserPickedInTheObjectPicker()
+    {
+        string[] account = System.IO.File.ReadAllLines("/etc/passwd")[0].Split(':');
+        host.Open(null, SecurityMode.User);
+        host.Add("User");
+        host.WhenShown(f => f.Modal, picker =>
+        {
+            TreeView list = picker.Controls.OfType<TreeView>().Single();
+            TreeNode hostNode = list.Nodes.Cast<TreeNode>().Single(n => n.Text == Environment.UserDomainName).Nodes[0];
+            list.SelectedNode = hostNode.Nodes.Cast<TreeNode>().Single(n => n.Text == account[0]);
+            ((Button)picker.AcceptButton).PerformClick();
+        });
+        Host.Find<Button>(host.Editor.TargetControl, "btnBrowse").PerformClick();
+
+        XmlElement item = (XmlElement)host.Save().DocumentElement.FirstChild;
+        Assert.Equal(Environment.MachineName + "\\" + account[0], item.GetAttribute("name"));
+        Assert.Equal("S-1-22-1-" + account[2], item.GetAttribute("sid"));
+    }
+
     [Fact]
     public void WmiQuery()
     {
