@@ -2169,14 +2169,11 @@ namespace CymeTec.Wizard.Framework
                 this.Height = WizardSettings.FormHeightStandard;
             }
 
-			this.Width = this.ScaleX(this.Width);
-			this.Height = this.ScaleY(this.Height);
-
-			// The AutoSize form grows to hold its docked panels when a larger font has scaled them.
-			foreach (Control control in this.Controls)
-			{
-				this.ClientSize = new Size(Math.Max(this.ClientSize.Width, control.Right), Math.Max(this.ClientSize.Height, control.Bottom));
-			}
+			// The panels are scaled by the font against the designer's 6x13 (Mono's menu font is larger): the form
+			// grows as much. Mono docks the panels in the size set here only with AutoSize off.
+			this.AutoSize = false;
+			this.Width = Math.Max(this.ScaleX(this.Width), (int)(this.Width * this.CurrentAutoScaleDimensions.Width / 6F));
+			this.Height = Math.Max(this.ScaleY(this.Height), (int)(this.Height * this.CurrentAutoScaleDimensions.Height / 13F));
 
 			Size maxSize = new Size(this.Width, this.Height);
 

@@ -652,6 +652,7 @@ namespace CymeTec.Wizard.RuleWizard
             this.flowLayoutPanel1.Controls.Add(this.flowLayoutPanel2);
             this.flowLayoutPanel1.Controls.Add(this.flowLayoutPanel3);
             this.flowLayoutPanel1.Controls.Add(this.flowLayoutPanel8);
+            this.flowLayoutPanel1.AutoSize = true;
             this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.flowLayoutPanel1.Location = new System.Drawing.Point(12, 5);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
@@ -712,6 +713,7 @@ namespace CymeTec.Wizard.RuleWizard
             this.flowLayoutPanel2.Controls.Add(this.PathRuleSlctPrcButton);
             this.flowLayoutPanel2.Controls.Add(this.PathRuleBrowseFolderButton);
             this.flowLayoutPanel2.Controls.Add(this.PathRuleBrowseButton);
+            this.flowLayoutPanel2.AutoSize = true;
             this.flowLayoutPanel2.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
             this.flowLayoutPanel2.Location = new System.Drawing.Point(7, 110);
             this.flowLayoutPanel2.Margin = new System.Windows.Forms.Padding(2, 3, 3, 3);

@@ -185,6 +185,7 @@ namespace CymeTec.Wizard.RuleWizard
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
             this.Controls.Add(this.nameLabel);
             this.Controls.Add(this.nameTextBoxLabel);
             this.Controls.Add(this.nameTextBox);
