@@ -1,3 +1,7 @@
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+
 namespace CymeTec.Wizard.RuleWizard
 {
     /// <summary>
@@ -6,12 +10,27 @@ namespace CymeTec.Wizard.RuleWizard
     internal static class ReparsePoint
     {
         /// <summary>
-        /// .NET Framework has no call that reads a junction's or link's target, so the folder
-        /// is returned as picked.
+        /// The folder a reparse point leads to, else the folder as picked. Under Mono a reparse
+        /// point is a symbolic link, read with readlink; a relative target is taken from the
+        /// link's own folder. For example, /data/tools linked to "../opt/tools" gives /opt/tools.
         /// </summary>
         internal static string TranslateReparsePoint(string path)
         {
-            return path;
+            if ((File.GetAttributes(path) & FileAttributes.ReparsePoint) == 0)
+            {
+                return path;
+            }
+            path = path.TrimEnd(Path.DirectorySeparatorChar);
+            byte[] target = new byte[4096];
+            int length = readlink(path, target, target.Length);
+            if (length < 0)
+            {
+                return path;
+            }
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), Encoding.UTF8.GetString(target, 0, length)));
         }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int readlink(string path, byte[] buffer, int size);
     }
 }
