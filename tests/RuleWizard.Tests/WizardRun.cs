@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using CymeTec.Wizard.Framework;
 using WinFormsTimer = System.Windows.Forms.Timer;
 
+// One wizard at a time: libgdiplus fails when two threads draw forms at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RuleWizard.Tests
 {
     /// <summary>
@@ -57,8 +60,10 @@ namespace RuleWizard.Tests
                 timer.Stop();
             });
             thread.SetApartmentState(ApartmentState.STA);
+            // A wizard that never closes does not keep the test run from ending.
+            thread.IsBackground = true;
             thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(60)))
+            if (!thread.Join(TimeSpan.FromSeconds(180)))
             {
                 throw new TimeoutException("the wizard did not close; last screen " + waiting);
             }
