@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CymeTec.Wizard.Framework;
 using Xunit;
 using static RuleWizard.Tests.WizardRun;
 
@@ -61,12 +60,7 @@ namespace RuleWizard.Tests
         public void SecurityGroupPickedFromTheDirectory()
         {
             string xml = LaunchIt("0~^",
-                form =>
-                {
-                    string id = ((WizardForm)form).ActivePage.Id;
-                    if (id == "BeforeYouStartPage") Click(form, "_btnNext");
-                    return id == "RuleTypePage";
-                },
+                PastStart(),
                 On("RuleTypePage", page => Find<ComboBox>(page, "SelectRuleTypeCmbBx").SelectedIndex = 1),
                 On("PathRulePage", page => Find<TextBox>(page, "PathRuleTextBox").Text = @"%SYSTEM32%\cmd.exe"),
                 On("SecurityPage", page => { }),
@@ -85,11 +79,7 @@ namespace RuleWizard.Tests
                     action.SelectedIndex = 1;
                     return Click(dialog, "okButton");
                 }),
-                form =>
-                {
-                    bool last = ((WizardForm)form).ActivePage.Id == "RuleNamePage";
-                    return Click(form, last ? "_btnFinish" : "_btnNext") && last;
-                });
+                ToFinish());
 
             XElement group = XDocument.Parse(xml).Root.Element("ApplicationSecurity").Element("Properties")
                 .Element("Permissions").Elements("Group").Last();

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CymeTec.Wizard.Framework;
 using Microsoft.CSharp;
 using Xunit;
 using static RuleWizard.Tests.WizardRun;
@@ -38,20 +37,11 @@ namespace RuleWizard.Tests
         {
             var steps = new List<Func<Form, bool>>
             {
-                form =>
-                {
-                    string id = ((WizardForm)form).ActivePage.Id;
-                    if (id == "BeforeYouStartPage") Click(form, "_btnNext");
-                    return id == "RuleTypePage";
-                },
+                PastStart(),
                 On("RuleTypePage", page => Find<ComboBox>(page, "SelectRuleTypeCmbBx").SelectedIndex = ruleType),
             };
             steps.AddRange(typeSteps);
-            steps.Add(form =>
-            {
-                bool last = ((WizardForm)form).ActivePage.Id == "RuleNamePage";
-                return Click(form, last ? "_btnFinish" : "_btnNext") && last;
-            });
+            steps.Add(ToFinish());
             string xml = LaunchIt("0~^", steps.ToArray());
             return XDocument.Parse(xml).Root.Element("ApplicationSecurity").Element("Properties");
         }

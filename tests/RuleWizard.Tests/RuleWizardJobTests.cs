@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CymeTec.Wizard.Framework;
 using Xunit;
 using static RuleWizard.Tests.WizardRun;
 
@@ -35,17 +34,6 @@ namespace RuleWizard.Tests
         public void Dispose()
         {
             Directory.Delete(_dir, true);
-        }
-
-        /// <summary>Next past the Before You Start page when it is shown.</summary>
-        static Func<Form, bool> PastStart()
-        {
-            return form =>
-            {
-                string id = ((WizardForm)form).ActivePage.Id;
-                if (id == "BeforeYouStartPage") Click(form, "_btnNext");
-                return id == "RuleTypePage";
-            };
         }
 
         static Func<Form, bool> PathRuleType()
@@ -144,14 +132,7 @@ namespace RuleWizard.Tests
                     Find<ListBox>(dialog, "variableListBox").SelectedItem = "%WINDIR%";
                     return Click(dialog, "okButton");
                 }),
-                On("PathRulePage", page => { }),
-                On("SecurityPage", page => { }),
-                On("PermissionsPage", page => { }),
-                On("PrivilegesPage", page => { }),
-                On("IntegrityLevelPage", page => { }),
-                On("ExecutionOptionsPage", page => { }),
-                On("TargetingPage", page => { }),
-                On("RuleNamePage", page => { }, "_btnFinish"));
+                ToFinish());
 
             Assert.Equal(@"%WINDIR%\notepad.exe",
                 (string)XDocument.Parse(xml).Root.Element("ApplicationSecurity").Element("Properties").Attribute("program"));
@@ -189,14 +170,7 @@ namespace RuleWizard.Tests
                 {
                     return Press(dialog.Controls.OfType<Button>().First(b => b.Text == "Yes"));
                 }),
-                On("PathRulePage", page => { }),
-                On("SecurityPage", page => { }),
-                On("PermissionsPage", page => { }),
-                On("PrivilegesPage", page => { }),
-                On("IntegrityLevelPage", page => { }),
-                On("ExecutionOptionsPage", page => { }),
-                On("TargetingPage", page => { }),
-                On("RuleNamePage", page => { }, "_btnFinish"));
+                ToFinish());
 
             XElement rule = XDocument.Parse(xml).Root.Element("ApplicationSecurity");
             XElement properties = rule.Element("Properties");

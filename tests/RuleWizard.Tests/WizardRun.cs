@@ -147,6 +147,29 @@ namespace RuleWizard.Tests
             };
         }
 
+        /// <summary>Next past the Before You Start page when it is shown; done on the rule type page.</summary>
+        public static Func<Form, bool> PastStart()
+        {
+            return form =>
+            {
+                string id = ((WizardForm)form).ActivePage.Id;
+                if (id == "BeforeYouStartPage") Click(form, "_btnNext");
+                return id == "RuleTypePage";
+            };
+        }
+
+        /// <summary>Next on each page left, then Finish on the name page.</summary>
+        public static Func<Form, bool> ToFinish()
+        {
+            return form =>
+            {
+                WizardPage page = (form as WizardForm)?.ActivePage;
+                if (page == null) return false;
+                bool last = page.Id == "RuleNamePage";
+                return Click(form, last ? "_btnFinish" : "_btnNext") && last;
+            };
+        }
+
         /// <summary>Acts once a dialog of the given type is on top.</summary>
         public static Func<Form, bool> InDialog(string typeName, Func<Form, bool> act)
         {
