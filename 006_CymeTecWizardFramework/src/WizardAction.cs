@@ -10,7 +10,6 @@ namespace CymeTec.Wizard.Framework
     {
         private string _id;
         private string _title;
-        private string _description;
         private bool _isGroup;
         private WizardActionStatus _status;
         private List<string> _warnings;
@@ -21,7 +20,6 @@ namespace CymeTec.Wizard.Framework
         {
             _id = id;
             _title = title;
-            _description = description;
             _isGroup = isGroup;
             _status = status;
         }
@@ -34,11 +32,6 @@ namespace CymeTec.Wizard.Framework
         public string Title
         {
             get { return _title; }
-        }
-
-        public string Description
-        {
-            get { return _description; }
         }
 
         public bool IsGroup
