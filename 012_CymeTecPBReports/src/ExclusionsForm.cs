@@ -62,6 +62,12 @@ namespace CymeTec.PBReports {
         /// <param name="sender">Handle To Grid View Control Calling this function</param>
         /// <param name="e">Event parameters</param>
         private void DataGridViewExcludedPubs_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
+            // A row Mono's grid added has no id yet (see UserAddedRow): it gets one and is
+            // inserted here, as DefaultValuesNeeded and UserAddedRow do on Windows.
+            if (Guid.Empty.Equals(dataGridViewExcludedPubs.Rows[e.RowIndex].Cells[0].Value)) {
+                DataGridViewExcludedPubs_DefaultValuesNeeded(sender, new DataGridViewRowEventArgs(dataGridViewExcludedPubs.Rows[e.RowIndex]));
+                DBExclusions.AddExclusions((Guid)dataGridViewExcludedPubs.Rows[e.RowIndex].Cells[0].Value);
+            }
             //Check to see if they are using one of the valid IDs.
             if((dataGridViewExcludedPubs.Rows[e.RowIndex].Cells[0] != null) && (dataGridViewExcludedPubs.Rows[e.RowIndex].Cells[0].Value is Guid)) {
                 Guid      exclusionId = (Guid)dataGridViewExcludedPubs.Rows[e.RowIndex].Cells[0].Value;
@@ -79,6 +85,10 @@ namespace CymeTec.PBReports {
         /// <param name="sender">Handle To Grid View Control Calling this function</param>
         /// <param name="e">Event parameters</param>
         private void DataGridViewExcludedApps_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
+            if (Guid.Empty.Equals(dataGridViewExcludedApps.Rows[e.RowIndex].Cells[0].Value)) {
+                DataGridViewExcludedApps_DefaultValuesNeeded(sender, new DataGridViewRowEventArgs(dataGridViewExcludedApps.Rows[e.RowIndex]));
+                DBExclusions.AddExclusions((Guid)dataGridViewExcludedApps.Rows[e.RowIndex].Cells[0].Value);
+            }
             //Check to see if they are using one of the valid IDs.
             if ((dataGridViewExcludedApps.Rows[e.RowIndex].Cells[0] != null) && (dataGridViewExcludedApps.Rows[e.RowIndex].Cells[0].Value is Guid)) {
                 Guid exclusionId = (Guid)dataGridViewExcludedApps.Rows[e.RowIndex].Cells[0].Value;
@@ -95,6 +105,10 @@ namespace CymeTec.PBReports {
         /// <param name="sender">Handle To Grid View Control Calling this function</param>
         /// <param name="e">Event parameters</param>
         private void DataGridViewFlagged_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
+            if (Guid.Empty.Equals(dataGridViewFlagged.Rows[e.RowIndex].Cells[0].Value)) {
+                DataGridViewFlagged_DefaultValuesNeeded(sender, new DataGridViewRowEventArgs(dataGridViewFlagged.Rows[e.RowIndex]));
+                DBExclusions.AddExclusions((Guid)dataGridViewFlagged.Rows[e.RowIndex].Cells[0].Value);
+            }
             //Check to see if they are using one of the valid IDs.
             if ((dataGridViewFlagged.Rows[e.RowIndex].Cells[0] != null) && (dataGridViewFlagged.Rows[e.RowIndex].Cells[0].Value is Guid)) {
                 Guid exclusionId = (Guid)dataGridViewFlagged.Rows[e.RowIndex].Cells[0].Value;
@@ -144,13 +158,19 @@ namespace CymeTec.PBReports {
         /// <param name="e">Event parameters</param>
         private void DataGridViewExcludedPubs_UserAddedRow(object sender, DataGridViewRowEventArgs e) {
             //Check to see if they are using one of the valid IDs.
-            if ((dataGridViewExcludedPubs.Rows[e.Row.Index - 1].Cells[0] != null) && (dataGridViewExcludedPubs.Rows[e.Row.Index - 1].Cells[0].Value is Guid)) {
+            if ((dataGridViewExcludedPubs.Rows[e.Row.Index - 1].Cells[0] != null) && (dataGridViewExcludedPubs.Rows[e.Row.Index - 1].Cells[0].Value is Guid) && !Guid.Empty.Equals(dataGridViewExcludedPubs.Rows[e.Row.Index - 1].Cells[0].Value)) {
                 // By the time UserAddedRow fires, the grid has already appended a fresh empty
                 // placeholder row as e.Row, so the row the user just started typing in sits one
                 // index above it. Its id is the Guid set by DefaultValuesNeeded, and only that id
                 // is written here; the text follows later through CellEndEdit.
                 Guid ExclusionId = (Guid)dataGridViewExcludedPubs.Rows[e.Row.Index - 1].Cells[0].Value;
                 DBExclusions.AddExclusions(ExclusionId);
+            } else {
+                // Mono's grid raises this twice on entering the new row, never DefaultValuesNeeded,
+                // and loses text typed in the new row or fails to commit it: the entry is typed
+                // in the row it added above, which CellEndEdit inserts.
+                DataGridViewCell cell = dataGridViewExcludedPubs.Rows[e.Row.Index - 1].Cells[dataGridViewExcludedPubs.CurrentCell.ColumnIndex];
+                BeginInvoke((MethodInvoker)delegate { dataGridViewExcludedPubs.CurrentCell = cell; });
             }
         }
         /// <summary>
@@ -160,9 +180,12 @@ namespace CymeTec.PBReports {
         /// <param name="e">Event parameters</param>
         private void DataGridViewExcludedApps_UserAddedRow(object sender, DataGridViewRowEventArgs e) {
             //Check to see if they are using one of the valid IDs.
-            if ((dataGridViewExcludedApps.Rows[e.Row.Index - 1].Cells[0] != null) && (dataGridViewExcludedApps.Rows[e.Row.Index - 1].Cells[0].Value is Guid)) {
+            if ((dataGridViewExcludedApps.Rows[e.Row.Index - 1].Cells[0] != null) && (dataGridViewExcludedApps.Rows[e.Row.Index - 1].Cells[0].Value is Guid) && !Guid.Empty.Equals(dataGridViewExcludedApps.Rows[e.Row.Index - 1].Cells[0].Value)) {
                 Guid ExclusionId = (Guid)dataGridViewExcludedApps.Rows[e.Row.Index - 1].Cells[0].Value;
                 DBExclusions.AddExclusions(ExclusionId);
+            } else {
+                DataGridViewCell cell = dataGridViewExcludedApps.Rows[e.Row.Index - 1].Cells[dataGridViewExcludedApps.CurrentCell.ColumnIndex];
+                BeginInvoke((MethodInvoker)delegate { dataGridViewExcludedApps.CurrentCell = cell; });
             }
         }
 
@@ -173,9 +196,12 @@ namespace CymeTec.PBReports {
         /// <param name="e">Event parameters</param>
         private void DataGridViewFlagged_UserAddedRow(object sender, DataGridViewRowEventArgs e) {
             //Check to see if they are using one of the valid IDs.
-            if ((dataGridViewFlagged.Rows[e.Row.Index - 1].Cells[0] != null) && (dataGridViewFlagged.Rows[e.Row.Index - 1].Cells[0].Value is Guid)) {
+            if ((dataGridViewFlagged.Rows[e.Row.Index - 1].Cells[0] != null) && (dataGridViewFlagged.Rows[e.Row.Index - 1].Cells[0].Value is Guid) && !Guid.Empty.Equals(dataGridViewFlagged.Rows[e.Row.Index - 1].Cells[0].Value)) {
                 Guid ExclusionId = (Guid)dataGridViewFlagged.Rows[e.Row.Index - 1].Cells[0].Value;
                 DBExclusions.AddExclusions(ExclusionId);
+            } else {
+                DataGridViewCell cell = dataGridViewFlagged.Rows[e.Row.Index - 1].Cells[dataGridViewFlagged.CurrentCell.ColumnIndex];
+                BeginInvoke((MethodInvoker)delegate { dataGridViewFlagged.CurrentCell = cell; });
             }
         }
 

@@ -211,11 +211,16 @@ namespace PBReports.Tests
             Gui.Get<CheckBox>(form, "chkBxFlagged").Checked = false;
             Gui.Settle(form);
 
-            // The lists are edited in their own dialog: the application exclusion is deleted from
-            // its list, the flagged name changed to one no event has.
+            // The lists are edited in their own dialog: an application is added in its list's new
+            // row, the application exclusion deleted, the flagged name changed to one no event has.
             Gui.Click(Gui.Get<Button>(form, "btnExclusions"), exclusions =>
             {
                 DataGridView apps = Gui.Get<DataGridView>(exclusions, "dataGridViewExcludedApps");
+                apps.CurrentCell = apps.Rows[apps.NewRowIndex].Cells[1];
+                Application.DoEvents();
+                apps.BeginEdit(true);
+                apps.EditingControl.Text = "regedit.exe";
+                apps.EndEdit();
                 apps.Rows[0].Selected = true;
                 Gui.MenuItem(exclusions, "_contextMenuExcludedApps", "Delete Application").PerformClick();
                 DataGridView flagged = Gui.Get<DataGridView>(exclusions, "dataGridViewFlagged");
@@ -227,7 +232,7 @@ namespace PBReports.Tests
             });
             Gui.Get<Button>(form, "buttonRefresh").PerformClick();
             Gui.Settle(form);
-            Assert.Equal(new[] { "cmd.exe", "notepad.exe" }, Gui.Column(form.MainGridView, "Application").Intersect(new[] { "cmd.exe", "notepad.exe", "setup.exe" }).OrderBy(a => a));
+            Assert.Equal(new[] { "cmd.exe", "notepad.exe" }, Gui.Column(form.MainGridView, "Application").Intersect(new[] { "cmd.exe", "notepad.exe", "regedit.exe", "setup.exe" }).OrderBy(a => a));
             form.Close();
         }
 
