@@ -156,7 +156,18 @@ namespace CymeTec.GPO.Policy
                 }
                 catch (Exception)
                 {
-                    return false;
+                    // Mono reads PE files only; another file (a Windows Installer package)
+                    // counts as signed when osslsigncode extracts its signature.
+                    string signature = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".p7");
+                    var start = new System.Diagnostics.ProcessStartInfo("osslsigncode", "extract-signature -in \"" + fileName + "\" -out \"" + signature + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                    using (System.Diagnostics.Process osslsigncode = System.Diagnostics.Process.Start(start))
+                    {
+                        osslsigncode.StandardError.ReadToEndAsync();
+                        osslsigncode.StandardOutput.ReadToEnd();
+                        osslsigncode.WaitForExit();
+                        File.Delete(signature);
+                        return osslsigncode.ExitCode == 0;
+                    }
                 }
             }
 

@@ -544,7 +544,10 @@ namespace CymeTec.Wizard.RuleWizard
                     if (GPO.Policy.BTWinVerifyTrust.VerifyEmbeddedSignature(sName))
                     {
                         // embedded Signed OR catalog signed & embedded signed + cat, cert already obtained
-                        X509Certificate sCertCurrent = X509Certificate.CreateFromSignedFile(sName);
+                        // On Unix a package's signer comes from its extracted signature (stubs/Msi).
+                        X509Certificate sCertCurrent = Environment.OSVersion.Platform == PlatformID.Unix
+                            ? CymeTec.Stubs.MsiPackage.CreateFromSignedFile(sName)
+                            : X509Certificate.CreateFromSignedFile(sName);
                         pCertSigning = new X509Certificate2(sCertCurrent);
                     }
                     else
@@ -825,6 +828,10 @@ namespace CymeTec.Wizard.RuleWizard
             // Reads the package's Property table without installing it. Any value that cannot be
             // read stays as it was before the call. The return value is always false.
             bool bRetValue = false;
+
+            // On Unix msitools reads the Property table in place of msi.dll (stubs/Msi).
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return CymeTec.Stubs.MsiPackage.GetProperties(filename, ref productVersion, ref productName, ref productCode);
 
             IntPtr phDatabase = IntPtr.Zero;
             // IntPtr.Zero as the persist argument opens the database read-only.

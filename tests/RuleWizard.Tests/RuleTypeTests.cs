@@ -74,10 +74,29 @@ namespace RuleWizard.Tests
         string SignedProgram()
         {
             string program = BuildProgram("widget.exe");
-            Tool("makecert", "-n \"CN=Test Publisher, O=Acme Tools, L=Springfield, C=US\" -sv key.pvk cert.cer", _dir);
-            Tool("cert2spc", "cert.cer cert.spc", _dir);
+            MakeCertificate();
             Tool("signcode", "-spc cert.spc -v key.pvk widget.exe", _dir);
             return program;
+        }
+
+        /// <summary>A test certificate (cert.spc) and its key (key.pvk).</summary>
+        void MakeCertificate()
+        {
+            Tool("makecert", "-n \"CN=Test Publisher, O=Acme Tools, L=Springfield, C=US\" -sv key.pvk cert.cer", _dir);
+            Tool("cert2spc", "cert.cer cert.spc", _dir);
+        }
+
+        /// <summary>A Windows Installer package built by wixl, signed with the test certificate by osslsigncode.</summary>
+        string SignedPackage()
+        {
+            File.WriteAllText(Path.Combine(_dir, "gadget.wxs"),
+                "<Wix xmlns='http://schemas.microsoft.com/wix/2006/wi'><Product Id='{6F1C2A3B-0D4E-4F5A-8B9C-1D2E3F4A5B6C}' " +
+                "Name='Gadget Installer' Version='3.4.5' Manufacturer='Acme Tools' Language='1033' UpgradeCode='{6F1C2A3B-0D4E-4F5A-8B9C-1D2E3F4A5B6D}'><Package />" +
+                "<Directory Id='TARGETDIR' Name='SourceDir' /></Product></Wix>");
+            Tool("wixl", "-o gadget.msi gadget.wxs", _dir);
+            MakeCertificate();
+            Tool("osslsigncode", "sign -spc cert.spc -key key.pvk -in gadget.msi -out signed.msi", _dir);
+            return Path.Combine(_dir, "signed.msi");
         }
 
         static void Tool(string tool, string arguments, string directory)
@@ -122,6 +141,23 @@ namespace RuleWizard.Tests
             Assert.Equal("BELOW", (string)properties.Attribute("PublisherFileVersionOption"));
             Assert.Equal("1", (string)properties.Attribute("PublisherUseCustom"));
             Assert.Equal(program, (string)properties.Attribute("PublisherReferenceFile"));
+        }
+
+        [Fact]
+        public void PublisherRuleOnASignedPackageTakesItsProductProperties()
+        {
+            string package = SignedPackage();
+
+            XElement properties = MakeRule(0,
+                At("PublisherRulePage", page => Click(page, "PublisherRulePrefillButton")),
+                OpenFile(package),
+                On("PublisherRulePage", page => { }));
+
+            // The package's ProductName, ProductCode (as the file name) and ProductVersion, not upper-cased.
+            Assert.Equal("C=US, L=Springfield, O=Acme Tools", (string)properties.Attribute("program"));
+            Assert.Equal("Gadget Installer", (string)properties.Attribute("PublisherProductName"));
+            Assert.Equal("{6F1C2A3B-0D4E-4F5A-8B9C-1D2E3F4A5B6C}", (string)properties.Attribute("PublisherFilename"));
+            Assert.Equal("3.4.5", (string)properties.Attribute("PublisherFileVersion"));
         }
 
         [Fact]
