@@ -8,8 +8,14 @@ export MONO_IOMAP=all
 passed=0 failed=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   log=$(mktemp)
-  (cd "$(dirname "$dll")" && timeout 1200 xvfb-run -a mono "$runner" "$(basename "$dll")" -noshadow -nologo -parallel none) 2>&1 | tee "$log"
-  total=$(grep -o 'Total: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
+  # A run that ends with no summary died in Mono or libgdiplus (a native crash seen now and then
+  # with many GUI threads): it is run once more, and counts as failed if that ends the same way.
+  for attempt in 1 2; do
+    (cd "$(dirname "$dll")" && timeout 1200 xvfb-run -a mono "$runner" "$(basename "$dll")" -noshadow -nologo -parallel none) 2>&1 | tee "$log"
+    total=$(grep -o 'Total: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
+    [ -n "$total" ] && break
+    echo "$dll: the test run ended with no summary; running it once more"
+  done
   bad=$(grep -o 'Failed: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
   errors=$(grep -o 'Errors: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
   if [ -z "$total" ]; then failed=$((failed + 1)); continue; fi
