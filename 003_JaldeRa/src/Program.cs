@@ -12,6 +12,7 @@ namespace JaldeRa
         static void Main()
         {
             Application.EnableVisualStyles();
+            CymeTec.Stubs.ThreadExceptionDefault.Install();
             Application.Run(new MessagesDlg());
         }
     }

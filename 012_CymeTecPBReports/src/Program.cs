@@ -9,6 +9,7 @@ namespace CymeTec.PBReports
         {
             System.Windows.Forms.Application.EnableVisualStyles();
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+            CymeTec.Stubs.ThreadExceptionDefault.Install();
             System.Windows.Forms.Application.Run(new MainForm());
         }
     }

@@ -23,6 +23,7 @@ namespace SnapInHost
         public static int Main(string[] args)
         {
             Application.EnableVisualStyles();
+            CymeTec.Stubs.ThreadExceptionDefault.Install();
             string command = args.Length > 0 ? args[0] : "";
             switch (command)
             {
