@@ -130,14 +130,26 @@ namespace CymeTec.Stubs
             return Search(baseDn, filter, LdapConnection.SCOPE_SUB);
         }
 
+        // One connection, kept open and shared by the threads in turn: Novell's Disconnect aborts the
+        // connection's reader thread, which under Mono can meet its socket in a read and throw on that
+        // thread, ending the process. A connection the server has closed, or to another port, is
+        // replaced by a new one.
+        private static LdapConnection connection;
+        private static int connectionPort;
+        private static readonly object connectionLock = new object();
+
         public static List<DirectoryObject> Search(string baseDn, string filter, int scope)
         {
             List<DirectoryObject> found = new List<DirectoryObject>();
-            LdapConnection connection = new LdapConnection();
-            try
+            lock (connectionLock)
             {
-                connection.Connect("127.0.0.1", Port);
-                connection.Bind(LdapConnection.Ldap_V3, null, (string)null);
+                if (connection == null || !connection.Connected || connectionPort != Port)
+                {
+                    connection = new LdapConnection();
+                    connectionPort = Port;
+                    connection.Connect("127.0.0.1", connectionPort);
+                    connection.Bind(LdapConnection.Ldap_V3, null, (string)null);
+                }
                 LdapSearchResults results = connection.Search(baseDn, scope, filter, null, false);
                 while (results.hasMore())
                 {
@@ -157,11 +169,6 @@ namespace CymeTec.Stubs
                         obj.Values[attribute.Name] = attribute.ByteValueArray.Select(Bytes).ToArray();
                     found.Add(obj);
                 }
-            }
-            finally
-            {
-                if (connection.Connected)
-                    connection.Disconnect();
             }
             return found;
         }
