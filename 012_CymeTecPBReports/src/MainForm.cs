@@ -306,7 +306,9 @@ namespace CymeTec.PBReports
                     _updatingDB = false;
                 }
             }
-            catch (Exception ex)
+            // Mono aborts this background thread when the console closes; on Windows it ends with
+            // the process, silently.
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
                 string msg = ex.Message + "\r\n\r\n" + ex.StackTrace;
                 MessageBox.Show(msg, "Exception Updating Database");
@@ -335,7 +337,9 @@ namespace CymeTec.PBReports
                     _updatingLocalUser = false;
                 }
             }
-            catch (Exception ex)
+            // Mono aborts this background thread when the console closes; on Windows it ends with
+            // the process, silently.
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
                 string msg = ex.Message + "\r\n\r\n" + ex.StackTrace;
                 MessageBox.Show(msg, "Exception Updating Local User");
@@ -648,7 +652,8 @@ namespace CymeTec.PBReports
                     evntQry = evntQry.Where(evnt => evnt.Computer == comboBoxComputer.SelectedItem.ToString());
 
                 if (comboBoxApplication.Items.Count > 0 && comboBoxApplication.SelectedIndex > 0)
-                    evntQry = evntQry.Where(evnt => evnt.Application == comboBoxApplication.SelectedItem.ToString());
+                    // The list holds lower-cased names, so the match ignores case, as the database's does.
+                    evntQry = evntQry.Where(evnt => string.Equals(evnt.Application, comboBoxApplication.SelectedItem.ToString(), StringComparison.OrdinalIgnoreCase));
 
                 if (comboBoxRuleType.Items.Count > 0 && comboBoxRuleType.SelectedIndex > 0)
                     evntQry = evntQry.Where(evnt => evnt.RuleType == comboBoxRuleType.SelectedItem.ToString());
@@ -1380,6 +1385,8 @@ namespace CymeTec.PBReports
 
         private void chkBxMultiARG_CheckedChanged(object sender, EventArgs e)
         {
+            // The multi-ARG type chosen applies to rule creation only while the box is checked.
+            _bMultiARGArgsRuleCreation = chkBxMultiARG.Checked && (MultiARGTypes)cmboBxMultiArg.SelectedValue != MultiARGTypes.All;
             _nextFocusedControl = (Control)sender;
             RefreshData(true, true, true);
         }

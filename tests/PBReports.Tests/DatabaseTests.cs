@@ -150,6 +150,18 @@ namespace PBReports.Tests
                 ruleForm => { rules = Gui.Get<TextBox>(ruleForm, "txtBoxRule").Text; ruleForm.Close(); });
             Assert.Contains("program=\"C:\\Windows\\regedit.exe\"", rules);
             Assert.Contains("program=\"C:\\Tools\\setup.exe\"", rules);
+
+            // With the box cleared, a rule is made as in the normal mode, whatever kind was chosen.
+            kinds.SelectedIndex = 2;   // Denied Applications
+            Gui.Settle(form);
+            Gui.Get<CheckBox>(form, "chkBxMultiARG").Checked = false;
+            Gui.Settle(form);
+            Gui.Select(form.MainGridView, "mmc.exe");
+            Gui.Do(Gui.MenuItem(form, "_contextMenuMain", "Generate Path Rule").PerformClick,
+                ruleForm => { rules = Gui.Get<TextBox>(ruleForm, "txtBoxRule").Text; ruleForm.Close(); });
+            Assert.Contains("program=\"C:\\Windows\\System32\\mmc.exe\"", rules);
+            Assert.DoesNotContain("NOCHANGE", rules);
+            Assert.DoesNotContain("compmgmt.msc", rules);
             form.Close();
         }
 

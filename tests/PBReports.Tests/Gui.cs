@@ -36,7 +36,7 @@ namespace PBReports.Tests
             Event(1, 28692, "2026-12-01T09:00:00", "WS01", "S-1-5-18", AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
             Event(2, 28691, "2026-12-02T09:00:00", "WS01", "S-1-5-20", AppMessage("Hash", @"C:\Tools\setup.exe", "B2", "\nRequired Privileges: \"Debug programs\"")),
             Event(3, 28691, "2026-12-03T09:00:00", "WS02", "S-1-5-18", AppMessage("Valid Signature", @"C:\Windows\System32\msiexec.exe", "C3", "\nRequired Privileges: \"Back up files and directories\"")),
-            Event(4, 28698, "2026-12-04T09:00:00", "WS02", "S-1-5-19", AppMessage("Path", @"C:\Windows\System32\cmd.exe", "D4")),
+            Event(4, 28698, "2026-12-04T09:00:00", "WS02", "S-1-5-19", AppMessage("Path", @"C:\Windows\System32\CMD.exe", "D4")),
             Event(5, 28692, "2026-12-05T09:00:00", "WS03", "S-1-5-18", AppMessage("Allowed Location", @"C:\Windows\notepad.exe", "A1")),
         };
 

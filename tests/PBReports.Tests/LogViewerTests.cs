@@ -51,7 +51,7 @@ namespace PBReports.Tests
 
             Assert.Equal(2, pick("comboBoxEventId"));      // Apps Requiring Elevation (28691)
             Assert.Equal(2, pick("comboBoxComputer"));     // WS01
-            Assert.Equal(1, pick("comboBoxApplication"));  // cmd.exe
+            Assert.Equal(1, pick("comboBoxApplication"));  // CMD.exe, listed and matched in lower case
             Assert.Equal(2, pick("comboBoxRuleType"));     // Allowed Location
             Assert.Equal(5, Gui.Shown(form));
 
