@@ -1751,12 +1751,14 @@ namespace CymeTec.Wizard.Framework
 					this._forceClose = true;
 					this.Close();
 					this._forceClose = false;
+					// Only a finish that closes the wizard gives its result: setting it closes a
+					// modal wizard, so a move to a progress page would end the wizard there.
+					this.DialogResult = DialogResult.OK;
 				}
 			}
 			finally
 			{
 				this._movingNext = false;
-				this.DialogResult = DialogResult.OK;
 			}
 		}
 

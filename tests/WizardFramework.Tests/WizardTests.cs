@@ -154,18 +154,25 @@ public class WizardTests
         wizard.AddPage(new WorkPage(wizard) { Id = "work" });
         ConfirmationPage confirmation = new ConfirmationPage(wizard);
         wizard.AddPage(confirmation);
+        bool shown = false;
         Run(wizard, () =>
         {
+            // Finish, the only way on to a progress page, leads to it and keeps the wizard open.
             wizard.OnFinish();
             Assert.Equal("work", wizard.ActivePage.Id);
-            Queue(wizard, () =>
+            Timer later = new Timer { Interval = 500 };
+            later.Tick += (s, e) => Queue(wizard, () =>
             {
+                later.Stop();
                 string text = ConfirmationText(confirmation);
                 Assert.Contains("Warning 1: one file was skipped", text);
                 Assert.Contains("Error 1: disk full", text);
+                shown = true;
                 wizard.OnCancel();
             });
+            later.Start();
         });
+        Assert.True(shown);
     }
 
     [Fact]
