@@ -1,10 +1,12 @@
 // Stands in for what the rule wizard's CD/DVD browser (007's BrowserDialog) asks of Windows: the
 // shell's folder browser that accepts only CD-ROM drives (SHBrowseForFolder, GetDriveType) and
 // the volume serial number of the disc (GetVolumeInformation). On Linux a disc is a mounted
-// iso9660 or udf file system (/proc/mounts); the pick list shows those, and the serial number is
-// the one Windows gives such a volume: the byte sums of its volume descriptor (the Joliet one when
-// the disc has it, else the primary one at sector 16) at each position modulo 4, the first sum
-// the high byte (the low byte for udf), read from the mounted device.
+// iso9660 or udf file system (/proc/mounts), or a disc image (an .iso file in the folder the
+// environment variable CYMETEC_DISC_IMAGES names, read as an iso9660 disc); the pick list shows
+// those, and the serial number is the one Windows gives such a volume: the byte sums of its volume
+// descriptor (the Joliet one when the disc has it, else the primary one at sector 16) at each
+// position modulo 4, the first sum the high byte (the low byte for udf), read from the mounted
+// device or the image file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,6 +40,12 @@ namespace CymeTec.Stubs
                 string[] fields = line.Split(' ');
                 if (fields.Length > 2 && (fields[2] == "iso9660" || fields[2] == "udf"))
                     discs.Add(new Disc { Device = fields[0], MountPoint = fields[1].Replace("\\040", " "), Udf = fields[2] == "udf" });
+            }
+            string images = Environment.GetEnvironmentVariable("CYMETEC_DISC_IMAGES");
+            if (!string.IsNullOrEmpty(images) && Directory.Exists(images))
+            {
+                foreach (string image in Directory.GetFiles(images, "*.iso"))
+                    discs.Add(new Disc { Device = image, MountPoint = Path.GetFileName(image) });
             }
 
             using (Form form = new Form())

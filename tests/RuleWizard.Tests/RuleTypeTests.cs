@@ -251,13 +251,37 @@ namespace RuleWizard.Tests
         }
 
         [Fact]
-        public void CdRomRuleNamesTheVolumeSerialNumber()
+        public void CdRomRuleTakesTheSerialNumberOfABrowsedDiscImage()
         {
-            XElement properties = MakeRule(6,
-                On("CDROMRulePage", page => Find<TextBox>(page, "cdRomRuleTextBox").Text = "2882400001"));
+            Directory.CreateDirectory(Path.Combine(_dir, "disc"));
+            File.WriteAllText(Path.Combine(_dir, "disc", "setup.exe"), "");
+            Tool("genisoimage", "-quiet -V INSTALL -o install.iso disc", _dir);
+            // No Joliet descriptor: Windows sums the primary one (sector 16) by byte position modulo 4.
+            byte[] descriptor = File.ReadAllBytes(Path.Combine(_dir, "install.iso")).Skip(16 * 2048).Take(2048).ToArray();
+            byte[] sum = new byte[4];
+            for (int i = 0; i < descriptor.Length; i++) sum[i % 4] += descriptor[i];
+            uint serial = ((uint)sum[0] << 24) | ((uint)sum[1] << 16) | ((uint)sum[2] << 8) | sum[3];
 
-            Assert.Equal("CDROM", (string)properties.Attribute("type"));
-            Assert.Equal("2882400001", (string)properties.Attribute("program"));
+            Environment.SetEnvironmentVariable("CYMETEC_DISC_IMAGES", _dir);
+            try
+            {
+                XElement properties = MakeRule(6,
+                    At("CDROMRulePage", page => Click(page, "cdRomRuleBrowseCDROMButton")),
+                    InDialog("Form", form =>
+                    {
+                        ListBox list = form.Controls.OfType<ListBox>().First();
+                        list.SelectedItem = list.Items.Cast<object>().First(disc => disc.ToString().StartsWith("install.iso"));
+                        return Press(form.AcceptButton as Button);
+                    }),
+                    On("CDROMRulePage", page => { }));
+
+                Assert.Equal("CDROM", (string)properties.Attribute("type"));
+                Assert.Equal(serial.ToString(), (string)properties.Attribute("program"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CYMETEC_DISC_IMAGES", null);
+            }
         }
 
         [Fact]
