@@ -429,6 +429,19 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         }
 
         /// <summary>
+        /// Before another item is selected, the focus leaves the editor shown while its own item
+        /// is still selected, so that a box that commits on Leave (the MAC range blocks) does so
+        /// to that item and editor: under Mono a hidden box keeps the focus, and its Leave would
+        /// come later, against the next item's editor. With no item selected (the last one cut),
+        /// there is none to commit to.
+        /// </summary>
+        private void tvwItems_BeforeSelect(object sender, System.Windows.Forms.TreeViewCancelEventArgs e)
+        {
+            if (tvwItems.SelectedNode != null)
+                tvwItems.Focus();
+        }
+
+        /// <summary>
         /// The event handler for TreeView after select event
         /// </summary>
         /// <param name="sender">Sender object</param>

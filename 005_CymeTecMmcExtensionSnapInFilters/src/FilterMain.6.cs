@@ -139,6 +139,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 			this.tvwItems.Size = new System.Drawing.Size(740, 195);
 			this.tvwItems.TabIndex = 3;
 			this.tvwItems.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tvwItems_MouseUp);
+			this.tvwItems.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.tvwItems_BeforeSelect);
 			this.tvwItems.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvwItems_AfterSelect);
 			this.tvwItems.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyDown);
 			// 

@@ -156,6 +156,20 @@ public class ItemEditorTests : IDisposable
             c => Assert.Equal("FF", Host.Find<TextBox>(c, "EndBlock5").Text));
     }
 
+    // A block typed in, then another item added and its editor used: the block is the MAC item's.
+    [Fact]
+    public void MacAddressRangeBlockKeptWhenAnotherItemIsAdded()
+    {
+        host.Open(null);
+        host.Add("MAC Address Range");
+        TextBox block = Host.Find<TextBox>(host.Editor.TargetControl, "EndBlock6");
+        block.Focus();
+        block.Text = "FF";
+        host.Add("RAM");
+        ((TargetRamControl)host.Editor.TargetControl).cmbTotalMB.Focus();
+        Assert.EndsWith("00-00-00-00-00-FF", host.Tree.Nodes[0].Text);
+    }
+
     [Fact]
     public void MessageBox()
     {
