@@ -133,6 +133,10 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                     if (xmlResult.SelectSingleNode("//Group/@builtin") != null)
                         builtIn = xmlResult.SelectSingleNode("//Group/@builtin").Value;
 
+                    // 1 marks a group picked under a host (local to that machine), 0 a group taken
+                    // from the domain; set before the name, whose change handler stores both.
+                    this.localGroup = (host.Length == 0) ? 0 : 1;
+
                     //(Built-in\\)Administrators
                     if (builtIn.Length != 0)
                         txtGroup.Text = Resources.Common.Filter_BuiltIn + "\\" + group;
@@ -143,9 +147,6 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 
                     // A newly picked group always starts with the primary-group requirement off.
                     chkPrimary.Checked = false;
-                    // 1 marks a group picked under a host (local to that machine), 0 a group taken
-                    // from the domain.
-                    this.localGroup = (host.Length == 0) ? 0 : 1;
                 }
             }
         }

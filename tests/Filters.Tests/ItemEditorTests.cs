@@ -285,6 +285,33 @@ public class ItemEditorTests : IDisposable
             c => { Assert.Equal(@"CORP\Sales", c.txtGroup.Text); Assert.True(c.chkPrimary.Checked); });
     }
 
+    // Browse: a group of this host picked in the object picker is saved as a local group.
+    [Fact]
+    public void SecurityGroupOfThisHostPickedInTheObjectPicker()
+    {
+        string group = System.IO.File.ReadAllLines("/etc/group")[0].Split(':')[0];
+        host.Open(null);
+        host.Add("Security Group");
+        PickOnThisHost(group);
+
+        XmlElement item = (XmlElement)host.Save().DocumentElement.FirstChild;
+        Assert.Equal(Environment.MachineName + "\\" + group, item.GetAttribute("name"));
+        Assert.Equal("1", item.GetAttribute("localGroup"));
+    }
+
+    // The editor's Browse; in the object picker the user picks the account of this host.
+    void PickOnThisHost(string account)
+    {
+        host.WhenShown(f => f.Modal, picker =>
+        {
+            TreeView list = picker.Controls.OfType<TreeView>().Single();
+            TreeNode hostNode = list.Nodes.Cast<TreeNode>().Single(n => n.Text == Environment.UserDomainName).Nodes[0];
+            list.SelectedNode = hostNode.Nodes.Cast<TreeNode>().Single(n => n.Text == account);
+            ((Button)picker.AcceptButton).PerformClick();
+        });
+        Host.Find<Button>(host.Editor.TargetControl, "btnBrowse").PerformClick();
+    }
+
     [Fact]
     public void Site()
     {
@@ -340,14 +367,7 @@ public class ItemEditorTests : IDisposable
         string[] account = System.IO.File.ReadAllLines("/etc/passwd")[0].Split(':');
         host.Open(null, SecurityMode.User);
         host.Add("User");
-        host.WhenShown(f => f.Modal, picker =>
-        {
-            TreeView list = picker.Controls.OfType<TreeView>().Single();
-            TreeNode hostNode = list.Nodes.Cast<TreeNode>().Single(n => n.Text == Environment.UserDomainName).Nodes[0];
-            list.SelectedNode = hostNode.Nodes.Cast<TreeNode>().Single(n => n.Text == account[0]);
-            ((Button)picker.AcceptButton).PerformClick();
-        });
-        Host.Find<Button>(host.Editor.TargetControl, "btnBrowse").PerformClick();
+        PickOnThisHost(account[0]);
 
         XmlElement item = (XmlElement)host.Save().DocumentElement.FirstChild;
         Assert.Equal(Environment.MachineName + "\\" + account[0], item.GetAttribute("name"));
