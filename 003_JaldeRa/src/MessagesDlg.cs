@@ -979,12 +979,13 @@ namespace JaldeRa
             // to the preview.
             if (string.IsNullOrEmpty(e.ChangedItem.Value.ToString()))
             {
-                // These five labels are the required text fields. Other properties, such as the
+                // These six labels are the required text fields. Other properties, such as the
                 // email fields, may stay empty.
                 if (e.ChangedItem.Label.Equals("Title") ||
                     e.ChangedItem.Label.Equals("MessageBody") ||
                     e.ChangedItem.Label.Equals("OKBtn") ||
                     e.ChangedItem.Label.Equals("CancelBtn") ||
+                    e.ChangedItem.Label.Equals("CloseBtn") ||
                     e.ChangedItem.Label.Equals("Header")
                 )
                 {

@@ -297,4 +297,16 @@ public class MessagesDlgTests : IDisposable
         Assert.Equal(new ApplicationLaunchMessageObject().Title, Shown("Title"));
         Assert.Equal(new[] { Texts.GetString("Error_No_Image_Found") }, Answering(DialogResult.OK, () => Edit("Logo", "/no/such/logo.png")));
     }
+
+    [Fact]
+    public void AnEmptiedCloseButtonTextGetsItsDefault()
+    {
+        if (RanInChild()) return;
+        SeedMessages();
+        Open();
+
+        Names.SelectedItem = "Used";
+        Assert.Equal(new[] { Texts.GetString("Error_Empty_CancelBtn") }, Answering(DialogResult.OK, () => Edit("CloseBtn", "")));
+        Assert.Equal(Texts.GetString("Default_CloseBtn"), Shown("CloseBtn"));
+    }
 }
