@@ -1,9 +1,5 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -11,50 +7,7 @@ using static RuleWizard.Tests.WizardRun;
 
 namespace RuleWizard.Tests
 {
-    /// <summary>
-    /// The domain the group picker reads: the directory stand-in's slapd (stubs/Directory), started
-    /// on a free port for these tests and named as the user's domain.
-    /// </summary>
-    public class DomainController : IDisposable
-    {
-        readonly string _dir = Path.Combine(Path.GetTempPath(), "rulewizard-slapd-" + Guid.NewGuid().ToString("N"));
-
-        public DomainController()
-        {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            string port = ((IPEndPoint)free.LocalEndpoint).Port.ToString();
-            free.Stop();
-            Environment.SetEnvironmentVariable("USERDNSDOMAIN", "CORP.EXAMPLE");
-            Environment.SetEnvironmentVariable("CYMETEC_LDAP_PORT", port);
-            Environment.SetEnvironmentVariable("CYMETEC_SLAPD_DIR", _dir);
-            Script("");
-        }
-
-        static void Script(string argument)
-        {
-            var start = new ProcessStartInfo("sh", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "start-slapd.sh") + "\" " + argument)
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true
-            };
-            using (Process script = Process.Start(start))
-            {
-                string error = script.StandardError.ReadToEnd();
-                script.WaitForExit();
-                Assert.True(script.ExitCode == 0, error);
-            }
-        }
-
-        public void Dispose()
-        {
-            Script("stop");
-            Directory.Delete(_dir, true);
-            Environment.SetEnvironmentVariable("USERDNSDOMAIN", null);
-        }
-    }
-
-    public class DirectoryGroupTests : IClassFixture<DomainController>
+    public class DirectoryGroupTests : IClassFixture<PBReports.Domain.Tests.Domain>
     {
         [Fact]
         public void SecurityGroupPickedFromTheDirectory()
