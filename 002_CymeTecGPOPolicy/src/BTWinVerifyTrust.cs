@@ -148,26 +148,15 @@ namespace CymeTec.GPO.Policy
             catch (DllNotFoundException)
             {
                 // No wintrust.dll (Mono on Linux): the file counts as signed when its signer
-                // certificate can be read from it.
+                // certificate can be read from it (a Windows Installer package's by osslsigncode).
                 try
                 {
-                    X509Certificate.CreateFromSignedFile(fileName);
+                    CymeTec.Stubs.MsiPackage.CreateFromSignedFile(fileName);
                     return true;
                 }
                 catch (Exception)
                 {
-                    // Mono reads PE files only; another file (a Windows Installer package)
-                    // counts as signed when osslsigncode extracts its signature.
-                    string signature = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".p7");
-                    var start = new System.Diagnostics.ProcessStartInfo("osslsigncode", "extract-signature -in \"" + fileName + "\" -out \"" + signature + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-                    using (System.Diagnostics.Process osslsigncode = System.Diagnostics.Process.Start(start))
-                    {
-                        osslsigncode.StandardError.ReadToEndAsync();
-                        osslsigncode.StandardOutput.ReadToEnd();
-                        osslsigncode.WaitForExit();
-                        File.Delete(signature);
-                        return osslsigncode.ExitCode == 0;
-                    }
+                    return false;
                 }
             }
 

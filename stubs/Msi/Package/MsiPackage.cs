@@ -1,7 +1,8 @@
-// Stands in, for the rule wizard (007), for what Windows reads from a Windows Installer package
-// (.msi/.msp): msi.dll's Property table (MsiOpenDatabase and a "SELECT * FROM Property" view)
-// read by msitools' msiinfo, and the Authenticode signer that X509Certificate.CreateFromSignedFile
-// reads on Windows (Mono reads it from PE files only), from the signature osslsigncode extracts.
+// Stands in, for the rule wizard (007) and 002's signature check, for what Windows reads from a
+// Windows Installer package (.msi/.msp): msi.dll's Property table (MsiOpenDatabase and a
+// "SELECT * FROM Property" view) read by msitools' msiinfo, and the Authenticode signer that
+// X509Certificate.CreateFromSignedFile reads on Windows (Mono reads it from PE files only), from
+// the signature osslsigncode extracts.
 using System;
 using System.Diagnostics;
 using System.IO;
