@@ -108,7 +108,7 @@ namespace CymeTec.Data
                         default:
                             // Any other SQL error is thrown at once, with the SQL error code and
                             // number copied onto the wrapper so callers can tell errors apart.
-                            DatabaseException e = new DatabaseException("Error " + ex.Number, ex, DatabaseException.Reasons.Timeout);
+                            DatabaseException e = new DatabaseException("Error " + ex.Number, ex, DatabaseException.Reasons.ExecutionError);
                             e.ErrorCode = ex.ErrorCode;
                             e.Number = ex.Number;
                             throw e;
@@ -132,7 +132,7 @@ namespace CymeTec.Data
                 // the message is the number of the attempt about to run.
                 Logging.Log.Write(retry + ". retrying to execute " + command.CommandText + " after " + dbException.Message, Logging.LogCategories.General, TraceEventType.Warning);
 
-            } while (retry < maxRetries);
+            } while (retry <= maxRetries);
 
             // This line is only reached if the loop ends without a return or a throw.
             throw new InvalidOperationException();
@@ -309,22 +309,22 @@ namespace CymeTec.Data
 				switch (paramObj.DbType)
 				{
 					case DbType.Byte:
-						paramObj.Value = byte.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : byte.Parse(string.Concat(serializableDbParameter.value));
 						break;
 					case DbType.Boolean:
-						paramObj.Value = bool.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : bool.Parse(string.Concat(serializableDbParameter.value));
 						break;
 					case DbType.DateTime:
-						paramObj.Value = DateTime.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : DateTime.Parse(string.Concat(serializableDbParameter.value));
 						break;
 					case DbType.Int16:
-						paramObj.Value = short.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : short.Parse(string.Concat(serializableDbParameter.value));
 						break;
 					case DbType.Int32:
-						paramObj.Value = int.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : int.Parse(string.Concat(serializableDbParameter.value));
 						break;
 					case DbType.Int64:
-						paramObj.Value = long.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : long.Parse(string.Concat(serializableDbParameter.value));
 						break;
 					default:
 						paramObj.Value = serializableDbParameter.value;
@@ -580,11 +580,14 @@ namespace CymeTec.Diagnostic
 
 		protected Stopwatch StopWatch(string Operation)
 		{
-			if (!stopwatches.ContainsKey(Thread.CurrentThread))
-				stopwatches.Add(Thread.CurrentThread, new Dictionary<string, Stopwatch>());
-			if (!stopwatches[Thread.CurrentThread].ContainsKey(Operation))
-				stopwatches[Thread.CurrentThread].Add(Operation, new Stopwatch());
-			return stopwatches[Thread.CurrentThread][Operation];
+			lock(this)
+			{
+				if (!stopwatches.ContainsKey(Thread.CurrentThread))
+					stopwatches.Add(Thread.CurrentThread, new Dictionary<string, Stopwatch>());
+				if (!stopwatches[Thread.CurrentThread].ContainsKey(Operation))
+					stopwatches[Thread.CurrentThread].Add(Operation, new Stopwatch());
+				return stopwatches[Thread.CurrentThread][Operation];
+			}
 		}
 
 		public void Start(string Operation)
@@ -633,10 +636,13 @@ namespace CymeTec.Diagnostic
 		{
             try
 		    {
-		        operations = new List<string>();
-			    this.stopwatches = new Dictionary<Thread, Dictionary<string, Stopwatch>>();
-			    this.times = new Dictionary<string, int>();
-			    this.ticks = new Dictionary<string, long>();
+		        lock(this)
+		        {
+		            operations = new List<string>();
+			        this.stopwatches = new Dictionary<Thread, Dictionary<string, Stopwatch>>();
+			        this.times = new Dictionary<string, int>();
+			        this.ticks = new Dictionary<string, long>();
+		        }
 		    }
             catch (Exception e)
             {
