@@ -52,6 +52,7 @@ namespace CymeTec.Logs.Packagers
       }
       catch (Exception ex)
       {
+        s.Dispose();
         throw new BBIFFFormatException("Error Reading BBIFF Content", ex);
       }
     }
