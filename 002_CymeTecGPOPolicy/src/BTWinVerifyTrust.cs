@@ -369,10 +369,10 @@ namespace CymeTec.GPO.Policy
             /// </summary>
             public Int32 Size;
             /// <summary>
-            /// The 256-character inline buffer must match the native fixed-size path field, or
+            /// The 260-character inline buffer must match the native fixed-size path field, or
             /// every field after it is misread.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public string CatalogFile;
         }
 
