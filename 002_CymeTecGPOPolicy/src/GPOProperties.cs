@@ -752,8 +752,8 @@ namespace CymeTec.GPO.Policy
                 xProperties.Add(xa);
             }
 
-            // Privileges come before permissions in the output. DeSerialize reads back only the
-            // Permissions child, so privileges are written but not restored by this class.
+            // Privileges come before permissions in the output. DeSerialize reads back both the
+            // Privileges and the Permissions children.
             xProperties.Add(GPOPrivileges.Serialize());
             xProperties.Add(GPOPermissions.Serialize());
             return xProperties;
@@ -826,6 +826,12 @@ namespace CymeTec.GPO.Policy
             if (xProperties != null)
             {
                 GPOPermissions.DeSerialize(xProperties);
+            }
+
+            xProperties = xElement.Element(PrivilegesElementName);
+            if (xProperties != null)
+            {
+                GPOPrivileges.DeSerialize(xProperties);
             }
         }
         #endregion
