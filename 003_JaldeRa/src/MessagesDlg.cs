@@ -558,6 +558,10 @@ namespace JaldeRa
             {
                 // With a real name, OK behaves like Apply followed by a close.
                 this.btnApply_Click(sender, e);
+                if (MessageName.Equals(Enter_Message_Name) || IsDefaultMessage(false))
+                {
+                    return;
+                }
                 this.Close();
                 DialogResult = System.Windows.Forms.DialogResult.OK;
             }
@@ -2061,9 +2065,12 @@ namespace JaldeRa
             this.cmbMsgTypes.Items.AddRange(new object[] {
             AppLaunch,
             BlockedApp,
+            BlockedActiveX,
+            IEDownload,
             IEElevation,
             IEFailure,
             ODElevation,
+            UACAppLaunch,
             UACPromptDetected});
             this.cmbMsgTypes.Location = new System.Drawing.Point(262, 40);
             this.cmbMsgTypes.Name = "cmbMsgTypes";

@@ -222,7 +222,7 @@ public class MessagesDlgTests : IDisposable
         }
 
         Dictionary<string, GPOMessageBox> saved = Saved();
-        Assert.Equal(new[] { "ApplicationLaunch", "BlockedApplication", "IEElevation", "IEFailure", "ODElevation", "UACPromptDetected" },
+        Assert.Equal(new[] { "ApplicationLaunch", "BlockedApplication", "BlockedActiveX", "IEDownload", "IEElevation", "IEFailure", "ODElevation", "UACApplicationLaunch", "UACPromptDetected" },
             offered.Select(t => saved["New " + t].MessageType));
         Assert.Equal(MessagesDlg.IEElevationGUID, saved["New IE Elevation"].UID);
         Assert.Equal(new ODElevationMessageObject().MSIContextMenuItem, saved["New On-Demand Elevation"].ODElevationMsgBox.MSIContextMenuItem);
