@@ -141,6 +141,8 @@ namespace CymeTec.MessageBoxes.Data
         // Write messages to string 
         public string GetMessageBoxXml()
         {
+            CreateMessageBoxesElement();
+
             // Write to messageBoxes element
             foreach (GPOMessageBox messageBox in _messageBoxList)
             {
