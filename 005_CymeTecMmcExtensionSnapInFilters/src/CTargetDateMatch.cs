@@ -82,7 +82,16 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
     					desc = GetDescription(hideOperator, DESC_FORMAT_SINGLE_DAY);
 						// The weekday must be computed before month and day are replaced, though
 						// they share no placeholder text.
-						ReplaceSymbol(ref desc, NAME_DOW, GetDescriptionDow(GetDescriptionPropertyValue(NAME_YEAR),GetDescriptionPropertyValue(NAME_MONTH),GetDescriptionPropertyValue(NAME_DAY)));
+						string dowText;
+						try
+						{
+							dowText = GetDescriptionDow(GetDescriptionPropertyValue(NAME_YEAR),GetDescriptionPropertyValue(NAME_MONTH),GetDescriptionPropertyValue(NAME_DAY));
+						}
+						catch(ArgumentOutOfRangeException)
+						{
+							dowText = "(" + Common.Desc_Unknown + ")";
+						}
+						ReplaceSymbol(ref desc, NAME_DOW, dowText);
 						ReplaceSymbol(ref desc, NAME_MONTH, GetDescriptionMonth(GetDescriptionPropertyValue(NAME_MONTH)));
 						ReplaceSymbol(ref desc, NAME_DAY, GetDescriptionPropertyValue(NAME_DAY));
 						ReplaceSymbol(ref desc, NAME_YEAR, GetDescriptionPropertyValue(NAME_YEAR));
