@@ -164,14 +164,14 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         }
 
         /// <summary>
-        /// True when the text contains a 17-character xx-xx-xx-xx-xx-xx match anywhere; the pattern
-        /// is not anchored.
+        /// True when the text is a 17-character xx-xx-xx-xx-xx-xx value, optionally surrounded by
+        /// white space.
         /// </summary>
         private static bool IsMACAddress(string pValue)
         {
             //Macaddress format should be : 00-00-00-00-00-00
 
-            Regex expression = new Regex(@"([0-9a-fA-F][0-9a-fA-F]-){5}([0-9a-fA-F][0-9a-fA-F])", RegexOptions.IgnoreCase);
+            Regex expression = new Regex(@"(?<=^\s*)([0-9a-fA-F][0-9a-fA-F]-){5}([0-9a-fA-F][0-9a-fA-F])(?=\s*$)", RegexOptions.IgnoreCase);
             Match match = expression.Match(pValue);
             string result = match.Groups[0].Value;
 
