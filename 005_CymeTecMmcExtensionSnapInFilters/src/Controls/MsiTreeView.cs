@@ -65,7 +65,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters.Controls
             // is the display name and the tag is the product code.
             foreach (XmlElement ele in xd.FirstChild)
             {
-                TreeNode tn = new TreeNode(ele.LastChild.FirstChild.Value);
+                TreeNode tn = new TreeNode(ele.LastChild.InnerText);
                 tn.Tag = ele.FirstChild.FirstChild.Value;
                 treeView1.Nodes.Add(tn);
             }
