@@ -167,13 +167,14 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters.Controls
             if (!string.IsNullOrEmpty(pPath))
                 tmpPath = tmpPath + "\\" + pPath;
 
-            // Tries the node's own name under the hive first, then prefixes one ancestor per call.
-            // For "Microsoft" under "Software" it tries "Microsoft", then "Software\Microsoft".
+            // Prefixes one ancestor per call until the parent is the hive, then opens the full path.
+            // For "Microsoft" under "Software" it opens "Software\Microsoft".
             // Once the parent is the tagged root it returns null.
             if (pSelectedNode.Parent.Tag == null)
             {
-                rk = pRegKey.OpenSubKey(tmpPath);
-                if (rk == null)
+                if (pSelectedNode.Parent.Parent.Tag != null)
+                    rk = pRegKey.OpenSubKey(tmpPath);
+                else
                     rk = GetValue(pRegKey, pSelectedNode.Parent, tmpPath);
             }
             return rk;
