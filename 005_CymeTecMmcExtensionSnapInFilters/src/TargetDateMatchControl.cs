@@ -132,10 +132,15 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 				case "YEARLY":
 				{
 					// An empty year means the date repeats yearly, and the current year is used
-					// only to build a DateTime. Month "2" and day "29" throw in a non-leap year.
+					// only to build a DateTime. For month "2" and day "29" the next leap year is used.
 					if (String.IsNullOrEmpty(year))
 					{
-						datePicker.Value = new DateTime(Convert.ToInt32(DateTime.Now.Year), Convert.ToInt32(month), Convert.ToInt32(day));
+						int everyYear = DateTime.Now.Year;
+						while (Convert.ToInt32(month) == 2 && Convert.ToInt32(day) == 29 && !DateTime.IsLeapYear(everyYear))
+						{
+							everyYear++;
+						}
+						datePicker.Value = new DateTime(everyYear, Convert.ToInt32(month), Convert.ToInt32(day));
 						chkEveryYear.Checked = true;
 					}
 					else
