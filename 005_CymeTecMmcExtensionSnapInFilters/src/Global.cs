@@ -434,6 +434,21 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 
             return pValue;
         }
+
+        /// <summary>
+        /// Fills the blocks missing from a split version with "0", so "1.2.3" gives 1, 2, 3 and 0.
+        /// </summary>
+        static internal string[] PadVersionBlocks(string[] blocks)
+        {
+            int count = blocks.Length;
+            if (count < 4)
+            {
+                Array.Resize(ref blocks, 4);
+                for (int i = count; i < 4; i++)
+                    blocks[i] = "0";
+            }
+            return blocks;
+        }
         #endregion
     } // Global
 } // namespace

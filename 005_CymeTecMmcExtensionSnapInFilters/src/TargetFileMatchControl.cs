@@ -89,10 +89,9 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                 // to start from zeros.
                 if (!string.IsNullOrEmpty(min) && !string.IsNullOrEmpty(max))
                 {
-                    // Both strings must hold at least four dot-separated parts; "1.2.3" would
-                    // throw IndexOutOfRangeException on the fourth part. The check only skips null
-                    // or empty strings, not short ones.
-                    string[] arrayMin = min.Split('.');
+                    // Missing dot-separated parts are filled with "0", so "1.2.3" is read as
+                    // "1.2.3.0". The check only skips null or empty strings, not short ones.
+                    string[] arrayMin = Global.PadVersionBlocks(min.Split('.'));
                     // The block list and the version controls are filled separately, so
                     // getBeginBlockData and getEndBlockData read back exactly what is stored here,
                     // whatever the controls show later.
@@ -102,7 +101,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                     this.addUpdateBlockData("txtVerMin_Block4", arrayMin[3]);
 
                     verMinUserControl.SetData(arrayMin);
-                    string[] arrayMax = max.Split('.');
+                    string[] arrayMax = Global.PadVersionBlocks(max.Split('.'));
                     this.addUpdateBlockData("txtVerMax_Block1", arrayMax[0]);
                     this.addUpdateBlockData("txtVerMax_Block2", arrayMax[1]);
                     this.addUpdateBlockData("txtVerMax_Block3", arrayMax[2]);
