@@ -56,15 +56,15 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             s_languages.Add(new KeyValuePair<String, String>("19|0", "Dutch"));
             s_languages.Add(new KeyValuePair<String, String>("20|0", "Norwegian"));
             s_languages.Add(new KeyValuePair<String, String>("22|0", "Portuguese"));
-            // Keys are not unique. "26|0" appears here three times, "44|0" three times in all, and
-            // "26|1" and "26|2" twice each further down. Selecting by key therefore cannot tell
+            // Keys are not unique. "26|0" appears here three times, and "26|1" twice further
+            // down. Selecting by key therefore cannot tell
             // these entries apart, and which name is shown depends on where each one ends up in
             // the sorted list.
             s_languages.Add(new KeyValuePair<String, String>("26|0", "Bosnian"));
             s_languages.Add(new KeyValuePair<String, String>("26|0", "Croatian"));
             s_languages.Add(new KeyValuePair<String, String>("26|0", "Serbian"));
             s_languages.Add(new KeyValuePair<String, String>("29|0", "Swedish"));
-            s_languages.Add(new KeyValuePair<String, String>("30|0", "Urdu"));
+            s_languages.Add(new KeyValuePair<String, String>("32|0", "Urdu"));
             s_languages.Add(new KeyValuePair<String, String>("39|0", "Lithuanian"));
             s_languages.Add(new KeyValuePair<String, String>("44|0", "Azeri"));
             s_languages.Add(new KeyValuePair<String, String>("67|0", "Uzbek"));
@@ -144,8 +144,8 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             s_languages.Add(new KeyValuePair<String, String>("1|7", "Arabic (Tunisia)"));
             s_languages.Add(new KeyValuePair<String, String>("1|14", "Arabic (United Arab Emirates)"));
             s_languages.Add(new KeyValuePair<String, String>("1|9", "Arabic (Yemen)"));
-            s_languages.Add(new KeyValuePair<String, String>("44|0", "Azeri (Cyrillic)"));
-            s_languages.Add(new KeyValuePair<String, String>("44|0", "Azeri (Latin)"));
+            s_languages.Add(new KeyValuePair<String, String>("44|2", "Azeri (Cyrillic)"));
+            s_languages.Add(new KeyValuePair<String, String>("44|1", "Azeri (Latin)"));
             s_languages.Add(new KeyValuePair<String, String>("26|5", "Bosnian (Bosnia and Herzegovina)"));
             s_languages.Add(new KeyValuePair<String, String>("4|1", "Chinese (Traditional)"));
             s_languages.Add(new KeyValuePair<String, String>("4|2", "Chinese (Simplified)"));
@@ -153,7 +153,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             s_languages.Add(new KeyValuePair<String, String>("4|5", "Chinese (Macau)"));
             s_languages.Add(new KeyValuePair<String, String>("4|4", "Chinese (Singapore)"));
             s_languages.Add(new KeyValuePair<String, String>("26|1", "Croatian (Croatia)"));
-            s_languages.Add(new KeyValuePair<String, String>("26|2", "Croatian (Bosnia and Herzegovina)"));
+            s_languages.Add(new KeyValuePair<String, String>("26|4", "Croatian (Bosnia and Herzegovina)"));
             s_languages.Add(new KeyValuePair<String, String>("19|1", "Dutch (Traditional)"));
             s_languages.Add(new KeyValuePair<String, String>("19|2", "Dutch (Belgian)"));
             s_languages.Add(new KeyValuePair<String, String>("9|1", "English (United States)"));
@@ -228,8 +228,8 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             s_languages.Add(new KeyValuePair<String, String>("10|8", "Spanish (Venezuela)"));
             s_languages.Add(new KeyValuePair<String, String>("29|1", "Swedish (Traditional)"));
             s_languages.Add(new KeyValuePair<String, String>("29|2", "Swedish (Finland)"));
-            s_languages.Add(new KeyValuePair<String, String>("30|2", "Urdu (India)"));
-            s_languages.Add(new KeyValuePair<String, String>("30|1", "Urdu (Pakistan)"));
+            s_languages.Add(new KeyValuePair<String, String>("32|2", "Urdu (India)"));
+            s_languages.Add(new KeyValuePair<String, String>("32|1", "Urdu (Pakistan)"));
             s_languages.Add(new KeyValuePair<String, String>("67|2", "Uzbek (Cyrillic)"));
             s_languages.Add(new KeyValuePair<String, String>("67|1", "Uzbek (Latin)"));
 
