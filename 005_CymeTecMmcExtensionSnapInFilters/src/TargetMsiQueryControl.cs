@@ -138,6 +138,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                 if (!string.IsNullOrEmpty(min) && !string.IsNullOrEmpty(max))
                 {
                     string[] minData = min.Split('.');			
+                    minData = Global.PadVersionBlocks(minData);
                     // The block list mirrors the version fields, so getBeginBlockData and
                     // getEndBlockData can rebuild the strings without reading the child controls.
                     addUpdateBlockData("txtVerMin_Block1", minData[0]);
@@ -146,7 +147,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                     addUpdateBlockData("txtVerMin_Block4", minData[3]);
                     this.verMinUserControl.SetData(minData);
 						
-                    string[] maxData = max.Split('.');
+                    string[] maxData = Global.PadVersionBlocks(max.Split('.'));
                     addUpdateBlockData("txtVerMax_Block1", maxData[0]);
                     addUpdateBlockData("txtVerMax_Block2", maxData[1]);
                     addUpdateBlockData("txtVerMax_Block3", maxData[2]);
