@@ -139,7 +139,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                 // neither block list nor version controls are touched by this call.
                 if (!string.IsNullOrEmpty(min) && !string.IsNullOrEmpty(max))
                 {
-                    string[] bMin = min.Split('.');
+                    string[] bMin = Global.PadVersionBlocks(min.Split('.'));
                     // The block list and the version control are both filled from the same parts,
                     // so getBeginBlockData returns the loaded version until the user edits a
                     // block.
@@ -149,7 +149,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                     addUpdateBlockData("txtVerMin_Block4", bMin[3]);
                     verMinUserControl.SetData(bMin);
 
-                    string[] bMax = max.Split('.');
+                    string[] bMax = Global.PadVersionBlocks(max.Split('.'));
                     addUpdateBlockData("txtVerMax_Block1", bMax[0]);
                     addUpdateBlockData("txtVerMax_Block2", bMax[1]);
                     addUpdateBlockData("txtVerMax_Block3", bMax[2]);
