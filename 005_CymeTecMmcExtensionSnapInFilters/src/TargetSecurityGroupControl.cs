@@ -104,22 +104,23 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
 
                 if (group.Length > 0)
                 {
+                    string sid = "";
                     if (xmlResult.SelectSingleNode("//Group/@sid") != null)
-                        SID = xmlResult.SelectSingleNode("//Group/@sid").Value;
+                        sid = xmlResult.SelectSingleNode("//Group/@sid").Value;
 
-                    if (string.IsNullOrEmpty(SID))
+                    if (string.IsNullOrEmpty(sid))
                     {
                         // No SID came back from the picker, so resolve the name ourselves, against
                         // the host when one was given and otherwise against the domain.
                         if (host.Length.Equals(0))
-                            SID = objPicker.ResolveToSID(domain, group, CymeTec.Common.Group.LocalGroup);
+                            sid = objPicker.ResolveToSID(domain, group, CymeTec.Common.Group.LocalGroup);
                         else
-                            SID = objPicker.ResolveToSID(host, group, CymeTec.Common.Group.LocalGroup);
+                            sid = objPicker.ResolveToSID(host, group, CymeTec.Common.Group.LocalGroup);
                     }
 
                     // Returning here leaves txtGroup, localGroup and the primary flag as they were
                     // before the browse.
-                    if (string.IsNullOrEmpty(SID))
+                    if (string.IsNullOrEmpty(sid))
                     {
                         MessageBox.Show(
                                         string.Format(CultureInfo.CurrentCulture, Resources.Common.Filter_SID_Error,
@@ -128,6 +129,8 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                                         );
                         return;
                     }
+
+                    SID = sid;
 
                     string builtIn = "";
                     if (xmlResult.SelectSingleNode("//Group/@builtin") != null)
