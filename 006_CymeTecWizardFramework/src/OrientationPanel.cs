@@ -292,6 +292,7 @@ namespace CymeTec.Wizard.Framework
                         page.OnBranchChange(subPage.Id);
                         return index;
                     }
+                    numAdded--;
                 } else
                 {
                     // The +1 makes the difference count only the panels added beyond the
