@@ -14,7 +14,7 @@ namespace CymeTec.Wizard.Framework
     {
         #region constructors
         /// <summary>
-        /// Leaves Wizard null. Headline copes with that, but Logo's setter and the subpage add,
+        /// Leaves Wizard null. Headline and Logo cope with that, but the subpage add,
         /// insert and remove methods dereference Wizard.
         /// </summary>
         public WizardPage()
@@ -210,12 +210,12 @@ namespace CymeTec.Wizard.Framework
 
                 // Don't iterate children of page if it is a BranchPage
 
-                page = _subPages[_subPageList[0]];
-                if (page.GetType() != typeof(BranchPage))
+                WizardPage firstChild = page._subPages[page._subPageList[0]];
+                if (firstChild.GetType() != typeof(BranchPage))
                 {
-                    foreach (string id in _subPageList)
+                    foreach (string id in page._subPageList)
                     {
-                        AddBranchNavSteps(ref precPage, _subPages[id]);
+                        AddBranchNavSteps(ref precPage, page._subPages[id]);
                     }
                 }
             }
@@ -427,9 +427,11 @@ namespace CymeTec.Wizard.Framework
             for (int i = 0; i < _subPages.Count; i++)
             {
                 // Depth-first, in display order, and direct children are checked before any deeper
-                // level. Each child is searched by this same method, so a child without subpages
-                // goes through the empty-list check above.
-                WizardPage page = _subPages[_subPageList[i]].GetSubPage(pageId);
+                // level. Each child is searched by this same method; a child without subpages
+                // is skipped.
+                WizardPage page = _subPages[_subPageList[i]];
+                if (page.SubPageCount == 0) continue;
+                page = page.GetSubPage(pageId);
                 if (page != null) return page;
             }
 
@@ -1149,9 +1151,9 @@ namespace CymeTec.Wizard.Framework
             Wizard.OnValidationStateChanged(null);
 
             //set branch page id to null when removing occurs
-            if (this.SubPageCount == 0)
+            if (this.SubPageCount == 0 || pageId == _branchPageId)
             {
-                // The branch selection is cleared only once no subpages remain.
+                // The branch selection is cleared once no subpages remain or the selected branch is removed.
                 this.BranchPageId = null;
             }
         }
@@ -1453,8 +1455,8 @@ namespace CymeTec.Wizard.Framework
             set
             {
                 _logo = value;
-                // Dereferences Wizard without a null check.
-                if (Wizard.ActivePage == this)
+                // A page without a wizard just stores the logo.
+                if (Wizard != null && Wizard.ActivePage == this)
                 {
                     Wizard.RefreshPageLogo();
                 }
