@@ -343,8 +343,8 @@ namespace CymeTec.Wizard.RuleWizard
 
         public DialogResult ShowPickUserDialog(IWin32Window owner, bool multipleSelect)
         {
-            // Users are not requested here; only groups and well-known accounts are offered.
-            return ShowDialog(owner, PickerTypes.Groups | PickerTypes.WellKnownAccounts, multipleSelect);
+            // Users, groups and well-known accounts are offered.
+            return ShowDialog(owner, PickerTypes.Users | PickerTypes.Groups | PickerTypes.WellKnownAccounts, multipleSelect);
         }
     }
 }
