@@ -119,8 +119,12 @@ namespace CymeTec.Wizard.RuleWizard
                     if (string.IsNullOrEmpty(serial))
                     {
                         // With wParam 0 this disables OK, so a non-CD-ROM choice cannot be
-                        // confirmed. OK is never re-enabled here when a later selection is valid.
+                        // confirmed. OK is re-enabled below when a later selection is valid.
                         NativeMethods.SendMessage(new System.Runtime.InteropServices.HandleRef(null, hwnd), BFFM_ENABLEOK, 0, IntPtr.Zero);
+                    }
+                    else
+                    {
+                        NativeMethods.SendMessage(new System.Runtime.InteropServices.HandleRef(null, hwnd), BFFM_ENABLEOK, 1, IntPtr.Zero);
                     }
                     break;
             }
