@@ -64,10 +64,10 @@ namespace CymeTec.Wizard.RuleWizard
 		public void SetPublisherData(string publisherData)
 		{
 			var data = new Dictionary<PublisherPropertyEnum, string>();
-            // The count of 7 caps the result at seven entries, so every index matches a case below
-            // and the last entry keeps all remaining text, separators included.
-            string[] datas = publisherData.Split(new string[] { Sep }, 7, StringSplitOptions.None);
-            for (int i = 0; i < datas.Length; i++)
+            // The count of 8 caps the result at eight entries; only the first seven are mapped to a
+            // case below, and the eighth (the generated name) keeps all remaining text and is not read.
+            string[] datas = publisherData.Split(new string[] { Sep }, 8, StringSplitOptions.None);
+            for (int i = 0; i < datas.Length && i < 7; i++)
             {
                 // This is only a default: every index the capped split can produce is assigned a
                 // key in the switch.
