@@ -39,7 +39,7 @@ namespace CymeTec.Wizard.RuleWizard
         internal static extern bool DeviceIoControl(IntPtr device, int ioControlCode, IntPtr inBuffer, int inBufferSize, IntPtr outBuffer, int outputBufferSize, out int bytesReturned, IntPtr ignore);
         [DllImport("kernel32", SetLastError=true)]
         private static extern int GetLastError();
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32.dll", EntryPoint="RtlZeroMemory")]
         internal static extern void ZeroMemory(IntPtr destination, int size);
 
         /// <summary>
