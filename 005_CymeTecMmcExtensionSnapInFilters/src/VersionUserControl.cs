@@ -131,8 +131,8 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         }
 
         /// <summary>
-        /// Empty text passes. Text that is not an integer, such as pasted letters, sends focus back
-        /// to the box.
+        /// Empty text passes. Text that is not an integer, such as pasted letters, cancels validation
+        /// and keeps focus in the box.
         /// </summary>
         private void BlockValidating(object sender, CancelEventArgs e)
         {
@@ -142,7 +142,7 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             {
                 if (!int.TryParse(box.Text, out result))
                 {
-                    box.Focus();
+                    e.Cancel = true;
                 }
             }
         }
