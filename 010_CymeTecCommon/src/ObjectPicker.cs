@@ -105,7 +105,7 @@ namespace CymeTec.Common
                 case "secgroup":
                     // These flags are combined with bitwise OR, so each BrowserType value must be
                     // a separate bit for the mix to keep all three sources.
-                    return BrowserType.BROWSE_ALL_FILE_SYSTEM |
+                    return BrowserType.BROWSE_LOCAL_GROUPS |
                      BrowserType.BROWSE_AZMAN | BrowserType.BROWSE_DOMAIN_GROUPS;
 
                 case "user":

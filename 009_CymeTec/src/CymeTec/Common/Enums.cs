@@ -69,6 +69,7 @@ namespace CymeTec.Common {
 		/// </summary>
 		BROWSE_DOMAIN = fDomains,
 		BROWSE_LOCAL_USERS = fMachine_Local_Users,
+		BROWSE_LOCAL_GROUPS = fMachine_Local_Groups,
 		BROWSE_AZMAN_USERS = fDomain_Local_Users,
 		BROWSE_AZMAN = fDomain_Local_Groups,
 		BROWSE_DOMAIN_USERS = fGlobal_Users,
