@@ -856,7 +856,7 @@ namespace CymeTec.PBReports
             // the result is -1.
             if (msgDataRep != null
                 && msgDataRep.Count() > 0
-                && msgDataRep.ToList()[0].PrivilgesRequired.Length > 22)
+                && (msgDataRep.ToList()[0].PrivilgesRequired ?? String.Empty).Length > 22)
                 retVal = eventRecordId;
 
             return retVal;
@@ -1013,7 +1013,14 @@ namespace CymeTec.PBReports
                             // and the rule is kept.
                             PBRule rule = eventsDataBase.PBRules.Single(rid => rid.RuleId == t.RuleId);
                             eventsDataBase.PBRules.DeleteOnSubmit(rule);
-                            eventsDataBase.SubmitChanges();
+                            try
+                            {
+                                eventsDataBase.SubmitChanges();
+                            }
+                            catch (Exception)
+                            {
+                                eventsDataBase.PBRules.InsertOnSubmit(rule);
+                            }
                         }
                     }
                     catch (Exception){}
