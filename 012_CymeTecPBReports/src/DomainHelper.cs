@@ -390,15 +390,17 @@ namespace CymeTec.PBReports
                     string username = pathParts[1].Substring(pathParts[1].IndexOf("=") + 1).Replace("\"", " ").Trim(); 
                     // concatenate the two to get the full name 
                     string fullName = domain + "/" + username;
-                    // A member that is itself a group gets expanded by querying the current DNS
-                    // domain as a host.
+                    // A member that is itself a group gets expanded through its own domain, and
+                    // the entries are rewritten to the "domain/name" form.
                     if (path.ToString().ToLower().Contains("win32_group.domain"))      //subgroup?
                     {
-                        List<string> members = GroupMembers(GetCurrentDomain(), username, null, null);
+                        List<string> members = GetUsrGrp(domain, username);
                         foreach (string member in members)
                         {
-                            if (!users.Contains(member))
-                                users.Add(member);
+                            int sep = member.IndexOf("\\");
+                            string entry = GetDomainName(member.Substring(0, sep)) + "/" + member.Substring(sep + 1);
+                            if (!users.Contains(entry))
+                                users.Add(entry);
                         }
 
                         continue;
