@@ -63,8 +63,8 @@ namespace CymeTec.GPO.Policy
         }
 
         /// <summary>
-        /// Parts are not zero-padded, e.g. 5 March 2021 09:07:03 gives "2021-3-5 9:7:3", which
-        /// ConvertStringFormatToDateTime cannot parse back.
+        /// Parts are zero-padded, e.g. 5 March 2021 09:07:03 gives "2021-03-05 09:07:03", which
+        /// ConvertStringFormatToDateTime parses back.
         /// </summary>
         public static string ConvertDateTimeToStringFormat(DateTime dateTime, bool withTChar)
         {
@@ -72,7 +72,7 @@ namespace CymeTec.GPO.Policy
             if (withTChar)
                 tchar = 'T';
 
-            return dateTime.Year + "-" + dateTime.Month + "-" + dateTime.Day + tchar + dateTime.Hour + ":" + dateTime.Minute + ":" + dateTime.Second;
+            return dateTime.Year.ToString("D4") + "-" + dateTime.Month.ToString("D2") + "-" + dateTime.Day.ToString("D2") + tchar + dateTime.Hour.ToString("D2") + ":" + dateTime.Minute.ToString("D2") + ":" + dateTime.Second.ToString("D2");
         }
 
         /// <summary>

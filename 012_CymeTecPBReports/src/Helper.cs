@@ -121,8 +121,8 @@ namespace CymeTec.PBReports
                 c = 'T';
             }
 
-            // Fields are written without zero padding, so 9:05 comes out as "9:5".
-            return dateTime.Year + "-" + dateTime.Month + "-" + dateTime.Day + c + dateTime.Hour + ":" + dateTime.Minute + ":" + dateTime.Second;
+            // Fields are written with zero padding, so 9:05 comes out as "09:05".
+            return dateTime.Year.ToString("D4") + "-" + dateTime.Month.ToString("D2") + "-" + dateTime.Day.ToString("D2") + c + dateTime.Hour.ToString("D2") + ":" + dateTime.Minute.ToString("D2") + ":" + dateTime.Second.ToString("D2");
         }
 
         public static DateTime ConvertStringFormatToDateTime(string dateTimeStr, bool withTChar)
