@@ -11,7 +11,10 @@ for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   # A run that ends with no summary died in Mono or libgdiplus (a native crash seen now and then
   # with many GUI threads): it is run once more, and counts as failed if that ends the same way.
   for attempt in 1 2; do
-    (cd "$(dirname "$dll")" && timeout 1200 xvfb-run -a mono "$runner" "$(basename "$dll")" -noshadow -nologo -parallel none) 2>&1 | tee "$log"
+    # Each project runs a fresh copy of the runner: the program under test keeps its .config beside
+    # its executable, which in a test is the runner.
+    (cd "$(dirname "$dll")" && rm -rf runner && cp -r "$(dirname "$runner")" runner &&
+      timeout 1200 xvfb-run -a mono runner/xunit.console.exe "$(basename "$dll")" -noshadow -nologo -parallel none) 2>&1 | tee "$log"
     total=$(grep -o 'Total: [0-9]*' "$log" | tail -1 | grep -o '[0-9]*')
     [ -n "$total" ] && break
     echo "$dll: the test run ended with no summary; running it once more"

@@ -400,7 +400,7 @@ namespace CymeTec.PBReports
         public OptionsForm(bool bDBMode)
         {
             InitializeComponent();
-            _pbReportsExeConfig = Path.GetFileName(Application.ExecutablePath) + ".config";
+            _pbReportsExeConfig = Application.ExecutablePath + ".config";
             _bDBMode = bDBMode;
 
             #region Authentication Mode Setup
@@ -455,6 +455,10 @@ namespace CymeTec.PBReports
                 }
             }
             #endregion
+
+            // Initial setup of the controls is not a user change
+            _bInited = false;
+            _bControlDirty = false;
         }
 
         private void btnOK_Click(object sender, EventArgs e)

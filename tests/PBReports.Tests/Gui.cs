@@ -56,7 +56,7 @@ namespace PBReports.Tests
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string file in new[] { "PBReports.xsl", "pbreportsLocalUser.xsl" })
                 File.Copy(Path.Combine(bin, file), Path.Combine(dir, file));
-            File.Copy(Path.Combine(bin, "PBReports.exe.config"), Path.Combine(dir, Path.GetFileName(Application.ExecutablePath) + ".config"));
+            File.Copy(Path.Combine(bin, "PBReports.exe.config"), Application.ExecutablePath + ".config", true);
             WriteEvents(dir, events);
             Environment.CurrentDirectory = dir;
 

@@ -26,7 +26,7 @@ namespace PBReports.Tests
                     Gui.Click(Gui.Get<Button>(options, "btnOK"), restartNotice => Gui.Press(restartNotice, "OK"));
                 });
 
-            string config = Path.GetFileName(Application.ExecutablePath) + ".config";
+            string config = Application.ExecutablePath + ".config";
             var saved = XDocument.Load(config).Descendants("setting").ToDictionary(s => (string)s.Attribute("name"), s => (string)s.Element("value"));
             Assert.Equal("dbhost", saved["pbdatabaseConnectionString"]);
             Assert.Equal("SQL Server Authentication", saved["AuthMode"]);
