@@ -38,7 +38,7 @@ public class RulesXmlTests
     }
 
     [Fact]
-    public void PermissionsPrivilegesAndFiltersAreWrittenInsideTheRule()
+    public void PermissionsPrivilegesAndFiltersAreWrittenInsideTheRuleAndReadBack()
     {
         GPORule rule = PathRule("Tool", "");
         GPOGroup group = rule.GPOPermissions.NewGroup(@"BUILTIN\Administrators");
@@ -49,6 +49,8 @@ public class RulesXmlTests
         privilege.Deny = "1";
         rule.GPOPrivileges.GPOPrivilegesList.Add(privilege);
         rule.FilterXml = "<Filters><FilterComputer name=\"PC1\" /></Filters>";
+        rule.GPOProperties.bEnableTimeRange = true;
+        rule.GPOProperties.ScheduleTimeFrom = "2021-03-05T09:07:03";
 
         XElement xRule = rule.Serialize();
 
@@ -63,6 +65,8 @@ public class RulesXmlTests
         GPORule read = new GPORule();
         read.DeSerialize(xRule);
         Assert.Equal(@"BUILTIN\Administrators", read.GPOPermissions.GPOGroups.Single().Name);
+        Assert.Equal("SeDebugPrivilege", read.GPOPrivileges.GPOPrivilegesList.Single().Name);
+        Assert.Equal("2021-03-05T09:07:03", read.GPOProperties.ScheduleTimeFrom);
     }
 
     [Fact]
