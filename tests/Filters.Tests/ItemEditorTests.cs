@@ -56,6 +56,14 @@ public class ItemEditorTests : IDisposable
             },
             new[] { "period=YEARLY", "day=05", "month=3", "year=2027" },
             c => { Assert.Equal("YEARLY", c.ddlFrequency.SelectedValue); Assert.Equal(new DateTime(2027, 3, 5), c.datePicker.Value.Date); Assert.False(c.chkEveryYear.Checked); });
+        RoundTrip<TargetDateMatchControl>("Date Match", c =>
+            {
+                c.ddlFrequency.SelectedValue = "YEARLY";
+                c.datePicker.Value = new DateTime(2028, 2, 29);
+                c.chkEveryYear.Checked = true;
+            },
+            new[] { "period=YEARLY", "day=29", "month=2", "year=" },
+            c => { Assert.Equal(29, c.datePicker.Value.Day); Assert.True(c.chkEveryYear.Checked); });
     }
 
     [Fact]
@@ -92,7 +100,7 @@ public class ItemEditorTests : IDisposable
     [Fact]
     public void FileMatch()
     {
-        RoundTrip<TargetFileMatchControl>("File Match", c =>
+        XmlElement item = RoundTrip<TargetFileMatchControl>("File Match", c =>
             {
                 c.cmbType.SelectedValue = "VERSION";
                 c.txtPath.Text = @"C:\Apps\edit.exe";
@@ -108,6 +116,11 @@ public class ItemEditorTests : IDisposable
                 Assert.Equal(">", c.cmbMinOp.Text);
                 Assert.Equal("10", Host.Private<VersionUserControl>(c, "verMaxUserControl").txtVer_Block3.Text);
             });
+
+        // A stored version of fewer than four blocks opens with the missing blocks at 0.
+        item.SetAttribute("max", "2.1");
+        host.Open(item.OwnerDocument.OuterXml, SecurityMode.Computer);
+        Assert.Equal("0", Host.Private<VersionUserControl>(host.Editor.TargetControl, "verMaxUserControl").txtVer_Block3.Text);
     }
 
     [Fact]
