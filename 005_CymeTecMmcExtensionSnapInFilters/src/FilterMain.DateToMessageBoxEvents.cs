@@ -329,8 +329,8 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
         #region MacAddressRange events
 
         /// <summary>
-        /// Like the end blocks 5 and 6 (FilterMain.4.cs): the edited block is recorded and the
-        /// whole address rebuilt into "min" (begin) or "max" (end).
+        /// Like the end blocks 5 and 6 (FilterMain.MsiToRegistryEvents.cs): the edited block is
+        /// recorded and the whole address rebuilt into "min" (begin) or "max" (end).
         /// </summary>
         private void targetMacAddressRangeControl_Block_Leave(object sender, bool begin)
         {
