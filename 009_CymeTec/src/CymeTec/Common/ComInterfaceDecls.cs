@@ -2,9 +2,9 @@ namespace CymeTec.Common {
   using System.Runtime.InteropServices;
 
   /// <summary>
-  /// The MSXML, ADO and event-source interfaces that the other declarations name but that were
-  /// not in the tree. Only the members the code calls are declared: a ComImport interface that
-  /// derives from these redeclares every slot it needs itself.
+  /// The MSXML, ADO and event-source interfaces that the other declarations name. Only the
+  /// members the code calls are declared: a ComImport interface that derives from these
+  /// redeclares every slot it needs itself.
   /// </summary>
   [ComImport, Guid("2933BF80-7B36-11D2-B20E-00C04F983E60"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
   public interface IXMLDOMNode { }
