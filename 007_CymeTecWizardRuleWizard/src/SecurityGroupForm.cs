@@ -54,7 +54,7 @@ namespace CymeTec.Wizard.RuleWizard
         }
 
         /// <summary>
-        /// Picks one group or well-known account from the directory and takes its name and
+        /// Picks one user, group or well-known account from the directory and takes its name and
         /// objectSid.
         /// </summary>
         private void BrowseButton_Click(object sender, EventArgs e)
