@@ -114,15 +114,8 @@ namespace CymeTec.PBReports
 
         public static string ConvertDateTimeToStringFormat(DateTime dateTime, bool withTChar)
         {
-            char c = ' ';
-
-            if (withTChar)
-            {
-                c = 'T';
-            }
-
-            // Fields are written with zero padding, so 9:05 comes out as "09:05".
-            return dateTime.Year.ToString("D4") + "-" + dateTime.Month.ToString("D2") + "-" + dateTime.Day.ToString("D2") + c + dateTime.Hour.ToString("D2") + ":" + dateTime.Minute.ToString("D2") + ":" + dateTime.Second.ToString("D2");
+            // The rule model's writer, so both parts write the same zero-padded text.
+            return CymeTec.GPO.Policy.Utilities.ConvertDateTimeToStringFormat(dateTime, withTChar);
         }
 
         public static DateTime ConvertStringFormatToDateTime(string dateTimeStr, bool withTChar)

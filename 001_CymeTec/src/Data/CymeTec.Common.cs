@@ -306,25 +306,26 @@ namespace CymeTec.Data
 				// Turns the string value back into the CLR type its DbType expects. The parse
 				// methods throw FormatException on text they cannot read. DateTime.Parse uses the
 				// current culture.
+				string text = string.Concat(serializableDbParameter.value);
 				switch (paramObj.DbType)
 				{
 					case DbType.Byte:
-						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : byte.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = text.Length == 0 ? (object)DBNull.Value : byte.Parse(text);
 						break;
 					case DbType.Boolean:
-						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : bool.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = text.Length == 0 ? (object)DBNull.Value : bool.Parse(text);
 						break;
 					case DbType.DateTime:
-						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : DateTime.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = text.Length == 0 ? (object)DBNull.Value : DateTime.Parse(text);
 						break;
 					case DbType.Int16:
-						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : short.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = text.Length == 0 ? (object)DBNull.Value : short.Parse(text);
 						break;
 					case DbType.Int32:
-						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : int.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = text.Length == 0 ? (object)DBNull.Value : int.Parse(text);
 						break;
 					case DbType.Int64:
-						paramObj.Value = string.Concat(serializableDbParameter.value).Length == 0 ? (object)DBNull.Value : long.Parse(string.Concat(serializableDbParameter.value));
+						paramObj.Value = text.Length == 0 ? (object)DBNull.Value : long.Parse(text);
 						break;
 					default:
 						paramObj.Value = serializableDbParameter.value;
