@@ -1,6 +1,7 @@
 using System;
 using System.Resources;
 using System.Xml;
+using System.Globalization;
 using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
@@ -381,28 +382,29 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
                           GetBlock(maxBlocks[IDX_BLOCK3]) +
                           GetBlock(maxBlocks[IDX_BLOCK4]);
 
-            // The string is empty only when all four blocks are empty, as in "...".
-            if (string.IsNullOrEmpty(cMin) || string.IsNullOrEmpty(cMax))
+            // A blank block, as in "1.2..4", or all four, as in "...", leaves the range empty, as
+            // the version boxes refuse a blank block.
+            if (Array.IndexOf(minBlocks, "", 0, 4) >= 0 || Array.IndexOf(maxBlocks, "", 0, 4) >= 0)
             {
                 return RangeReturns.INVALID_EMPTY_VALUE;
             }
-            long iMin = 0;
-            // TryParse rejects non-digits and any joined value over Int64.MaxValue (19 digits).
-            // Those cases return here, before Convert.ToInt64 below could throw.
-            if (Int64.TryParse(cMin, out iMin) == false)
+            decimal iMin = 0;
+            // TryParse rejects non-digits and any joined value over 28 digits. Those cases return
+            // here, before Convert.ToDecimal below could throw.
+            if (Decimal.TryParse(cMin, NumberStyles.Integer, CultureInfo.CurrentCulture, out iMin) == false)
             {
                 return RangeReturns.INVALID_VERSION_VALUES;
             }
             // This check only tests whether cMax parses. It writes into iMin, and nothing reads
             // iMin afterwards.
-            if (Int64.TryParse(cMax, out iMin) == false)
+            if (Decimal.TryParse(cMax, NumberStyles.Integer, CultureInfo.CurrentCulture, out iMin) == false)
             {
                 return RangeReturns.INVALID_VERSION_VALUES;
             }
 
             // Both strings have already parsed, so these conversions cannot throw.
-            Int64 dMin = Convert.ToInt64(cMin);
-            Int64 dMax = Convert.ToInt64(cMax);
+            Decimal dMin = Convert.ToDecimal(cMin);
+            Decimal dMax = Convert.ToDecimal(cMax);
 
             // minimum should always be less than or equal to maximum.
             if (dMin > dMax)
@@ -413,21 +415,25 @@ namespace CymeTec.Mmc.ExtensionSnapIn.Filters
             return returnValue;
         }
         /// <summary>
-        /// Left-pads a block to four characters with zeros so that joined blocks line up by
-        /// position. A block of four or more characters comes back unchanged, so a five-digit block
-        /// shifts the later blocks and breaks the comparison. An empty block stays empty.
+        /// Left-pads a block to five characters with zeros (a version block holds up to 65535) so
+        /// that joined blocks line up by position. A block of five or more characters comes back
+        /// unchanged. An empty block stays empty.
         /// </summary>
         static internal string GetBlock(string pValue)
         {
             if (pValue.Length.Equals(1))
             {
-                return "000" + pValue;
+                return "0000" + pValue;
             }
             else if (pValue.Length == 2)
             {
-                return "00" + pValue;
+                return "000" + pValue;
             }
             else if (pValue.Length == 3)
+            {
+                return "00" + pValue;
+            }
+            else if (pValue.Length == 4)
             {
                 return "0" + pValue;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using CymeTec.Mmc.ExtensionSnapIn.Filters;
@@ -121,6 +122,19 @@ public class ItemEditorTests : IDisposable
         item.SetAttribute("max", "2.1");
         host.Open(item.OwnerDocument.OuterXml, SecurityMode.Computer);
         Assert.Equal("0", Host.Private<VersionUserControl>(host.Editor.TargetControl, "verMaxUserControl").txtVer_Block3.Text);
+
+        // Stored blocks line up by position: a five-digit build is below the next minor version,
+        // and a blank block leaves the range empty.
+        item.SetAttribute("min", "1.0.0.10000");
+        item.SetAttribute("max", "1.0.1.0");
+        host.Open(item.OwnerDocument.OuterXml);
+        Assert.Equal("1.0.0.10000", ((XmlElement)host.Save().DocumentElement.FirstChild).GetAttribute("min"));
+        item.SetAttribute("max", "2.0.0.");
+        host.Open(item.OwnerDocument.OuterXml);
+        string told = null;
+        host.WhenShown(f => f.Modal, f => { told = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); });
+        Assert.NotEqual(DialogResult.OK, host.Ok());
+        Assert.Equal("The version range must not be empty.", told);
     }
 
     [Fact]
