@@ -145,25 +145,25 @@ namespace CymeTec.PBReports
                     sbXML.AppendLine("\t<LocalUser>");
                     string sElement = "Computer";
                     sbXML.Append("\t\t<" + sElement + ">");
-                    sbXML.Append(sComputer);
+                    sbXML.Append(PurifyEntity(sComputer));
                     sbXML.Append("</" + sElement + ">");
                     sbXML.Append("\r\n");
 
                     sElement = "LocalUserName";
                     sbXML.Append("\t\t<" + sElement + ">");
-                    sbXML.Append(sUserName);
+                    sbXML.Append(PurifyEntity(sUserName));
                     sbXML.Append("</" + sElement + ">");
                     sbXML.Append("\r\n");
 
                     sElement = "LocalUserSid";
                     sbXML.Append("\t\t<" + sElement + ">");
-                    sbXML.Append(sUserSID);
+                    sbXML.Append(PurifyEntity(sUserSID));
                     sbXML.Append("</" + sElement + ">");
                     sbXML.Append("\r\n");
 
                     sElement = "Domain";
                     sbXML.Append("\t\t<" + sElement + ">");
-                    sbXML.Append(sDomain);
+                    sbXML.Append(PurifyEntity(sDomain));
                     sbXML.Append("</" + sElement + ">");
                     sbXML.Append("\r\n");
 
@@ -214,7 +214,7 @@ namespace CymeTec.PBReports
             {
                 string sTitle = textBoxReportName.Text;
                 // Escapes the user-typed title before it goes into the ReportName attribute, so &
-                // < > do not break XDocument.Parse.
+                // < > " do not break XDocument.Parse.
                 sTitle = PurifyEntity(sTitle);
                 StringBuilder sbXML = new StringBuilder();
                 sbXML.Append("<pbreports");
@@ -334,9 +334,9 @@ namespace CymeTec.PBReports
         }
 
         /// <summary>
-        /// Escapes &amp; &lt; &gt; for use in XML text. "&amp;" must go first, or the "&amp;"
-        /// inside "&amp;lt;" and "&amp;gt;" would be escaped again. Example: "A&lt;B&amp;C" becomes
-        /// "A&amp;lt;B&amp;amp;C".
+        /// Escapes &amp; &lt; &gt; " for use in XML text and attributes. "&amp;" must go first, or
+        /// the "&amp;" inside "&amp;lt;" and "&amp;gt;" would be escaped again. Example:
+        /// "A&lt;B&amp;C" becomes "A&amp;lt;B&amp;amp;C".
         /// </summary>
         private string PurifyEntity(string sElement)
         {
@@ -356,6 +356,11 @@ namespace CymeTec.PBReports
                 if (sElement.Contains(">"))
                 {
                     sReplace = sElement.Replace(">", "&gt;");
+                    sElement = sReplace;
+                }
+                if (sElement.Contains("\""))
+                {
+                    sReplace = sElement.Replace("\"", "&quot;");
                     sElement = sReplace;
                 }
 

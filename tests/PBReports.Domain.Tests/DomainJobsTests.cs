@@ -80,6 +80,7 @@ namespace PBReports.Domain.Tests
         {
             MainForm form = Gui.Start(true, Events);
             DomainHelper.UpdateLocalUsers();
+            DBHelper.InsertLocalUser("CORP.EXAMPLE", "PC02", "PC02/R&D <lab>", "S-1-5-21-3344556677-1122334455-1234567002-1002", false);
 
             Gui.Click(Gui.Get<Button>(form, "btnGenRpt"),
                 report =>
@@ -92,7 +93,8 @@ namespace PBReports.Domain.Tests
                 });
 
             string html = File.ReadAllText("pbreportsLocalUser.html");
-            Assert.Equal(9, html.Split(new[] { "<tr>" }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(10, html.Split(new[] { "<tr>" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("<td>PC02/R&amp;D &lt;lab&gt;</td>", html);
             Assert.Contains("<td>PC02</td><td>PC02/support</td><td>S-1-5-21-3344556677-1122334455-1234567002-1001</td><td>CORP.EXAMPLE</td><td>True</td>",
                 Regex.Replace(html, @"\s+", ""));
             Assert.DoesNotContain("PC01", html);

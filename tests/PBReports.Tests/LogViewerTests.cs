@@ -91,8 +91,8 @@ namespace PBReports.Tests
         {
             MainForm form = Gui.Start(Gui.Events);
 
-            string html = Gui.Report(form, "Weekly & daily");
-            Assert.Contains("<h2>Weekly &amp; daily</h2>", html);
+            string html = Gui.Report(form, "Weekly & \"daily\"");
+            Assert.Contains("<h2>Weekly &amp; \"daily\"</h2>", html);
             Assert.Equal(6, html.Split(new[] { "<tr>" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("Path: C:\\Tools\\setup.exe\nArguments: &lt;None&gt;", html);
             form.Close();
