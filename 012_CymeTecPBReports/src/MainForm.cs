@@ -1270,9 +1270,17 @@ namespace CymeTec.PBReports
 
             if (filterDict != null)
             {
-                // If this returns false, the previous _eventObjList stays in place and is shown
-                // again.
-                SetEventList(filterDict);
+                // If this returns false or throws, the previous _eventObjList stays in place and is
+                // shown again.
+                try
+                {
+                    SetEventList(filterDict);
+                }
+                catch (Exception ex) when (!(ex is ThreadAbortException))
+                {
+                    string msg = ex.Message + "\r\n\r\n" + ex.StackTrace;
+                    MessageBox.Show(msg, "Exception Loading Events");
+                }
                 EventHandler eh = new EventHandler(UpdateUI);
                 // SetEventList ran on the worker thread; UpdateUI touches controls, so it is
                 // marshalled to the UI thread. Invoke blocks this thread until it returns.

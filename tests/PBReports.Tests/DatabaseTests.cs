@@ -162,6 +162,19 @@ namespace PBReports.Tests
             Assert.Contains("program=\"C:\\Windows\\System32\\mmc.exe\"", rules);
             Assert.DoesNotContain("NOCHANGE", rules);
             Assert.DoesNotContain("compmgmt.msc", rules);
+
+            // A query that fails while the list is loaded again is reported, and the console keeps
+            // its list and stays usable.
+            using (SqlServer.Data.SqlClient.SqlConnection con = new SqlServer.Data.SqlClient.SqlConnection(DBConnect.GetConnectStr()))
+            {
+                con.Open();
+                new SqlServer.Data.SqlClient.SqlCommand("DROP TABLE Exclusions", con).ExecuteNonQuery();
+            }
+            string told = null;
+            Gui.Do(() => { Gui.Get<CheckBox>(form, "chkBxMultiARG").Checked = true; Gui.Settle(form); }, box => { told = box.Text; Gui.Press(box, "OK"); });
+            Assert.Equal("Exception Loading Events", told);
+            Assert.True(Gui.Get<CheckBox>(form, "chkBxMultiARG").Enabled);
+            Assert.Contains("mmc.exe", Gui.Column(form.MainGridView, "Application"));
             form.Close();
         }
 
