@@ -78,10 +78,10 @@ namespace JaldeRa
             {
                 Decimal txtProgressDialog;
                 txtProgressDialog = Convert.ToDecimal(ctrlValue);
-                // Only values up to Maximum (10 seconds) are applied; a larger one shows the error
-                // and keeps the current value. The OK/Cancel result is not read, so either button
+                // Only values from Minimum to Maximum (1 to 10 seconds) are applied; another one
+                // shows the error and keeps the current value. The OK/Cancel result is not read, so either button
                 // has the same effect.
-                if (txtProgressDialog <= mmIEDownload_ProgDlg.Maximum)
+                if (txtProgressDialog >= mmIEDownload_ProgDlg.Minimum && txtProgressDialog <= mmIEDownload_ProgDlg.Maximum)
                 {
                     mmIEDownload_ProgDlg.Value = txtProgressDialog;
                     return;
@@ -94,7 +94,7 @@ namespace JaldeRa
             {
                 Decimal txtPercentComplete;
                 txtPercentComplete = Convert.ToDecimal(ctrlValue);
-                if (txtPercentComplete <= mmIEDownload_PercComp.Maximum)
+                if (txtPercentComplete >= mmIEDownload_PercComp.Minimum && txtPercentComplete <= mmIEDownload_PercComp.Maximum)
                 {
                     mmIEDownload_PercComp.Value = txtPercentComplete;
                     return;

@@ -244,6 +244,11 @@ public class MessagesDlgTests : IDisposable
         Assert.Equal("{launch}", saved.UID);
         Assert.Equal("Changed title", saved.AppLaunchMsgBox.Title);
         Assert.Equal("Changed title", Ctl<Label>("lblTitle").Text);
+
+        // A delay below the preview's range is refused there, as one above it is.
+        Names.SelectedItem = "Download";
+        Assert.Equal(new[] { Texts.GetString("Error_Value_Exceeds_Max_ProgressDialog") }, Answering(DialogResult.OK, () => Edit("ProgressDialog", "0")));
+        Assert.Equal(5m, Ctl<NumericUpDown>("mmIEDownload_ProgDlg").Value);
     }
 
     [Fact]
