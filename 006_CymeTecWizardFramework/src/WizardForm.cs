@@ -180,8 +180,8 @@ namespace CymeTec.Wizard.Framework
 				this.RightToLeft = RightToLeft.Yes;
 			}
 
-            // SystemEvents is static, so this subscription keeps the form reachable while it
-            // remains attached.
+            // SystemEvents is static, so this subscription keeps the form reachable until Dispose
+            // removes it.
             SystemEvents.UserPreferenceChanged += this.UserPreferenceChanged;
 		}
 
@@ -2123,7 +2123,8 @@ namespace CymeTec.Wizard.Framework
 					// Check if active page still exists if not then activate the next page and therefore set
 					// this page as the active page.
 					// Confirm that neither the _activePage and _activePage.TopMostPage.Id pages were removed.
-					if (!this._pages.ContainsKey(this._activePage.Id) && !this._pages.ContainsKey(this._activePage.TopMostPage.Id))
+					// Before the wizard starts no page is active, and none is activated here.
+					if (this._activePage != null && !this._pages.ContainsKey(this._activePage.Id) && !this._pages.ContainsKey(this._activePage.TopMostPage.Id))
 					{
 						// active page has been removed so activate next or previous page
 						if (pageIndex >= this._pages.Count)
@@ -2868,6 +2869,10 @@ namespace CymeTec.Wizard.Framework
 			if (disposing && (this.components != null))
 			{
 				this.components.Dispose();
+			}
+			if (disposing)
+			{
+				SystemEvents.UserPreferenceChanged -= this.UserPreferenceChanged;
 			}
 
 			base.Dispose(disposing);

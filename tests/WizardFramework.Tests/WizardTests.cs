@@ -89,7 +89,10 @@ public class WizardTests
     {
         Wizard wizard = new Wizard { Title = "Test" };
         wizard.AddPage(Page(wizard, "one"));
+        wizard.AddPage(Page(wizard, "gone"));
         wizard.AddPage(Page(wizard, "two"));
+        // A page removed before the start is left out of the steps.
+        wizard.RemovePage("gone");
         Run(wizard, () =>
         {
             Assert.False(wizard.IsButtonEnabled(ButtonType.Previous));
