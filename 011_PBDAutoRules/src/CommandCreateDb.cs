@@ -229,7 +229,7 @@ namespace PBDAutoRules
             }
             if (isSQLiteDB)
             {
-                daSQLite.SelectCommand = sqlCommandSQLite;
+                daSQLite = new SQLiteDataAdapter(sqlCommandSQLite);
                 daSQLite.Fill(dsPrivileges);
                 daSQLite.Dispose();
             }
@@ -249,7 +249,7 @@ namespace PBDAutoRules
             }
             if (isSQLiteDB)
             {
-                daSQLite.SelectCommand = sqlCommandSQLite;
+                daSQLite = new SQLiteDataAdapter(sqlCommandSQLite);
                 daSQLite.Fill(dsPermissions);
                 daSQLite.Dispose();
             }
@@ -269,7 +269,7 @@ namespace PBDAutoRules
             }
             if (isSQLiteDB)
             {
-                daSQLite.SelectCommand = sqlCommandSQLite;
+                daSQLite = new SQLiteDataAdapter(sqlCommandSQLite);
                 daSQLite.Fill(dsCtrs);
                 daSQLite.Dispose();
             }
@@ -604,7 +604,7 @@ namespace PBDAutoRules
             }
             if (isSQLiteDB)
             {
-                daSQLite.SelectCommand = sqlCommandSQLite;
+                daSQLite = new SQLiteDataAdapter(sqlCommandSQLite);
                 daSQLite.Fill(dsMyMachine);
                 daSQLite.Dispose();
             }
@@ -624,7 +624,7 @@ namespace PBDAutoRules
             }
             if (isSQLiteDB)
             {
-                daSQLite.SelectCommand = sqlCommandSQLite;
+                daSQLite = new SQLiteDataAdapter(sqlCommandSQLite);
                 daSQLite.Fill(dsPrivileges);
                 daSQLite.Dispose();
             }
@@ -644,7 +644,7 @@ namespace PBDAutoRules
             }
             if (isSQLiteDB)
             {
-                daSQLite.SelectCommand = sqlCommandSQLite;
+                daSQLite = new SQLiteDataAdapter(sqlCommandSQLite);
                 daSQLite.Fill(dsPermissions);
                 daSQLite.Dispose();
             }
@@ -664,7 +664,7 @@ namespace PBDAutoRules
             }
             if (isSQLiteDB)
             {
-                daSQLite.SelectCommand = sqlCommandSQLite;
+                daSQLite = new SQLiteDataAdapter(sqlCommandSQLite);
                 daSQLite.Fill(dsCtrs);
                 daSQLite.Dispose();
             }
