@@ -79,8 +79,8 @@ namespace JaldeRa
                 Decimal txtProgressDialog;
                 txtProgressDialog = Convert.ToDecimal(ctrlValue);
                 // Only values from Minimum to Maximum (1 to 10 seconds) are applied; another one
-                // shows the error and keeps the current value. The OK/Cancel result is not read, so either button
-                // has the same effect.
+                // shows the error and keeps the current value. The OK/Cancel result is not read, so
+                // either button has the same effect.
                 if (txtProgressDialog >= mmIEDownload_ProgDlg.Minimum && txtProgressDialog <= mmIEDownload_ProgDlg.Maximum)
                 {
                     mmIEDownload_ProgDlg.Value = txtProgressDialog;
